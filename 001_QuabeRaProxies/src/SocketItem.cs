@@ -1,0 +1,62 @@
+using Chilkat;
+using System;
+using QuabeRa.Utils.Extensions;
+
+namespace QuabeRa.Proxies
+{
+    /// <summary>
+    /// Owns one Chilkat socket. Dispose closes the socket and then releases it.
+    /// </summary>
+    public class SocketItem : IDisposable
+    {
+        private Socket socket;
+
+        public SocketItem()
+        {
+            socket = new Socket();
+            socket.UnlockComponent("YOUR_CHILKAT_UNLOCK_CODE");
+        }
+
+        #region Properties
+
+        /// <summary>
+        /// When the socket is not connected, the session log is read into a local variable that is
+        /// never used.
+        /// </summary>
+        public bool IsConnected
+        {
+            get
+            {
+                bool connected = socket.IsConnected;
+                if (!connected)
+                {
+                    string error = socket.SessionLog;
+                }
+
+                return connected;
+            }
+        }
+
+        public void Listen(int port)
+        {
+            // We don't want to timeout..
+            socket.MaxReadIdleMs = 0;
+            socket.MaxSendIdleMs = 0;
+
+            socket.KeepAlive = true;
+            socket.TcpNoDelay = true;
+            socket.KeepSessionLog = true;
+            // The second argument is the backlog. The result of binding is not checked.
+            socket.BindAndListen(port, 1000);
+        }
+
+        public void Dispose()
+        {
+            // Waits up to 2000 ms for the close to finish.
+            socket.Close(2000);
+            socket.Dispose();
+        }
+
+        #endregion
+    }
+}

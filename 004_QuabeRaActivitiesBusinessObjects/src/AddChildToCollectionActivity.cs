@@ -1,0 +1,65 @@
+using System.Activities;
+using System.ComponentModel;
+using DevExpress.ExpressApp;
+using DevExpress.Xpo;
+using QuabeRa.Activities.Common.Attributes;
+using QuabeRa.Activities.Common.Enums;
+using QuabeRa.Activities.Common.BusinessObjects;
+using QuabeRa.Utils.Extensions;
+using System.Activities.Presentation;
+using System.Drawing;
+
+namespace QuabeRa.Activities.BusinessObjects
+{
+    /// <summary>
+    /// Adds a child to a collection property of a parent, with the property named at run time.
+    /// </summary>
+    [Activity("Add Child to Parent", ActivityGroupEnum.GroupName.API)]
+    [DefaultTypeArgument(typeof(Image))]
+    public sealed class AddChildToCollectionActivity<T, TChild> : NativeActivity
+    {
+        [RequiredArgument]
+        public InArgument<T> Parent { get; set; }
+        [RequiredArgument]
+        public InArgument<string> Collection { get; set; }
+        [RequiredArgument]
+        public InArgument<TChild> Child { get; set; }
+
+        public AddChildToCollectionActivity()
+        {
+            DisplayName = GetType().GetAttribute<ActivityAttribute>().Name;
+        }
+
+        protected override void Execute(NativeActivityContext context)
+        {
+            var parent = Parent.Get(context);
+            var collection = Collection.Get(context);
+            var child = Child.Get(context);
+
+            // Collection must name a public property of the parent's runtime type and is
+            // case-sensitive; an unknown name leaves a null PropertyInfo.
+            var properties = parent.GetType().GetProperty(collection);
+            var prop = properties.GetValue(parent, null);
+            // A null collection or a null child does nothing and raises no error.
+            if (prop != null)
+            {
+                // The property value must be an XPCollection<TChild>, or the cast throws
+                // InvalidCastException.
+                if (child != null)
+                    ((XPCollection<TChild>)prop).Add(child);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gives the toolbox a ready instance with string type arguments.
+    /// </summary>
+    [Activity("Add Child to Parent", ActivityGroupEnum.GroupName.API)]
+    public sealed class InitAddChildToCollectionFactory : IActivityTemplateFactory
+    {
+        public Activity Create(System.Windows.DependencyObject target)
+        {
+            return new AddChildToCollectionActivity<string, string>();
+        }
+    }
+}

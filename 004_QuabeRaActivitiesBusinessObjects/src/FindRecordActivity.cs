@@ -1,0 +1,80 @@
+using System.Activities;
+using System.Activities.Presentation;
+using QuabeRa.Activities.Common.Attributes;
+using QuabeRa.Activities.Common.Enums;
+using QuabeRa.Utils.Extensions;
+using QuabeRa.Utils.Interfaces;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Core.Interfaces;
+using QuabeRa.Core.Workflow.Interfaces;
+using QuabeRa.Data.Interfaces;
+using System;
+
+using DevExpress.Data.Filtering;
+using DevExpress.Xpo;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Model;
+using DevExpress.ExpressApp.Xpo;
+using System.ComponentModel;
+using QuabeRa.Activities.Common;
+
+namespace QuabeRa.Activities.BusinessObjects
+{
+    /// <summary>
+    /// Finds the first record of type T matching a criteria string, after substituting named
+    /// parameters into it.
+    /// </summary>
+    [Activity("Find Record by Criteria",ActivityGroupEnum.GroupName.Utilities)]
+    [DefaultTypeArgument(typeof(string))]
+    public class FindRecordActivity<T> : ObjectSpaceActivity<T> where T : class
+    {
+        public FindRecordActivity()
+        {
+            DisplayName = GetType().GetAttribute<ActivityAttribute>().Name;
+        }
+
+        [Browsable(false)]
+        [RequiredArgument]
+        public InArgument<string> Criteria { get; set; }
+
+       
+        public InArgument<ParameterList> Parameters { get; set; }
+
+        protected override void CacheMetadata(NativeActivityMetadata metadata)
+        {
+            base.CacheMetadata(metadata);
+        }
+        protected override void Execute(NativeActivityContext context)
+        {
+            var criteria = Criteria.Get(context);
+            var obj = GetObjectSpace(context);
+            var pList = Parameters.Get(context);
+            var session = ((IObjectSession)obj).Session;
+            if (pList != null)
+            {
+                // Each placeholder written as {Name} is replaced by the parameter's text verbatim,
+                // so text values need their own quotes in the template. Example: "Amount > {Min}"
+                // with Min = "100" becomes "Amount > 100".
+                foreach (var p in pList)
+                {
+                    // Parameters with an empty name or value are skipped, leaving their
+                    // placeholder in the text, which then usually fails to parse.
+                    if (!string.IsNullOrEmpty(p.Name) && !string.IsNullOrEmpty(p.Value))
+                    {
+                        var pname = "{" + p.Name + "}";
+                        criteria = criteria.Replace(pname, p.Value);
+                    }
+                }
+            }
+            // A null criteria reaching Replace or Parse throws; Criteria is required, but an empty
+            // value is not guarded.
+            CriteriaOperator crit = CriteriaOperator.Parse(criteria);
+            var execObj = obj.FindObject<T>(crit);
+            if (execObj == null)
+            {
+                throw new Exception("Record not found");
+            }
+            Result.Set(context, execObj);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Activities;
+using System.Activities.Presentation;
+using QuabeRa.Activities.Common.Attributes;
+using QuabeRa.Activities.Common.Enums;
+using QuabeRa.Utils.Extensions;
+using QuabeRa.Utils.Interfaces;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Core.Interfaces;
+using QuabeRa.Core.Workflow.Interfaces;
+using QuabeRa.Data.Interfaces;
+using System;
+
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Model;
+using DevExpress.ExpressApp.Xpo;
+using System.ComponentModel;
+using DevExpress.Data.Filtering;
+using DevExpress.Xpo;
+using QuabeRa.Activities.Common.BusinessObjects;
+using QuabeRa.Activities.Common;
+using QuabeRa.Core.PersistentDO;
+
+namespace QuabeRa.Activities.BusinessObjects
+{
+    /// <summary>
+    /// Returns a collection of records of type T filtered by a criteria string after parameter
+    /// substitution, or all records when the criteria is empty.
+    /// </summary>
+    [Activity("Get Records", ActivityGroupEnum.GroupName.Utilities)]
+    [DefaultTypeArgument(typeof(string))]
+    public sealed class GetRecordCollectionActivity<T> : ObjectSpaceActivity<RecordCollection<T>> where T : class
+    {
+        public GetRecordCollectionActivity()
+        {
+            DisplayName = GetType().GetAttribute<ActivityAttribute>().Name;
+        }
+
+        [Browsable(false)]
+        [RequiredArgument]
+        public InArgument<string> Criteria { get; set; }
+
+
+        public InArgument<ParameterList> Parameters { get; set; }
+        protected override void Execute(NativeActivityContext context)
+        {
+            var criteria = Criteria.Get(context);
+            var obj = GetObjectSpace(context);
+            var pList = Parameters.Get(context);
+            var session = ((IObjectSession)obj).Session;
+            if (pList != null)
+            {
+                foreach (var p in pList)
+                {
+                    // Empty names or values are skipped, so their {Name} placeholders stay in the
+                    // criteria text.
+                    if (!string.IsNullOrEmpty(p.Name) && !string.IsNullOrEmpty(p.Value))
+                    {
+                        var pname = "{" + p.Name + "}";
+                        criteria = criteria.Replace(pname, p.Value);
+                    }
+                }
+            }
+            RecordCollection<T> list;
+            // An empty criteria, including one that was empty before substitution, yields an
+            // unfiltered collection over all records.
+            if (string.IsNullOrEmpty(criteria))
+            {
+                list = new RecordCollection<T>(session);
+            }
+            else
+            {
+                // Parsing first makes malformed criteria throw here, before the collection is
+                // built.
+                CriteriaOperator crit = CriteriaOperator.Parse(criteria);
+                list = new RecordCollection<T>(session, criteria);
+            }
+            Result.Set(context, list);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.Activities;
+using System.Activities.Presentation;
+using QuabeRa.Activities.Common.Attributes;
+using QuabeRa.Utils.Extensions;
+
+namespace QuabeRa.Activities.Document.DocumentActivities
+{
+    /// <summary>
+    /// Replaces the whole document body with the given HTML.
+    /// </summary>
+    [ActivityAttribute("Set Document Html")]
+    [ActivityDesignerOptions(AllowDrillIn = false)]
+    public sealed class SetDocumentHtmlActivity : NativeActivity
+    {
+        [RequiredArgument]
+        public InArgument<DocumentItem> Document { get; set; }
+
+        [RequiredArgument]
+        public InArgument<string> Value { get; set; }
+
+        public SetDocumentHtmlActivity()
+        {
+            DisplayName = this.GetType().GetAttribute<ActivityAttribute>().Name;
+        }
+
+        /// <summary>
+        /// Writes into the wrapped record only; a save activity is needed to persist it.
+        /// </summary>
+        protected override void Execute(NativeActivityContext context)
+        {
+            var document = Document.Get(context);
+            var value = Value.Get(context);
+            document.HtmlText = value;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using DevExpress.XtraRichEdit;
+using System.Activities;
+using System.Activities.Presentation;
+using QuabeRa.Activities.Common.Attributes;
+using QuabeRa.Utils.Extensions;
+
+namespace QuabeRa.Activities.Document.SnapeActivities
+{
+    [ActivityAttribute("Append Html to SnapReport")]
+    [ActivityDesignerOptions(AllowDrillIn = false)]
+    public sealed class AppendSnapReportHtmlActivity : NativeActivity
+    {
+        [RequiredArgument]
+        public InArgument<SnapReportItem> Document { get; set; }
+        [RequiredArgument]
+        public InArgument<string> Value { get; set; }
+        public AppendSnapReportHtmlActivity()
+        {
+            this.DisplayName = this.GetType().GetAttribute<ActivityAttribute>().Name;
+        }
+
+        /// <summary>
+        /// Appends the value as HTML to the end of the document, changing the item in place.
+        /// </summary>
+        protected override void Execute(NativeActivityContext context)
+        {
+            SnapReportItem document = this.Document.Get(context);
+            string value = Value.Get(context);
+            document.AppendHtmlText(value);
+        }
+    }
+}

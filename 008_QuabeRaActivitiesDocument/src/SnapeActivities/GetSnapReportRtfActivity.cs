@@ -1,0 +1,29 @@
+using DevExpress.XtraRichEdit;
+using System.Activities;
+using System.Activities.Presentation;
+using QuabeRa.Activities.Common.Attributes;
+using QuabeRa.Utils.Extensions;
+
+namespace QuabeRa.Activities.Document.SnapeActivities
+{
+    [ActivityAttribute("Get SnapReport Rtf")]
+    [ActivityDesignerOptions(AllowDrillIn = false)]
+    public sealed class GetSnapReportRtfActivity : NativeActivity<string>
+    {
+        [RequiredArgument]
+        public InArgument<SnapReportItem> Document { get; set; }
+
+        public GetSnapReportRtfActivity()
+        {
+            this.DisplayName = this.GetType().GetAttribute<ActivityAttribute>().Name;
+        }
+        /// <summary>
+        /// Returns the report's current content as RTF, reflecting any appends or merges so far.
+        /// </summary>
+        protected override void Execute(NativeActivityContext context)
+        {
+            SnapReportItem document = this.Document.Get(context);
+            this.Result.Set(context, document.RtfText);
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Model;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.ExpressApp.Win.Editors;
+using QuabeRa.Core.Interfaces;
+using QuabeRa.Utils;
+
+namespace QuabeRa.Desktop.Common {
+    /// <summary>
+    /// Options come from the configured form choices rather than from an enum.
+    /// </summary>
+    public class RadioButtonPropertyEditorBrirera : DXPropertyEditor {
+        public RadioButtonPropertyEditorBrirera(Type objectType, IModelMemberViewItem info) : base(objectType, info) { }
+
+        protected override object CreateControlCore() {
+            return new RadioGroup() {
+                Font = TypeRepository.GetItem<ISoftware>().SystemFont
+            };
+        }
+        protected override RepositoryItem CreateRepositoryItem() {
+            RepositoryItemRadioGroup consts = new RepositoryItemRadioGroup();
+            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            consts.Enabled = AllowEdit.ResultValue;
+
+            return consts;
+        }
+        /// <summary>
+        /// Collects the options of every form property whose name, with spaces removed, equals this
+        /// member, so "Payment Term" matches PaymentTerm. The break ends the search in one form
+        /// only, so a name found in two forms adds its options twice.
+        /// </summary>
+        protected override void SetupRepositoryItem(RepositoryItem item) {
+            RepositoryItemRadioGroup consts = (RepositoryItemRadioGroup)item;
+            foreach (QuabeRa.Core.BusinessObjects.FormObject form in TypeRepository.GetItem<ISoftware>().Software.Forms) {
+                foreach (QuabeRa.Core.BusinessObjects.FormPropertyObject prop in form.Properties) {
+                    if (PropertyName == prop.PropertyName.Replace(" ", "")) {
+                        foreach (QuabeRa.Core.BusinessObjects.FormPropertyItemObject item1 in prop.PropertyItems) {
+                            RadioGroupItem RadioGroupItem = new RadioGroupItem();
+                            // The caption is both the stored value and the label, so the member
+                            // holds the caption string.
+                            RadioGroupItem.Value = item1.Caption;
+                            RadioGroupItem.Description = item1.Caption;
+                            consts.Items.Add(RadioGroupItem);
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+    }
+}
