@@ -158,8 +158,8 @@ namespace QuabeRa.Proxies
         public bool UnzipMatchingPattern(string directory, string pattern, bool replaceExisting)
         {
             zip.OverwriteExisting = replaceExisting;
-            // Reports false when zero files matched the pattern.
-            return zip.UnzipMatching(directory, pattern, false) != 0;
+            // Reports false when zero files matched the pattern or the extraction failed (-1).
+            return zip.UnzipMatching(directory, pattern, false) > 0;
         }
 
         public bool UnzipNewFiles(string directory)

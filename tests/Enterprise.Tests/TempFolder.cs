@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// A folder of its own for one test, deleted with everything in it afterwards
+    /// </summary>
+    public sealed class TempFolder : IDisposable
+    {
+        public TempFolder()
+        {
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "enterprise-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path);
+        }
+
+        public string Path { get; private set; }
+
+        /// <summary>Writes a file below the folder, creating its folders, and returns its path.</summary>
+        public string File(string name, string content = "")
+        {
+            string path = System.IO.Path.Combine(Path, name);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            System.IO.File.WriteAllText(path, content);
+            return path;
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Path))
+            {
+                Directory.Delete(Path, true);
+            }
+        }
+    }
+}
