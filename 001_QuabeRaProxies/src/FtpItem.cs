@@ -273,8 +273,9 @@ namespace QuabeRa.Proxies
 			{
 				return;
 			}
-			// Sent as a raw command, for example "chmod 644 file.txt"; the reply is not checked.
-			this.ftp.SendCommand(string.Format("chmod {0} {1}", cmod, file));
+			// Sent as the FTP command SITE CHMOD, for example "SITE CHMOD 644 file.txt"; the reply
+			// is not checked.
+			this.ftp.SendCommand(string.Format("SITE CHMOD {0} {1}", cmod, file));
 		}
 
 		/// <summary>

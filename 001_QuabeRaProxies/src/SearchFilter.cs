@@ -52,9 +52,12 @@ namespace QuabeRa.Proxies
             return criteria;
         }
 
+        /// <summary>
+        /// IMAP has no AND key: terms listed one after another must all match.
+        /// </summary>
         public string GetAndCriteria()
         {
-            string criteria = string.Format("AND {0}", Criteria[0]);
+            string criteria = Criteria[0];
             criteria = SetCriteria(criteria);
 
             return criteria;

@@ -40,9 +40,9 @@ namespace Chilkat
             {
                 string name = FromName;
                 message.From.Clear();
-                if (!string.IsNullOrEmpty(value))
+                MailboxAddress from;
+                if (value != null && MailboxAddress.TryParse(value, out from))
                 {
-                    MailboxAddress from = MailboxAddress.Parse(value);
                     if (string.IsNullOrEmpty(from.Name))
                     {
                         from.Name = name;

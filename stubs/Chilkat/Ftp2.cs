@@ -42,9 +42,9 @@ namespace Chilkat
 
         public bool Connect()
         {
-            return Try(() =>
+            Disconnect();
+            if (Try(() =>
             {
-                Disconnect();
                 client = new FtpClient(Hostname, Username, Password, Port);
                 client.Config.EncryptionMode = Ssl ? FtpEncryptionMode.Implicit : AuthSsl ? FtpEncryptionMode.Explicit : FtpEncryptionMode.None;
                 if (ConnectTimeout > 0)
@@ -53,14 +53,25 @@ namespace Chilkat
                 }
                 client.Encoding = Encoding.GetEncoding(DirListingCharset);
                 client.Connect();
-            });
+            }))
+            {
+                return true;
+            }
+            Disconnect();
+            return false;
         }
 
         public bool Disconnect()
         {
             if (client != null)
             {
-                Try(() => client.Disconnect());
+                try
+                {
+                    client.Disconnect();
+                }
+                catch (Exception)
+                {
+                }
                 client.Dispose();
                 client = null;
             }
@@ -104,7 +115,29 @@ namespace Chilkat
 
         public bool ChangeRemoteDir(string dir)
         {
-            return Ftp(() => client.SetWorkingDirectory(dir));
+            return Ftp(() => client.SetWorkingDirectory(Absolute(dir)));
+        }
+
+        /// <summary>A remote path made absolute from the current folder, with "." and ".." resolved.</summary>
+        private string Absolute(string path)
+        {
+            List<string> parts = new List<string>();
+            string start = path.StartsWith("/") ? string.Empty : client.GetWorkingDirectory();
+            foreach (string part in (start + "/" + path).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (part == "..")
+                {
+                    if (parts.Count > 0)
+                    {
+                        parts.RemoveAt(parts.Count - 1);
+                    }
+                }
+                else if (part != ".")
+                {
+                    parts.Add(part);
+                }
+            }
+            return "/" + string.Join("/", parts);
         }
 
         public bool CreateRemoteDir(string dir)

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using MailKit;
 using MailKit.Net.Imap;
-using MailKit.Search;
 using MailKit.Security;
 
 namespace Chilkat
@@ -82,12 +81,12 @@ namespace Chilkat
 
         public bool CloseMailbox(string name)
         {
-            if (folder == null || !string.Equals(folder.FullName, Folder(name).FullName, StringComparison.OrdinalIgnoreCase))
+            return Selected(() =>
             {
-                return Fail("Mailbox is not selected: " + name);
-            }
-            return Try(() =>
-            {
+                if (!string.Equals(folder.FullName, Folder(name).FullName, StringComparison.OrdinalIgnoreCase))
+                {
+                    throw new InvalidOperationException("Mailbox is not selected: " + name);
+                }
                 folder.Close(false);
                 folder = null;
             });

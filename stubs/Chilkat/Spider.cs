@@ -110,7 +110,12 @@ namespace Chilkat
 
         public void AddUnspidered(string url)
         {
-            Uri uri = new Uri(url);
+            Uri uri;
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
+            {
+                Fail("Not an absolute URL: " + url);
+                return;
+            }
             if (site == null)
             {
                 site = new Uri(uri.GetLeftPart(UriPartial.Authority));
