@@ -9,6 +9,7 @@ using QuabeRa.Data.VistaDb;
 using QuabeRa.Utils;
 using QuabeRa.Utils.Events;
 using QuabeRa.Utils.Extensions;
+using QuabeRa.Utils.Interfaces;
 
 namespace Brander.Builder
 {
@@ -26,6 +27,7 @@ namespace Brander.Builder
             TypeRepository.Register<IEventPublisher>(typeof(EventPublisher));
             TypeRepository.Register<QuabeRa.Core.Interfaces.ISystem>(typeof(SystemSingleton));
             TypeRepository.Register<QuabeRa.Core.Interfaces.IVersion>(typeof(VersionControl));
+            TypeRepository.Register<IExceptionHandler>(typeof(ExceptionHandler));
         }
 
     }

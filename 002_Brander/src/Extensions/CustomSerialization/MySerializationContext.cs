@@ -21,7 +21,7 @@ namespace Brander.Extensions.CustomSerialization {
                 if (pair.Attribute == null && prop.IsBrowsable) {
                     // Same rule as on save: non-string classes as Content, everything else as a
                     // plain value.
-                    if (prop.PropertyType != typeof(string) && prop.PropertyType.IsClass()) {
+                    if (prop.PropertyType != typeof(string) && prop.PropertyType.IsClass) {
                         pair = new SerializablePropertyDescriptorPair(prop, new XtraSerializableProperty(XtraSerializationVisibility.Content));
                     }
                     else {

@@ -25,7 +25,7 @@ namespace Brander.Extensions.CustomSerialization {
                 // Non-string reference types are saved as Content so their inner properties are
                 // written rather than the object itself; strings and value types are saved as
                 // plain values.
-                if (prop.PropertyType != typeof(string) && prop.PropertyType.IsClass()) {
+                if (prop.PropertyType != typeof(string) && prop.PropertyType.IsClass) {
                     pair = new SerializablePropertyDescriptorPair(prop, new XtraSerializableProperty(XtraSerializationVisibility.Content));
                 }
                 else {

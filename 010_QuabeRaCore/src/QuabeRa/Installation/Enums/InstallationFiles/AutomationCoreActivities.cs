@@ -1,0 +1,15 @@
+using System.ComponentModel;
+
+namespace QuabeRa.Installation.Enums.InstallationFiles
+{
+    /// <summary>
+    /// The files of AutomationCoreActivities that a setup installs, each named by its description
+    /// </summary>
+    public enum AutomationCoreActivities
+    {
+        [Description("QuabeRa.Activities.BusinessObjects.dll")]
+        BusinessObjects,
+        [Description("QuabeRa.Automation.Browser.dll")]
+        Browser
+    }
+}

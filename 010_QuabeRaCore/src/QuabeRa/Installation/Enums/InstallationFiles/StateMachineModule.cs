@@ -1,0 +1,9 @@
+namespace QuabeRa.Installation.Enums.InstallationFiles
+{
+    /// <summary>
+    /// The files of StateMachineModule that a setup installs; this build has none of them
+    /// </summary>
+    public enum StateMachineModule
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+
+namespace QuabeRa.Utils.Extensions
+{
+    /// <summary>
+    /// Extensions on types
+    /// </summary>
+    public static class TypeExtensions
+    {
+        /// <summary>
+        /// Whether a type is, derives from or implements another type; an open generic type
+        /// matches its constructed forms
+        /// </summary>
+        public static bool InheritsOrImplements(this Type type, Type baseType)
+        {
+            for (Type current = type; current != null; current = current.BaseType)
+            {
+                if (Matches(current, baseType) || current.GetInterfaces().Any(i => Matches(i, baseType)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static bool Matches(Type type, Type baseType)
+        {
+            return type == baseType || (baseType.IsGenericTypeDefinition && type.IsGenericType && type.GetGenericTypeDefinition() == baseType);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for DevExpress WinForms: appearance settings, stored values that the controls apply where they can.
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    public class AppearanceObject
+    {
+        public AppearanceObject()
+        {
+            Options = new AppearanceOptions();
+        }
+
+        public Font Font { get; set; }
+
+        public AppearanceOptions Options { get; private set; }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseFont { get; set; }
+    }
+}

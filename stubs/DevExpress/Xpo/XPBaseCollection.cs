@@ -1,0 +1,220 @@
+// Stand-in for DevExpress XPO: a list of persistent objects, either a query of a session or one end of an association.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.Data.Filtering;
+using DevExpress.Data.Linq.Helpers;
+using DevExpress.Xpo.Metadata;
+
+namespace DevExpress.Xpo
+{
+    /// <summary>
+    /// Loads on first use. A standalone collection holds the session's objects of its class that fit Criteria;
+    /// Add and Remove only change the list, and deleted objects leave it. An association collection holds the
+    /// owner's partners; Add and Remove set the child's reference (one-to-many) or add and remove a link
+    /// (many-to-many), and the other end follows.
+    /// </summary>
+    public abstract class XPBaseCollection : IList
+    {
+        private readonly PersistentBase owner;
+        private readonly XPMemberInfo member;
+        private List<object> items;
+        private CriteriaOperator criteria;
+
+        protected XPBaseCollection(Session session, Type objectType, CriteriaOperator criteria)
+        {
+            Session = session;
+            ObjectClassInfo = XPClassInfo.Get(objectType);
+            this.criteria = criteria;
+            session.ObjectDeleted += o =>
+            {
+                if (items != null)
+                {
+                    items.Remove(o);
+                }
+            };
+        }
+
+        internal XPBaseCollection(Session session, PersistentBase owner, XPMemberInfo member)
+        {
+            Session = session;
+            ObjectClassInfo = XPClassInfo.Get(member.CollectionElementType);
+            this.owner = owner;
+            this.member = member;
+        }
+
+        public Session Session { get; private set; }
+
+        public XPClassInfo ObjectClassInfo { get; private set; }
+
+        /// <summary>Filters the collection; setting it loads the collection again.</summary>
+        public CriteriaOperator Criteria
+        {
+            get
+            {
+                return criteria;
+            }
+
+            set
+            {
+                criteria = value;
+                Reload();
+            }
+        }
+
+        public int Count
+        {
+            get { return Items.Count; }
+        }
+
+        public bool IsReadOnly
+        {
+            get { return false; }
+        }
+
+        bool IList.IsFixedSize
+        {
+            get { return false; }
+        }
+
+        bool ICollection.IsSynchronized
+        {
+            get { return false; }
+        }
+
+        object ICollection.SyncRoot
+        {
+            get { return this; }
+        }
+
+        internal bool IsLoaded
+        {
+            get { return items != null; }
+        }
+
+        internal List<object> Items
+        {
+            get
+            {
+                if (items == null)
+                {
+                    var loaded = owner != null ? Session.LoadAssociation(owner, member) : Session.GetObjects(ObjectClassInfo, null).Cast<object>();
+                    items = loaded.Where(o => CriteriaEvaluator.Fit(criteria, o)).ToList();
+                }
+
+                return items;
+            }
+        }
+
+        object IList.this[int index]
+        {
+            get { return Items[index]; }
+            set { throw new NotSupportedException("Replace an item by Remove and Add."); }
+        }
+
+        /// <summary>Forgets the loaded objects; the next use loads them again.</summary>
+        public void Reload()
+        {
+            items = null;
+        }
+
+        public void RemoveAt(int index)
+        {
+            RemoveItem(Items[index]);
+        }
+
+        public void Clear()
+        {
+            foreach (var item in Items.ToList())
+            {
+                RemoveItem(item);
+            }
+        }
+
+        int IList.Add(object value)
+        {
+            AddItem(value);
+            return Items.IndexOf(value);
+        }
+
+        bool IList.Contains(object value)
+        {
+            return Items.Contains(value);
+        }
+
+        int IList.IndexOf(object value)
+        {
+            return Items.IndexOf(value);
+        }
+
+        void IList.Insert(int index, object value)
+        {
+            AddItem(value);
+            Items.Remove(value);
+            Items.Insert(Math.Min(index, Items.Count), value);
+        }
+
+        void IList.Remove(object value)
+        {
+            RemoveItem(value);
+        }
+
+        void ICollection.CopyTo(Array array, int index)
+        {
+            ((ICollection)Items).CopyTo(array, index);
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return Items.ToList().GetEnumerator();
+        }
+
+        internal void AddItem(object item)
+        {
+            if (Items.Contains(item))
+            {
+                return;
+            }
+
+            Items.Add(item);
+            if (owner != null)
+            {
+                Session.AssociationChanged(owner, member, (PersistentBase)item, true);
+            }
+        }
+
+        internal bool RemoveItem(object item)
+        {
+            if (!Items.Remove(item))
+            {
+                return false;
+            }
+
+            if (owner != null)
+            {
+                Session.AssociationChanged(owner, member, (PersistentBase)item, false);
+            }
+
+            return true;
+        }
+
+        /// <summary>The other end of the association changed: a loaded list follows without side effects.</summary>
+        internal void Follow(object item, bool added)
+        {
+            if (items == null)
+            {
+                return;
+            }
+
+            if (!added)
+            {
+                items.Remove(item);
+            }
+            else if (!items.Contains(item) && CriteriaEvaluator.Fit(criteria, item))
+            {
+                items.Add(item);
+            }
+        }
+    }
+}
