@@ -1,6 +1,5 @@
 // Stand-in for DevExpress WinForms: a clickable element of a tile navigation pane (caption, glyph).
 using System;
-using System.ComponentModel;
 using System.Drawing;
 
 namespace DevExpress.XtraBars.Navigation
@@ -17,13 +16,10 @@ namespace DevExpress.XtraBars.Navigation
         public NavElement Element { get; private set; }
     }
 
-    public class NavElement : Component, IChangeSource
+    public class NavElement : ChangeNotifyingComponent
     {
         string caption;
         Image glyph;
-        bool visible = true;
-
-        public string Name { get; set; }
 
         public object Tag { get; set; }
 
@@ -39,12 +35,6 @@ namespace DevExpress.XtraBars.Navigation
             set { glyph = value; OnChanged(); }
         }
 
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; OnChanged(); }
-        }
-
         public event NavElementClickEventHandler ElementClick;
 
         internal void OnElementClick()
@@ -52,22 +42,6 @@ namespace DevExpress.XtraBars.Navigation
             if (ElementClick != null)
             {
                 ElementClick(this, new NavElementEventArgs(this));
-            }
-        }
-
-        internal event EventHandler Changed;
-
-        event EventHandler IChangeSource.Changed
-        {
-            add { Changed += value; }
-            remove { Changed -= value; }
-        }
-
-        void OnChanged()
-        {
-            if (Changed != null)
-            {
-                Changed(this, EventArgs.Empty);
             }
         }
     }

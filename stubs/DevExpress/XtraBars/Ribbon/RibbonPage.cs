@@ -1,13 +1,10 @@
 // Stand-in for DevExpress WinForms: a ribbon page (a tab) holding groups; MergeOrder places it among merged pages.
-using System;
-using System.ComponentModel;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public class RibbonPage : Component, IChangeSource
+    public class RibbonPage : ChangeNotifyingComponent
     {
         string text;
-        bool visible = true;
 
         public RibbonPage()
         {
@@ -20,39 +17,15 @@ namespace DevExpress.XtraBars.Ribbon
             this.text = text;
         }
 
-        public string Name { get; set; }
-
         public string Text
         {
             get { return text; }
             set { text = value; OnChanged(); }
         }
 
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; OnChanged(); }
-        }
-
         public int MergeOrder { get; set; }
 
         public RibbonPageGroupCollection Groups { get; private set; }
-
-        internal event EventHandler Changed;
-
-        event EventHandler IChangeSource.Changed
-        {
-            add { Changed += value; }
-            remove { Changed -= value; }
-        }
-
-        void OnChanged()
-        {
-            if (Changed != null)
-            {
-                Changed(this, EventArgs.Empty);
-            }
-        }
     }
 
     public class RibbonPageCollection : ChangeNotifyingCollection<RibbonPage>

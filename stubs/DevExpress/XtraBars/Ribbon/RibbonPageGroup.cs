@@ -1,13 +1,10 @@
 // Stand-in for DevExpress WinForms: a named group of item links on a ribbon page.
-using System;
-using System.ComponentModel;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public class RibbonPageGroup : Component, IChangeSource
+    public class RibbonPageGroup : ChangeNotifyingComponent
     {
         string text;
-        bool visible = true;
 
         public RibbonPageGroup()
         {
@@ -20,39 +17,15 @@ namespace DevExpress.XtraBars.Ribbon
             this.text = text;
         }
 
-        public string Name { get; set; }
-
         public string Text
         {
             get { return text; }
             set { text = value; OnChanged(); }
         }
 
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; OnChanged(); }
-        }
-
         public bool AllowTextClipping { get; set; }
 
         public BarItemLinkCollection ItemLinks { get; private set; }
-
-        internal event EventHandler Changed;
-
-        event EventHandler IChangeSource.Changed
-        {
-            add { Changed += value; }
-            remove { Changed -= value; }
-        }
-
-        void OnChanged()
-        {
-            if (Changed != null)
-            {
-                Changed(this, EventArgs.Empty);
-            }
-        }
     }
 
     public class RibbonPageGroupCollection : ChangeNotifyingCollection<RibbonPageGroup>
