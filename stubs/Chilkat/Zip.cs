@@ -234,7 +234,7 @@ namespace Chilkat
 
         public bool Extract(string directory)
         {
-            return entries.Aggregate(true, (ok, e) => ExtractEntry(e, Path.Combine(directory, e.FileName)) && ok);
+            return entries.Aggregate(true, (ok, e) => ExtractEntry(e, Path.Combine(directory, e.FileName), OverwriteExisting) && ok);
         }
 
         public int UnzipMatching(string directory, string pattern, bool verbose)
@@ -242,7 +242,7 @@ namespace Chilkat
             int count = 0;
             foreach (ZipEntry entry in entries.Where(e => !e.IsDirectory && Wildcard.IsMatch(e.FileName, pattern, false)))
             {
-                if (!ExtractEntry(entry, Path.Combine(directory, entry.FileName)))
+                if (!ExtractEntry(entry, Path.Combine(directory, entry.FileName), OverwriteExisting))
                 {
                     return -1;
                 }
@@ -253,12 +253,8 @@ namespace Chilkat
 
         public bool ExtractNewer(string directory)
         {
-            bool overwrite = OverwriteExisting;
-            OverwriteExisting = true;
-            bool success = entries.Where(e => IsNewer(e, Path.Combine(directory, e.FileName)))
-                .Aggregate(true, (ok, e) => ExtractEntry(e, Path.Combine(directory, e.FileName)) && ok);
-            OverwriteExisting = overwrite;
-            return success;
+            return entries.Where(e => IsNewer(e, Path.Combine(directory, e.FileName)))
+                .Aggregate(true, (ok, e) => ExtractEntry(e, Path.Combine(directory, e.FileName), true) && ok);
         }
 
         private static bool IsNewer(ZipEntry entry, string target)
@@ -266,13 +262,13 @@ namespace Chilkat
             return entry.IsDirectory ? !Directory.Exists(target) : !File.Exists(target) || File.GetLastWriteTime(target) < entry.LastModified;
         }
 
-        internal bool ExtractEntry(ZipEntry entry, string target)
+        internal bool ExtractEntry(ZipEntry entry, string target, bool overwrite)
         {
             if (entry.IsDirectory)
             {
                 return Try(() => Directory.CreateDirectory(target));
             }
-            if (File.Exists(target) && !OverwriteExisting)
+            if (File.Exists(target) && !overwrite)
             {
                 return true;
             }

@@ -37,7 +37,7 @@ namespace Chilkat
             {
                 return Try(() => Directory.CreateDirectory(directory));
             }
-            bool success = zip.ExtractEntry(this, Path.Combine(directory, Path.GetFileName(FileName)));
+            bool success = zip.ExtractEntry(this, Path.Combine(directory, Path.GetFileName(FileName)), zip.OverwriteExisting);
             LastErrorText = zip.LastErrorText;
             return success;
         }

@@ -16,7 +16,6 @@ namespace Brander.Controls
 
         public ProjectControl()
         {
-            Controls.Remove(propertyGrid);
             Panel fields = new Panel { Dock = DockStyle.Fill, Padding = new Padding(6) };
             fields.Controls.AddRange(new Control[] { locationEditor, new LabelControl { Text = "Location", Dock = DockStyle.Top }, nameEdit, new LabelControl { Text = "Name", Dock = DockStyle.Top } });
             Controls.Add(fields);

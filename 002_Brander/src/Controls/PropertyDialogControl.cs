@@ -4,11 +4,12 @@ using DevExpress.XtraEditors;
 namespace Brander.Controls
 {
     /// <summary>
-    /// A dialog control that edits an object's properties, closed by OK or Cancel
+    /// A dialog control closed by OK or Cancel, which edits an object's properties in a grid
+    /// unless a subclass lays out editors of its own
     /// </summary>
     public class PropertyDialogControl : XtraUserControl
     {
-        protected readonly PropertyGrid propertyGrid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false };
+        private PropertyGrid propertyGrid;
 
         public PropertyDialogControl()
         {
@@ -18,12 +19,18 @@ namespace Brander.Controls
             cancelButton.Click += (sender, e) => Close(DialogResult.Cancel);
             Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 32, Padding = new Padding(3) };
             buttons.Controls.AddRange(new Control[] { okButton, cancelButton });
-            Controls.AddRange(new Control[] { propertyGrid, buttons });
+            Controls.Add(buttons);
             Size = new System.Drawing.Size(480, 420);
         }
 
         protected void Edit(object item)
         {
+            if (propertyGrid == null)
+            {
+                propertyGrid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false };
+                Controls.Add(propertyGrid);
+                propertyGrid.BringToFront();
+            }
             propertyGrid.SelectedObject = item;
         }
 

@@ -19,7 +19,6 @@ namespace Brander.Modules
     {
         private CommandManager commandManager;
         private RibbonControl ribbonControl;
-        private PanelControl gridPanel;
         private DataGridView grid;
 
         public event EventHandler UpdateUI;
@@ -70,11 +69,12 @@ namespace Brander.Modules
             grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Location", HeaderText = "Location" });
             grid.SelectionChanged += Grid_SelectionChanged;
             grid.CellDoubleClick += (sender, e) => projectListViewModel.Open();
-            gridPanel = new PanelControl { Dock = DockStyle.Fill };
+            PanelControl gridPanel = new PanelControl { Dock = DockStyle.Fill };
             gridPanel.Controls.Add(grid);
             Controls.Add(gridPanel);
             Controls.Add(ribbonControl);
 
+            commandManager = new CommandManager(this);
             Bind(groupProject, new NewProjectCommand(projectListViewModel));
             Bind(groupProject, new OpenProjectCommand(projectListViewModel));
             Bind(groupProject, new OpenProjectDetailCommand(projectListViewModel));
@@ -98,10 +98,6 @@ namespace Brander.Modules
 
         private void Bind(RibbonPageGroup group, ListCommandBase command)
         {
-            if (commandManager == null)
-            {
-                commandManager = new CommandManager(this);
-            }
             BarButtonItem item = new BarButtonItem();
             ribbonControl.Items.Add(item);
             group.ItemLinks.Add(item);
