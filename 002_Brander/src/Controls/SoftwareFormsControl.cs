@@ -1,15 +1,34 @@
+using System.Linq;
+using System.Windows.Forms;
 using QuabeRa.Core.BusinessObjects;
 
 namespace Brander.Controls
 {
     /// <summary>
-    /// Edits the forms of a software
+    /// Lists the forms of a software with their images
     /// </summary>
     public class SoftwareFormsControl : PropertyDialogControl
     {
         public SoftwareFormsControl(SoftwareObject software)
         {
-            Edit(software);
+            DataGridView grid = new DataGridView
+            {
+                Dock = DockStyle.Fill,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+                MultiSelect = false,
+                AutoGenerateColumns = false,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
+                RowHeadersVisible = false,
+                RowTemplate = { Height = 36 }
+            };
+            grid.Columns.Add(new DataGridViewImageColumn { DataPropertyName = "FormImage", HeaderText = "Image", ImageLayout = DataGridViewImageCellLayout.Zoom, FillWeight = 20 });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Name", HeaderText = "Form" });
+            grid.DataSource = software.Forms.ToList();
+            Controls.Add(grid);
+            grid.BringToFront();
         }
     }
 }

@@ -108,8 +108,7 @@ namespace Brander.Modules
         {
             grid.DataSource = null;
             grid.DataSource = projectListViewModel.ViewModelObjects;
-            projectListViewModel.SelectedItem = null;
-            UpdateUI?.Invoke(this, EventArgs.Empty);
+            Grid_SelectionChanged(grid, EventArgs.Empty);
         }
 
         private void Grid_SelectionChanged(object sender, EventArgs e)

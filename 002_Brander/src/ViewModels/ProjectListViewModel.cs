@@ -50,6 +50,7 @@ namespace Brander.ViewModels
                         if (!_uow.FindObject<SoftwareObject>(null).Brandable)
                         {
                             XtraMessageBox.Show("Project is not available for branding.", "Branding Error");
+                            project.Delete();
                             return;
                         }
                     }
@@ -59,6 +60,10 @@ namespace Brander.ViewModels
                     Projects.Add(project);
                     Save();
                     MainViewModel.OpenModule(project);
+                }
+                else
+                {
+                    project.Delete();
                 }
             }
         }

@@ -168,7 +168,7 @@ namespace Brander.ViewModels
             var imageLocation = Path.Combine(detail.BuildPath, "images");
             CreateImageDirectory(imageLocation);
             // File.Copy without overwrite throws if the build path already holds this file.
-            File.Copy(FileLocation, Path.Combine(detail.BuildPath, "TSsoftware.brirera"));
+            File.Copy(FileLocation, Path.Combine(detail.BuildPath, "ZenbeVo.brirera"));
             Brander.Builder.BranderInstallationBuilder builder = new Brander.Builder.BranderInstallationBuilder(detail);
             builder.BuildSoftware(false);
         }

@@ -1,7 +1,9 @@
-// Stand-in for DevExpress XPO: a list of persistent objects, either a query of a session or one end of an association.
+// Stand-in for DevExpress XPO: a list of persistent objects, either a query of a session or one end of an association;
+// bound controls are told of every change (IBindingList, as a reset).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Data.Linq.Helpers;
@@ -15,7 +17,7 @@ namespace DevExpress.Xpo
     /// owner's partners; Add and Remove set the child's reference (one-to-many) or add and remove a link
     /// (many-to-many), and the other end follows.
     /// </summary>
-    public abstract class XPBaseCollection : IList
+    public abstract class XPBaseCollection : IBindingList
     {
         private readonly PersistentBase owner;
         private readonly XPMemberInfo member;
@@ -29,9 +31,9 @@ namespace DevExpress.Xpo
             this.criteria = criteria;
             session.ObjectDeleted += o =>
             {
-                if (items != null)
+                if (items != null && items.Remove(o))
                 {
-                    items.Remove(o);
+                    OnListChanged();
                 }
             };
         }
@@ -117,7 +119,31 @@ namespace DevExpress.Xpo
         public void Reload()
         {
             items = null;
+            OnListChanged();
         }
+
+        public event ListChangedEventHandler ListChanged;
+
+        private void OnListChanged()
+        {
+            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        bool IBindingList.AllowEdit => true;
+        bool IBindingList.AllowNew => false;
+        bool IBindingList.AllowRemove => true;
+        bool IBindingList.IsSorted => false;
+        bool IBindingList.SupportsChangeNotification => true;
+        bool IBindingList.SupportsSearching => false;
+        bool IBindingList.SupportsSorting => false;
+        ListSortDirection IBindingList.SortDirection => ListSortDirection.Ascending;
+        PropertyDescriptor IBindingList.SortProperty => null;
+        void IBindingList.AddIndex(PropertyDescriptor property) { }
+        void IBindingList.RemoveIndex(PropertyDescriptor property) { }
+        object IBindingList.AddNew() { throw new NotSupportedException(); }
+        void IBindingList.ApplySort(PropertyDescriptor property, ListSortDirection direction) { throw new NotSupportedException(); }
+        void IBindingList.RemoveSort() { throw new NotSupportedException(); }
+        int IBindingList.Find(PropertyDescriptor property, object key) { throw new NotSupportedException(); }
 
         public void RemoveAt(int index)
         {
@@ -182,6 +208,8 @@ namespace DevExpress.Xpo
             {
                 Session.AssociationChanged(owner, member, (PersistentBase)item, true);
             }
+
+            OnListChanged();
         }
 
         internal bool RemoveItem(object item)
@@ -196,6 +224,7 @@ namespace DevExpress.Xpo
                 Session.AssociationChanged(owner, member, (PersistentBase)item, false);
             }
 
+            OnListChanged();
             return true;
         }
 
@@ -215,6 +244,8 @@ namespace DevExpress.Xpo
             {
                 items.Add(item);
             }
+
+            OnListChanged();
         }
     }
 }

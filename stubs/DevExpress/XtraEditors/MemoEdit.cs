@@ -13,5 +13,11 @@ namespace DevExpress.XtraEditors
             TextBox.AcceptsReturn = true;
             Size = new Size(100, 96);
         }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            TextBox.Bounds = ClientRectangle;
+        }
     }
 }

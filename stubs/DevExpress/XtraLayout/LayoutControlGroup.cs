@@ -1,4 +1,5 @@
-// Stand-in for DevExpress WinForms: a group of layout items, laid out top to bottom in their order.
+// Stand-in for DevExpress WinForms: a group of layout items, laid out top to bottom in their order; an item it
+// adds gets a name of its own.
 using System.Collections.Generic;
 
 namespace DevExpress.XtraLayout
@@ -19,6 +20,7 @@ namespace DevExpress.XtraLayout
         {
             LayoutControlItem item = new LayoutControlItem();
             AddItem(item);
+            item.Name = "layoutControlItem" + (Owner == null ? items.Count : Owner.Items.Count - 1);
             return item;
         }
 

@@ -58,6 +58,27 @@ namespace QuabeRa.Core.BusinessObjects
             set { SetPropertyValue(nameof(Brandable), ref _Brandable, value); }
         }
 
+        private int _TrialPeriod;
+        /// <summary>
+        /// The length of the software's trial, in days
+        /// </summary>
+        public int TrialPeriod
+        {
+            get { return _TrialPeriod; }
+            set { SetPropertyValue(nameof(TrialPeriod), ref _TrialPeriod, value); }
+        }
+
+        private string _TrialHtml;
+        /// <summary>
+        /// The text the software's trial form shows
+        /// </summary>
+        [Size(SizeAttribute.Unlimited)]
+        public string TrialHtml
+        {
+            get { return _TrialHtml; }
+            set { SetPropertyValue(nameof(TrialHtml), ref _TrialHtml, value); }
+        }
+
         [Association("Software-Forms"), Aggregated]
         public XPCollection<FormObject> Forms
         {

@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Brander;
+using Brander.BusinessObjects;
+using Brander.Builder;
+using Brander.Controls;
+using Brander.Editors;
+using Brander.Modules;
+using Brander.Services;
+using Brander.ViewModels;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Data;
+using QuabeRa.Data.Helper;
+using QuabeRa.Xaf.ModuleBase.Interfaces;
+using QuabeRa.Xaf.ModuleBase.Utils;
+using Xunit;
+
+namespace Enterprise.Tests.Brander
+{
+    /// <summary>
+    /// Brander's tests share the program's singletons, and one of them drops the administrator
+    /// role for a moment, so they run one at a time after the other tests.
+    /// </summary>
+    [CollectionDefinition("Brander", DisableParallelization = true)]
+    public class BranderCollection
+    {
+    }
+
+    /// <summary>
+    /// The project list and an open project in Brander's main window: the ribbon's commands are
+    /// clicked and the dialogs they open are answered, as a user does.
+    /// </summary>
+    [Collection("Brander")]
+    public class ProjectTests : IDisposable
+    {
+        private readonly TempFolder folder = new TempFolder();
+        private readonly MainForm window;
+        private readonly ListModule list;
+        private readonly List<string> captions = new List<string>();
+
+        public ProjectTests()
+        {
+            RepositoryBuilder.MapClasses();
+            string brand = Path.Combine(folder.Path, "brand.brirera");
+            using (var uow = ConnectionHelper.GetSession(brand, true, ""))
+            {
+                var brandObject = new BrandingObject(uow) { SoftwareTitle = "Test Brand", SoftwareSkin = "Office 2016 Black" };
+                brandObject.Hyperlinks.Add(new BrandStaticHyperlinkObject(uow) { HyperlinkCaption = "Support", HyperlinkURL = "http://127.0.0.1:9/", WindowType = WindowDisplayType.Software });
+                uow.CommitChanges();
+            }
+            BrandingService.instance = null;
+            BrandingService.Instance.Startup(brand);
+            DefaultConnectionManager.Instance.SetDefaultConnection(Path.Combine(folder.Path, "projects.brirera"), true);
+            window = new MainForm();
+            list = All(window).OfType<ListModule>().Single();
+        }
+
+        private ProjectListViewModel Projects => (ProjectListViewModel)list.ListViewModel;
+
+        private static IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        /// <summary>Writes a software data file with two forms.</summary>
+        private string Software(string name, bool brandable = true, string icon = null)
+        {
+            string path = Path.Combine(folder.Path, name + ".brirera");
+            using (var uow = ConnectionHelper.GetSession(path, true, ""))
+            {
+                var software = new SoftwareObject(uow) { SoftwareTitle = name, SoftwareVersion = "1.0", Brandable = brandable, IconPath = icon };
+                foreach (string form in new[] { "Customers", "Orders" })
+                {
+                    software.Forms.Add(new FormObject(uow) { Name = form, FormImageName = form, FormImage = new Bitmap(48, 48) });
+                }
+                uow.CommitChanges();
+            }
+            return path;
+        }
+
+        /// <summary>Clicks a ribbon item of a module, when it is enabled, with the dialogs it opens answered.</summary>
+        private void Click(IRibbonControl module, string caption, Func<Form, DialogResult> answer = null)
+        {
+            BarItem item = module.Ribbon.Items.Single(i => i.Caption == caption);
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.True(item.Enabled, caption + " is disabled");
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+                    {
+                        captions.Add(form.Text);
+                        form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                    }
+                };
+                timer.Start();
+                item.PerformClick();
+            }
+        }
+
+        /// <summary>Answers the project dialog with a name and a data file.</summary>
+        private static Func<Form, DialogResult> ProjectDialog(string name, string location)
+        {
+            return form =>
+            {
+                All(form).OfType<TextEdit>().First(e => e.GetType() == typeof(TextEdit)).Text = name;
+                All(form).OfType<ProjectLocationEditor>().Single().Text = location;
+                return DialogResult.OK;
+            };
+        }
+
+        private ProjectModule Open(string location)
+        {
+            Click(list, "New", ProjectDialog(Path.GetFileNameWithoutExtension(location), location));
+            return (ProjectModule)ModuleRepository.GetForm(location);
+        }
+
+        private static string Stored(string path)
+        {
+            return File.ReadAllText(path);
+        }
+
+        [Fact]
+        public void NewAddsSavesAndOpensABrandableProjectOnly()
+        {
+            string locked = Software("Locked", false);
+            Click(list, "New", form => form.Text == "" ? ProjectDialog("Locked", locked)(form) : DialogResult.OK);
+            Assert.Contains("Branding Error", captions);
+            Assert.Null(ModuleRepository.GetForm(locked));
+
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            Assert.NotNull(module);
+            Click(list, "Refresh");
+            Assert.Equal(new[] { "Acme" }, ((IEnumerable<ProjectObject>)Projects.ViewModelObjects).Select(p => p.Name));
+            module.Close();
+        }
+
+        [Fact]
+        public void OpenKeepsOneModuleALocationAndEditRenames()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            Projects.SelectedItem = ((IEnumerable<ProjectObject>)Projects.ViewModelObjects).Single();
+            Click(list, "Open");
+            Assert.Same(module, ModuleRepository.GetForm(acme));
+
+            Click(list, "Edit", form => { All(form).OfType<TextEdit>().First(e => e.GetType() == typeof(TextEdit)).Text = "Renamed"; return DialogResult.OK; });
+            Assert.Contains("<Name>Renamed</Name>", Stored(Path.Combine(folder.Path, "projects.brirera")));
+            module.Close();
+        }
+
+        [Fact]
+        public void DeleteAsksAndOnlyYesRemoves()
+        {
+            Open(Software("Acme")).Close();
+            Projects.SelectedItem = ((IEnumerable<ProjectObject>)Projects.ViewModelObjects).Single();
+            Click(list, "Delete", form => DialogResult.No);
+            Assert.Single((IEnumerable<ProjectObject>)Projects.ViewModelObjects);
+            Click(list, "Delete", form => DialogResult.Yes);
+            Click(list, "Refresh");
+            Assert.Empty((IEnumerable<ProjectObject>)Projects.ViewModelObjects);
+        }
+
+        [Fact]
+        public void RepairNeedsAClosedProjectAndMendsACutFile()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            Projects.SelectedItem = ((IEnumerable<ProjectObject>)Projects.ViewModelObjects).Single();
+            Click(list, "Repair");
+            Assert.Equal("Repair Error", captions.Last());
+            module.Close();
+
+            string whole = Stored(acme);
+            string cut = whole.Substring(0, whole.LastIndexOf("<Object", StringComparison.Ordinal) + 30);
+            File.WriteAllText(acme, cut);
+            Click(list, "Repair");
+            Assert.Equal("", captions.Last());
+            Assert.Equal(cut, Stored(acme + ".bak"));
+            using (var uow = ConnectionHelper.GetSession(acme, false, ""))
+            {
+                Assert.Equal(new[] { "Customers" }, uow.FindObject<SoftwareObject>(null).Forms.Select(f => f.Name));
+            }
+
+            File.WriteAllText(acme, "<XpoData><Obj");
+            Click(list, "Repair");
+            Assert.Equal("Repair Failed", captions.Last());
+            Assert.Equal("<XpoData><Obj", Stored(acme));
+        }
+
+        [Fact]
+        public void AProjectShowsItsSoftwareSavesChangesAndAsksOnClose()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            Assert.Single(All(module).OfType<StaticHyperlinkControl>());
+            TextEdit title = All(module).OfType<TextEdit>().First();
+            Assert.Equal("Acme", title.Text);
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.False(module.Ribbon.Items.Single(i => i.Caption == "Save").Enabled);
+
+            title.EditValue = "Acme Orders";
+            Click(module, "Save");
+            Assert.Contains("<SoftwareTitle>Acme Orders</SoftwareTitle>", Stored(acme));
+
+            title.EditValue = "Dropped";
+            Click(module, "Close", form => DialogResult.No);
+            Assert.Equal("Confirmation", captions.Last());
+            Assert.Null(ModuleRepository.GetForm(acme));
+            Assert.Contains("<SoftwareTitle>Acme Orders</SoftwareTitle>", Stored(acme));
+        }
+
+        [Fact]
+        public void TrialIsSavedWithTheSoftwareAndFormsAreListed()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            Click(module, "Trial", form =>
+            {
+                All(form).OfType<TextEdit>().First(e => e.GetType() == typeof(TextEdit)).Text = "14";
+                All(form).OfType<MemoEdit>().Single().Text = "Try it";
+                return DialogResult.OK;
+            });
+            Click(module, "Save");
+            Assert.Contains("<TrialPeriod>14</TrialPeriod>", Stored(acme));
+            Assert.Contains("<TrialHtml>Try it</TrialHtml>", Stored(acme));
+
+            int rows = 0;
+            Click(module, "Show Forms", form => { rows = All(form).OfType<DataGridView>().Single().Rows.Count; return DialogResult.OK; });
+            Assert.Equal(2, rows);
+            module.Close();
+        }
+
+        [Fact]
+        public void RunStartsDesktopFromBrandersFolder()
+        {
+            ProjectModule module = Open(Software("Acme"));
+            Assert.Throws<Win32Exception>(() => Click(module, "Run"));
+            module.Close();
+        }
+
+        [DllImport("libc")]
+        private static extern int seteuid(uint uid);
+
+        [Fact]
+        public void BuildSetupPacksTheSoftwareForAnAdministratorOnly()
+        {
+            string icon = Path.Combine(folder.Path, "acme.ico");
+            using (var bitmap = new Bitmap(32, 32))
+            using (var stream = File.Create(icon))
+            {
+                Icon.FromHandle(bitmap.GetHicon()).Save(stream);
+            }
+            ProjectModule bare = Open(Software("Bare"));
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.False(bare.Ribbon.Items.Single(i => i.Caption == "Build Setup").Enabled);
+            bare.Close();
+
+            string acme = Software("Acme", true, icon);
+            ProjectModule module = Open(acme);
+            seteuid(65534);
+            try
+            {
+                Click(module, "Build Setup");
+            }
+            finally
+            {
+                seteuid(0);
+            }
+            Assert.Equal("Permission Error", captions.Last());
+
+            Click(module, "Build Setup");
+            Assert.Equal("Build Setup", captions.Last());
+            Guid id = ((ProjectViewModel)((IModule)module).ViewModel).ViewModelObject.InstallationGUID;
+            string setup = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "QuabeRa", "Builder"), "Acme Setup.zip", SearchOption.AllDirectories)
+                .Single(f => File.ReadAllText(Path.Combine(Path.GetDirectoryName(f), "desktop.xml")).Contains(id.ToString()));
+            using (ZipArchive zip = ZipFile.OpenRead(setup))
+            {
+                var entries = zip.Entries.Select(e => e.FullName).ToList();
+                Assert.Contains("setup.xml", entries);
+                Assert.Contains("setup.ico", entries);
+                Assert.Contains("TARGETDIR/desktop.xml", entries);
+                Assert.Contains("TARGETDIR/images/Orders_32x32.png", entries);
+                Assert.Contains("LOCALDATA/Temp/QuabeRa/ZenbeVo.brirera", entries);
+            }
+            module.Close();
+        }
+
+        public void Dispose()
+        {
+            window.Dispose();
+            folder.Dispose();
+        }
+    }
+}
