@@ -5,11 +5,16 @@ namespace Brander.Controls
     /// <summary>
     /// Edits the editors of a form
     /// </summary>
-    public class EditorListControl : PropertyDialogControl
+    public class EditorListControl : ItemListControl
     {
         public void Initialize(FormObject form)
         {
-            Edit(form);
+            Initialize(form.Properties, () =>
+            {
+                FormPropertyObject editor = new FormPropertyObject(form.Session) { PropertyName = "NewEditor", PropertyCaption = "New Editor" };
+                form.Properties.Add(editor);
+                return editor;
+            }, "PropertyCaption", null);
         }
     }
 }

@@ -7,12 +7,13 @@ using QuabeRa.Core.BusinessObjects;
 namespace Brander.Controls
 {
     /// <summary>
-    /// Shows a software's title, version and icon in the brand's layout
+    /// Shows a software's title, version, skin and icon in the brand's layout
     /// </summary>
     public class SoftwareControl : XtraUserControl
     {
         private readonly TextEdit titleEdit = new TextEdit();
         private readonly TextEdit versionEdit = new TextEdit();
+        private readonly SoftwareSkinEditor skinEdit = new SoftwareSkinEditor();
         private readonly IconPictureEdit iconEdit = new IconPictureEdit { Height = 96, SizeMode = PictureBoxSizeMode.CenterImage };
         private SoftwareObject software;
 
@@ -22,9 +23,11 @@ namespace Brander.Controls
             Controls.Add(SoftwareLayout);
             AddItem("Title", titleEdit);
             AddItem("Version", versionEdit);
+            AddItem("Skin", skinEdit);
             AddItem("Icon", iconEdit);
             titleEdit.EditValueChanged += (sender, e) => software.SoftwareTitle = titleEdit.Text;
             versionEdit.EditValueChanged += (sender, e) => software.SoftwareVersion = versionEdit.Text;
+            skinEdit.EditValueChanged += (sender, e) => software.SoftwareSkin = skinEdit.Text;
             iconEdit.EditValueChanged += (sender, e) => software.IconPath = iconEdit.ImagePath;
         }
 
@@ -35,6 +38,7 @@ namespace Brander.Controls
             this.software = software;
             titleEdit.Text = software.SoftwareTitle;
             versionEdit.Text = software.SoftwareVersion;
+            skinEdit.Text = software.SoftwareSkin;
             iconEdit.ImagePath = software.IconPath;
         }
 

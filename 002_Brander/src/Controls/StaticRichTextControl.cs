@@ -5,7 +5,7 @@ using Brander.BusinessObjects;
 namespace Brander.Controls
 {
     /// <summary>
-    /// Shows a static text caption of the brand
+    /// Shows a static text caption of the brand, as RTF or as plain text
     /// </summary>
     public class StaticRichTextControl : XtraUserControl
     {
@@ -20,7 +20,17 @@ namespace Brander.Controls
         public string RtfText
         {
             get { return textBox.Rtf; }
-            set { textBox.Rtf = value ?? string.Empty; }
+            set
+            {
+                if (value != null && value.StartsWith(@"{\rtf"))
+                {
+                    textBox.Rtf = value;
+                }
+                else
+                {
+                    textBox.Text = value ?? string.Empty;
+                }
+            }
         }
     }
 }

@@ -30,18 +30,23 @@ namespace DevExpress.Xpo
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        [Browsable(false)]
         public Session Session { get; private set; }
 
+        [Browsable(false)]
         public XPClassInfo ClassInfo { get; private set; }
 
+        [Browsable(false)]
         public object This
         {
             get { return this; }
         }
 
+        [Browsable(false)]
         public bool IsDeleted { get; internal set; }
 
         /// <summary>True while the session fills the object from the store.</summary>
+        [Browsable(false)]
         public bool IsLoading { get; internal set; }
 
         /// <summary>Called once for a new object (not for one loaded from the store).</summary>

@@ -16,6 +16,8 @@ using Brander.Modules;
 using Brander.Services;
 using Brander.ViewModels;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Data;
@@ -87,10 +89,10 @@ namespace Enterprise.Tests.Brander
             return path;
         }
 
-        /// <summary>Clicks a ribbon item of a module, when it is enabled, with the dialogs it opens answered.</summary>
-        private void Click(IRibbonControl module, string caption, Func<Form, DialogResult> answer = null)
+        /// <summary>Clicks a ribbon item of a module or window, when it is enabled, with the dialogs it opens answered.</summary>
+        private void Click(Control parent, string caption, Func<Form, DialogResult> answer = null)
         {
-            BarItem item = module.Ribbon.Items.Single(i => i.Caption == caption);
+            BarItem item = All(parent).OfType<RibbonControl>().SelectMany(r => r.Items).Single(i => i.Caption == caption);
             Application.RaiseIdle(EventArgs.Empty);
             Assert.True(item.Enabled, caption + " is disabled");
             using (Timer timer = new Timer { Interval = 50 })
@@ -295,6 +297,95 @@ namespace Enterprise.Tests.Brander
                 Assert.Contains("LOCALDATA/Temp/QuabeRa/ZenbeVo.brirera", entries);
             }
             module.Close();
+        }
+
+        /// <summary>Adds an item in a list flyout and sets one of its properties.</summary>
+        private static Func<Form, DialogResult> AddItem(string property, object value, DialogResult result = DialogResult.OK)
+        {
+            return form =>
+            {
+                All(form).OfType<SimpleButton>().Single(b => b.Text == "Add").PerformClick();
+                object item = All(form).OfType<ListBox>().Single().SelectedItem;
+                item.GetType().GetProperty(property).SetValue(item, value);
+                return result;
+            };
+        }
+
+        [Fact]
+        public void FormBrandingKeepsEditorsAndBrandItemsOnOkOnly()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            FormObject orders = ((ProjectViewModel)((IModule)module).ViewModel).ViewModelObject.Forms.Single(f => f.Name == "Orders");
+            using (var branding = new global::Brander.Forms.FormBrandingForm(orders))
+            {
+                Click(branding, "Editors", AddItem("PropertyCaption", "Dropped", DialogResult.Cancel));
+                Click(branding, "Editors", AddItem("PropertyCaption", "Customer Name"));
+                Click(branding, "Hyperlinks", AddItem("HyperlinkCaption", "Forum"));
+                Click(branding, "Browsers", AddItem("URL", new Uri(folder.File("news.html", "<h1>Acme news</h1><p>Out now</p>")).AbsoluteUri));
+
+                Assert.Contains("<PropertyCaption>Customer Name</PropertyCaption>", Stored(acme));
+                Assert.DoesNotContain("Dropped", Stored(acme));
+                Assert.Contains("<HyperlinkCaption>Forum</HyperlinkCaption>", Stored(Path.Combine(folder.Path, "brand.brirera")));
+                TextBox page = All(branding).OfType<TextBox>().Single(t => t.Multiline);
+                for (int i = 0; i < 100 && page.Text == ""; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.Equal("Acme news" + Environment.NewLine + "Out now", page.Text);
+
+                Click(branding, "Layout", form =>
+                {
+                    All(form).OfType<ListBox>().Single().SelectedIndex = 1;
+                    All(form).OfType<Button>().Single(b => b.Text == "Up").PerformClick();
+                    return DialogResult.OK;
+                });
+            }
+            using (var branding = new global::Brander.Forms.FormBrandingForm(orders))
+            {
+                LayoutControl layout = All(branding).OfType<LayoutControl>().Single();
+                Assert.IsAssignableFrom<QuabeRa.Browser.Interfaces.IBrowserControl>(layout.Items.OfType<LayoutControlItem>().First().Control);
+                FormImageEditor image = All(branding).OfType<FormImageEditor>().Single();
+                image.FormImage = new FormImage { ImageName = "Purple", Image = new Bitmap(32, 32) };
+                Click(branding, "Save");
+            }
+            Assert.Contains("<FormImageName>Purple</FormImageName>", Stored(acme));
+            module.Close();
+        }
+
+        [Fact]
+        public void TheSkinEditorSetsTheSoftwaresSkinAndTheSplashShowsTheBrandsImage()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            SoftwareSkinEditor skin = All(module).OfType<SoftwareSkinEditor>().Single();
+            string picked = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+                    {
+                        ListViewItem item = All(form).OfType<ListView>().Single().Items[0];
+                        item.Selected = true;
+                        picked = item.Text;
+                        form.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                // The window is not shown, so the editor's button is clicked as its own click handler sees it.
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(All(skin).OfType<Button>().Single(), new object[] { EventArgs.Empty });
+            }
+            Click(module, "Save");
+            Assert.Contains("<SoftwareSkin>" + picked + "</SoftwareSkin>", Stored(acme));
+            module.Close();
+
+            BrandingService.Instance.BrandingObject.MainSplashScreen = new Bitmap(40, 20);
+            BrandingService.Instance.ShowSplashScreen();
+            Form splash = Application.OpenForms.OfType<global::Brander.SplashScreen>().Single();
+            Assert.Same(BrandingService.Instance.SplashImage, splash.BackgroundImage);
+            BrandingService.Instance.StopSplashScreen();
         }
 
         public void Dispose()

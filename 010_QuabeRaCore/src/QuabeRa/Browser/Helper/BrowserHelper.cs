@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using QuabeRa.Browser.Interfaces;
 
@@ -18,21 +21,59 @@ namespace QuabeRa.Browser.Helper
             return browser;
         }
 
+        /// <summary>
+        /// Shows the page's address, and the page in a web browser on Windows; where the web
+        /// browser renders nothing (Mono), the page's text as it is loaded from its address
+        /// </summary>
         private class BrowserControl : UserControl, IBrowserControl
         {
-            private readonly WebBrowser browser = new WebBrowser { Dock = DockStyle.Fill, ScriptErrorsSuppressed = true };
+            private readonly Label address = new Label { Dock = DockStyle.Top, AutoEllipsis = true };
+            private readonly WebBrowser browser;
+            private readonly TextBox text;
 
             public BrowserControl()
             {
-                Controls.Add(browser);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    text = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
+                    Controls.Add(text);
+                }
+                else
+                {
+                    browser = new WebBrowser { Dock = DockStyle.Fill, ScriptErrorsSuppressed = true };
+                    Controls.Add(browser);
+                }
+                Controls.Add(address);
             }
 
             public void BrowserLoad(string url)
             {
-                if (!string.IsNullOrEmpty(url))
+                address.Text = url;
+                if (string.IsNullOrEmpty(url))
+                {
+                    return;
+                }
+                if (browser != null)
                 {
                     browser.Navigate(url);
+                    return;
                 }
+                WebClient client = new WebClient();
+                client.DownloadStringCompleted += (sender, e) =>
+                {
+                    if (e.Error != null)
+                    {
+                        text.Text = e.Error.Message;
+                    }
+                    else
+                    {
+                        HtmlAgilityPack.HtmlDocument page = new HtmlAgilityPack.HtmlDocument();
+                        page.LoadHtml(e.Result);
+                        text.Text = WebUtility.HtmlDecode(string.Join(Environment.NewLine, page.DocumentNode.Descendants("#text").Select(node => node.InnerText.Trim()).Where(line => line.Length > 0)));
+                    }
+                    client.Dispose();
+                };
+                client.DownloadStringAsync(new Uri(url));
             }
         }
     }

@@ -36,6 +36,12 @@ namespace QuabeRa.Core.BusinessObjects
             set { SetPropertyValue(nameof(FormImage), ref _FormImage, value); }
         }
 
+        [Association("Form-Properties"), Aggregated]
+        public XPCollection<FormPropertyObject> Properties
+        {
+            get { return GetCollection<FormPropertyObject>(nameof(Properties)); }
+        }
+
         private SoftwareObject _Software;
         [Association("Software-Forms")]
         public SoftwareObject Software

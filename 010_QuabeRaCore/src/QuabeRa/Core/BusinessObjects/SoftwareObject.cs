@@ -41,6 +41,16 @@ namespace QuabeRa.Core.BusinessObjects
             set { SetPropertyValue(nameof(IconPath), ref _IconPath, value); }
         }
 
+        private string _SoftwareSkin;
+        /// <summary>
+        /// The skin the software is shown in
+        /// </summary>
+        public string SoftwareSkin
+        {
+            get { return _SoftwareSkin; }
+            set { SetPropertyValue(nameof(SoftwareSkin), ref _SoftwareSkin, value); }
+        }
+
         private Guid _InstallationGUID;
         public Guid InstallationGUID
         {
