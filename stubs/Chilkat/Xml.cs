@@ -1,5 +1,6 @@
 // Stand-in for Chilkat: one node of an XML document over System.Xml.Linq; several wrappers may hold the same node.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -25,6 +26,23 @@ namespace Chilkat
         private static Xml Wrap(XElement node)
         {
             return node == null ? null : new Xml(node);
+        }
+
+        private static string TagOf(XElement node)
+        {
+            string prefix = node.GetPrefixOfNamespace(node.Name.Namespace);
+            return string.IsNullOrEmpty(prefix) ? node.Name.LocalName : prefix + ":" + node.Name.LocalName;
+        }
+
+        private XName NameOf(string tag)
+        {
+            int colon = tag.IndexOf(':');
+            return (colon < 0 ? element.GetDefaultNamespace() : element.GetNamespaceOfPrefix(tag.Substring(0, colon))) + tag.Substring(colon + 1);
+        }
+
+        private IEnumerable<XElement> Children(string tag)
+        {
+            return element.Elements().Where(c => TagOf(c) == tag);
         }
 
         #region Load and save
@@ -76,8 +94,8 @@ namespace Chilkat
 
         public string Tag
         {
-            get { return element.Name.LocalName; }
-            set { element.Name = value; }
+            get { return TagOf(element); }
+            set { element.Name = NameOf(value); }
         }
 
         public string Content
@@ -148,7 +166,7 @@ namespace Chilkat
 
         public Xml NewChild(string tag, string content)
         {
-            XElement child = new XElement(tag);
+            XElement child = new XElement(NameOf(tag));
             if (!string.IsNullOrEmpty(content))
             {
                 child.Value = content;
@@ -164,27 +182,27 @@ namespace Chilkat
 
         public Xml FindChild(string tag)
         {
-            return Wrap(element.Element(tag));
+            return Wrap(Children(tag).FirstOrDefault());
         }
 
         public bool HasChildWithTag(string tag)
         {
-            return element.Element(tag) != null;
+            return Children(tag).Any();
         }
 
         public int NumChildrenHavingTag(string tag)
         {
-            return element.Elements(tag).Count();
+            return Children(tag).Count();
         }
 
         public Xml GetNthChildWithTag(string tag, int index)
         {
-            return Wrap(element.Elements(tag).ElementAtOrDefault(index));
+            return Wrap(Children(tag).ElementAtOrDefault(index));
         }
 
         public bool RemoveChild(string tag)
         {
-            XElement child = element.Element(tag);
+            XElement child = Children(tag).FirstOrDefault();
             if (child == null)
             {
                 return false;
@@ -213,7 +231,7 @@ namespace Chilkat
             var below = element.Descendants().ToList();
             int start = after == null ? 0 : below.IndexOf(after.element) + 1;
             return Wrap(below.Skip(start).FirstOrDefault(e =>
-                (tag == "*" || e.Name.LocalName == tag)
+                (tag == "*" || TagOf(e) == tag)
                 && e.Attribute(attribute) != null
                 && Wildcard.IsMatch(e.Attribute(attribute).Value, valuePattern, true)));
         }

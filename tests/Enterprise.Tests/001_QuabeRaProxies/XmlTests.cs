@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using QuabeRa.Proxies;
 using Xunit;
 
@@ -41,6 +42,31 @@ namespace Enterprise.Tests.Proxies
             XmlNode author = french.GetChildNodes().Single();
             Assert.Equal("Hugo", author.Content);
             Assert.Equal("1802", author.GetChildNodes()[0].Content);
+        }
+
+        [Fact]
+        public void XmlItemFindsAndRenamesTagsUnderNamespaces()
+        {
+            XmlItem soap = new XmlItem();
+            soap.LoadXmlString("<soap:Envelope xmlns:soap=\"urn:s\"><soap:Body><m:Get xmlns:m=\"urn:m\" id=\"1\"/></soap:Body></soap:Envelope>");
+            XmlNode body = soap.FindChild("soap:Body");
+            Assert.Equal("soap:Envelope", soap.Root.Tag);
+            Assert.True(soap.Root.HasChildWithTag(body.Tag));
+            XmlNode get = body.GetChildNodes()[0];
+            Assert.Equal(get.Tag, body.GetChildWithPattern("m:Get", "id", "1").Tag);
+            get.Tag = "m:Put";
+            body.AddNewChild("soap:Fault");
+            Assert.True(XNode.DeepEquals(XElement.Parse("<soap:Envelope xmlns:soap=\"urn:s\"><soap:Body><m:Put xmlns:m=\"urn:m\" id=\"1\"/>"
+                + "<soap:Fault/></soap:Body></soap:Envelope>"), XDocument.Parse(soap.Save()).Root));
+
+            XmlItem feed = new XmlItem();
+            feed.LoadXmlString("<feed xmlns=\"urn:f\"><entry>a</entry><entry>b</entry></feed>");
+            XmlNode entry = feed.Root.GetChildNodesWithTag("entry")[1];
+            Assert.Equal("b", entry.Content);
+            entry.Tag = "item";
+            feed.Root.RemoveChild(feed.Root.GetChildNodes()[0]);
+            Assert.Equal("b", feed.FindChild("item").Content);
+            Assert.True(XNode.DeepEquals(XElement.Parse("<feed xmlns=\"urn:f\"><item>b</item></feed>"), XDocument.Parse(feed.Save()).Root));
         }
 
         [Fact]
