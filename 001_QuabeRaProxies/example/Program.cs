@@ -12,9 +12,14 @@ namespace ProxiesExample
     {
         public static int Main(string[] args)
         {
-            if (args.Length != 1 || !File.Exists(args[0]))
+            if (args.Length != 1)
             {
                 Console.Error.WriteLine("usage: mono ProxiesExample.exe <file.csv>");
+                return 1;
+            }
+            if (!File.Exists(args[0]))
+            {
+                Console.Error.WriteLine("file not found: " + args[0]);
                 return 1;
             }
             using (CsvFile csv = new CsvFile { HasColumnNames = true })
