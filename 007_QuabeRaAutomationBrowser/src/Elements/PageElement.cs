@@ -402,6 +402,8 @@ namespace QuabeRa.Automation.Browser.Elements
             // empty result rather than an exception.
             switch (criteria.SearchType)
             {
+                case SearchTypeEnum.Id:
+                    return element.FindElements(By.Id(criteria.SearchString));
                 // find multiple CSS Element
                 case SearchTypeEnum.Css:
                     return element.FindElements(By.CssSelector(criteria.SearchString));
@@ -420,7 +422,7 @@ namespace QuabeRa.Automation.Browser.Elements
                     // contains() makes this a substring match. In XPath 1.0, text() used as a
                     // string takes only the first text node, so text after a child element is not
                     // searched.
-                    string xpath = $"//*[contains(text(), {ToXPathLiteral(criteria.SearchString)})]";
+                    string xpath = $".//*[contains(text(), {ToXPathLiteral(criteria.SearchString)})]";
                     return element.FindElements(By.XPath(xpath));
                 default:
                     return null;
@@ -459,7 +461,7 @@ namespace QuabeRa.Automation.Browser.Elements
                         return element.FindElement(By.ClassName(criteria));
                     case SearchTypeEnum.Text: 
                         // find element by text criteria
-                        string xpath = $"//{element.TagName}[contains(text(), {ToXPathLiteral(criteria)})]";
+                        string xpath = $".//{element.TagName}[contains(text(), {ToXPathLiteral(criteria)})]";
                         return element.FindElement(By.XPath(xpath));
                     default:
                         return null;
@@ -478,7 +480,7 @@ namespace QuabeRa.Automation.Browser.Elements
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        private static string ToXPathLiteral(string value)
+        internal static string ToXPathLiteral(string value)
         {
             // Example: abc becomes 'abc'. A null value becomes '', which contains() matches for
             // any text.

@@ -1,0 +1,9 @@
+namespace QuabeRa.Automation.Browser.Interfaces
+{
+    /// <summary>
+    /// [Interface] Browser that runs automation steps
+    /// </summary>
+    public interface IAutomationBrowser
+    {
+    }
+}
