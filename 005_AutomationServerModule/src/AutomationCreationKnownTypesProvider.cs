@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using QuabeRa;
 using QuabeRa.Core;
-using QuabeRa.Data.Core;
-using QuabeRa.Data.Core.DataEntities;
 using QuabeRa.Import;
 using QuabeRa.Utils;
 

@@ -1,12 +1,10 @@
 using System;
-using System.Activities.Hosting;
 using System.Activities.Tracking;
 using System.Collections.Generic;
 using System.ServiceModel.Activities.Description;
 using System.ServiceModel.Description;
 using System.Threading;
 using DevExpress.ExpressApp.Workflow;
-using DevExpress.ExpressApp.Workflow.Tracking;
 using DevExpress.ExpressApp.MiddleTier;
 using DevExpress.ExpressApp.Workflow.Server;
 using DevExpress.Persistent.Base;

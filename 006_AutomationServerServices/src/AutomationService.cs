@@ -17,7 +17,6 @@ using DevExpress.ExpressApp.Workflow;
 using System.IO;
 using QuabeRa.Utils.Attributes;
 using QuabeRa.Automation.Browser;
-using QuabeRa.Desktop.Common;
 
 namespace AutomationServer.Services
 {

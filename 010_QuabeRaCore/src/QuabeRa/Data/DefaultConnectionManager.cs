@@ -1,4 +1,6 @@
 using System;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
 using QuabeRa.Data.Helper;
 
@@ -52,6 +54,14 @@ namespace QuabeRa.Data
                 return new UnitOfWork(dataLayer);
             }
             return session ?? (session = new UnitOfWork(dataLayer));
+        }
+
+        /// <summary>
+        /// An object space of its own on the default data file
+        /// </summary>
+        public IObjectSpace GetObjectSpace()
+        {
+            return new XPObjectSpace(GetSession(true));
         }
     }
 }

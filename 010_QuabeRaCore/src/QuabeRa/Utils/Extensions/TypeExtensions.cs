@@ -24,6 +24,14 @@ namespace QuabeRa.Utils.Extensions
             return false;
         }
 
+        /// <summary>
+        /// The type's attribute of this kind, inherited ones included, or null
+        /// </summary>
+        public static T GetAttribute<T>(this Type type) where T : Attribute
+        {
+            return (T)Attribute.GetCustomAttribute(type, typeof(T));
+        }
+
         private static bool Matches(Type type, Type baseType)
         {
             return type == baseType || (baseType.IsGenericTypeDefinition && type.IsGenericType && type.GetGenericTypeDefinition() == baseType);

@@ -1,0 +1,58 @@
+using System;
+using System.Activities;
+using DevExpress.ExpressApp;
+using AutomationServer.Module.Interfaces;
+using QuabeRa.Automation.BusinessObjects.ScheduledWorkflows;
+using QuabeRa.Data;
+
+namespace AutomationServer.Module.Services
+{
+    /// <summary>
+    /// Starts each scheduled workflow whose host is open when RunNow is set or its start time has
+    /// come; RunNow is then cleared and the start time moved on by RecurEvery (cleared when it is
+    /// zero)
+    /// </summary>
+    public class ScheduledWorkflowStartService : AutomationTimerService
+    {
+        public ScheduledWorkflowStartService(TimeSpan requestsDetectionPeriod)
+            : base(requestsDetectionPeriod)
+        {
+        }
+
+        public override void OnTimer()
+        {
+            using (IObjectSpace objectSpace = DefaultConnectionManager.Instance.GetObjectSpace())
+            {
+                DateTime now = DateTime.Now;
+                foreach (ScheduledWorkflow workflow in objectSpace.GetObjects<ScheduledWorkflow>())
+                {
+                    bool due = workflow.StartTime != DateTime.MinValue && workflow.StartTime <= now;
+                    if ((workflow.RunNow || due) && StartWorkflow(workflow))
+                    {
+                        workflow.RunNow = false;
+                        if (due)
+                        {
+                            workflow.StartTime = workflow.RecurEvery > TimeSpan.Zero
+                                ? workflow.StartTime.AddTicks(((now - workflow.StartTime).Ticks / workflow.RecurEvery.Ticks + 1) * workflow.RecurEvery.Ticks)
+                                : DateTime.MinValue;
+                        }
+                    }
+                }
+                objectSpace.CommitChanges();
+            }
+        }
+
+        private bool StartWorkflow(ScheduledWorkflow workflow)
+        {
+            AutomationHost host = HostManager.FindHost(workflow.GetUniqueId());
+            if (host == null)
+            {
+                return false;
+            }
+            WorkflowApplication instance = host.Host.CreateInstance(null);
+            GetService<IRunningScriptInfoService>().CreateRunningWorkflowInstanceInfo(workflow.Name, workflow.GetUniqueId(), null, instance.Id);
+            instance.Run();
+            return true;
+        }
+    }
+}

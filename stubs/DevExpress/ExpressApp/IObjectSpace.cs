@@ -1,0 +1,29 @@
+// Stand-in for DevExpress XAF: a unit of work on the application's data, as the server's code uses it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DevExpress.Data.Filtering;
+
+namespace DevExpress.ExpressApp
+{
+    public interface IObjectSpace : IDisposable
+    {
+        IList GetObjects(Type objectType);
+
+        IList<T> GetObjects<T>();
+
+        object FindObject(Type objectType, CriteriaOperator criteria);
+
+        T FindObject<T>(CriteriaOperator criteria);
+
+        object CreateObject(Type type);
+
+        object GetKeyValue(object obj);
+
+        void SetModified(object obj);
+
+        void Delete(object obj);
+
+        void CommitChanges();
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for Windows Workflow (System.Activities), which Mono does not have: the activity model
+// the parts use, run by ActivityExecutor in this process.
+namespace System.Activities
+{
+    public abstract class Activity
+    {
+        private bool metadataCached;
+
+        protected Activity()
+        {
+            DisplayName = GetType().IsGenericType ? GetType().Name.Split('`')[0] : GetType().Name;
+        }
+
+        public string DisplayName { get; set; }
+
+        internal void EnsureMetadata(ActivityInstance instance)
+        {
+            if (!metadataCached)
+            {
+                metadataCached = true;
+                OnCacheMetadata(instance);
+            }
+        }
+
+        internal virtual void OnCacheMetadata(ActivityInstance instance)
+        {
+        }
+
+        internal abstract void InternalExecute(ActivityInstance instance);
+
+        public override string ToString()
+        {
+            return DisplayName;
+        }
+    }
+
+    public abstract class ActivityWithResult : Activity
+    {
+        internal abstract OutArgument ResultArgument { get; }
+    }
+
+    public abstract class Activity<TResult> : ActivityWithResult
+    {
+        public OutArgument<TResult> Result { get; set; } = new OutArgument<TResult>();
+
+        internal override OutArgument ResultArgument
+        {
+            get { return Result; }
+        }
+    }
+}

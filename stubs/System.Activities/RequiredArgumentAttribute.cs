@@ -1,0 +1,7 @@
+namespace System.Activities
+{
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class RequiredArgumentAttribute : Attribute
+    {
+    }
+}
