@@ -11,7 +11,6 @@ using QuabeRa.Data.Interfaces;
 using System;
 
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Xpo;
 using System.ComponentModel;
 

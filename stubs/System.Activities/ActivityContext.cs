@@ -36,6 +36,26 @@ namespace System.Activities
 
     public delegate void CompletionCallback<TResult>(NativeActivityContext context, ActivityInstance completedInstance, TResult result);
 
+    public delegate void BookmarkCallback(NativeActivityContext context, Bookmark bookmark, object value);
+
+    /// <summary>
+    /// A point where an activity waits until it is resumed
+    /// </summary>
+    public class Bookmark
+    {
+        internal Bookmark(ActivityInstance owner, BookmarkCallback callback)
+        {
+            Owner = owner;
+            Callback = callback;
+        }
+
+        internal ActivityInstance Owner { get; private set; }
+
+        internal BookmarkCallback Callback { get; private set; }
+
+        internal object State { get; set; }
+    }
+
     public delegate void FaultCallback(NativeActivityFaultContext faultContext, Exception propagatedException, ActivityInstance propagatedFrom);
 
     public class NativeActivityContext : ActivityContext
@@ -50,6 +70,11 @@ namespace System.Activities
         public ExecutionProperties Properties
         {
             get { return new ExecutionProperties(Instance); }
+        }
+
+        public Bookmark CreateBookmark(BookmarkCallback callback)
+        {
+            return Instance.Executor.CreateBookmark(Instance, callback);
         }
 
         public ActivityInstance ScheduleActivity(Activity activity, CompletionCallback onCompleted = null, FaultCallback onFaulted = null)

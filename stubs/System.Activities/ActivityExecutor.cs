@@ -6,7 +6,8 @@ namespace System.Activities
 {
     /// <summary>
     /// Runs one workflow instance: a queue of work items, each an activity to execute or a
-    /// callback of a parent whose child has ended. A fault goes up to the nearest fault callback
+    /// callback of a parent whose child has ended or whose bookmark is resumed; with no work and
+    /// open bookmarks the instance is idle. A fault goes up to the nearest fault callback
     /// that handles it, else it ends the instance.
     /// </summary>
     internal sealed class ActivityExecutor
@@ -16,6 +17,7 @@ namespace System.Activities
         private int instanceCount;
         private long recordNumber;
         private bool suspended;
+        private readonly HashSet<Bookmark> openBookmarks = new HashSet<Bookmark>();
         private string stopState;
         private Exception stopException;
 
@@ -49,8 +51,45 @@ namespace System.Activities
             {
                 parent.PendingChildren++;
             }
-            work.Enqueue(new KeyValuePair<ActivityInstance, Action>(instance, () => Execute(instance)));
+            Enqueue(instance, () => Execute(instance));
             return instance;
+        }
+
+        internal Bookmark CreateBookmark(ActivityInstance owner, BookmarkCallback callback)
+        {
+            Bookmark bookmark = new Bookmark(owner, callback);
+            owner.PendingChildren++;
+            lock (sync)
+            {
+                openBookmarks.Add(bookmark);
+            }
+            return bookmark;
+        }
+
+        /// <summary>
+        /// Runs the callback of a bookmark its owner waits on, from any thread
+        /// </summary>
+        internal void ResumeBookmark(Bookmark bookmark, object value)
+        {
+            Enqueue(bookmark.Owner, () =>
+            {
+                lock (sync)
+                {
+                    openBookmarks.Remove(bookmark);
+                }
+                bookmark.Owner.PendingChildren--;
+                bookmark.Callback(new NativeActivityContext(bookmark.Owner), bookmark, value);
+                TryComplete(bookmark.Owner);
+            });
+        }
+
+        private void Enqueue(ActivityInstance owner, Action action)
+        {
+            lock (sync)
+            {
+                work.Enqueue(new KeyValuePair<ActivityInstance, Action>(owner, action));
+                Monitor.PulseAll(sync);
+            }
         }
 
         /// <summary>
@@ -70,8 +109,14 @@ namespace System.Activities
                 KeyValuePair<ActivityInstance, Action> item;
                 lock (sync)
                 {
-                    while (suspended && stopState == null)
+                    bool idle = false;
+                    while (stopState == null && (suspended || (work.Count == 0 && openBookmarks.Count > 0)))
                     {
+                        if (!suspended && !idle)
+                        {
+                            idle = true;
+                            TrackInstance("Idle");
+                        }
                         Monitor.Wait(sync);
                     }
                     if (stopState != null || work.Count == 0)
@@ -161,11 +206,11 @@ namespace System.Activities
                 TryComplete(parent);
                 return;
             }
-            work.Enqueue(new KeyValuePair<ActivityInstance, Action>(parent, () =>
+            Enqueue(parent, () =>
             {
                 instance.OnCompleted(new NativeActivityContext(parent), instance);
                 TryComplete(parent);
-            }));
+            });
         }
 
         private void Fault(ActivityInstance instance, Exception exception)

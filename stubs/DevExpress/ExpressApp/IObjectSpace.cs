@@ -18,6 +18,10 @@ namespace DevExpress.ExpressApp
 
         object CreateObject(Type type);
 
+        T CreateObject<T>();
+
+        object GetObjectByKey(Type objectType, object key);
+
         object GetKeyValue(object obj);
 
         void SetModified(object obj);

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Threading;
 using System.Windows.Markup;
 
 namespace System.Activities.Statements
@@ -44,6 +45,21 @@ namespace System.Activities.Statements
         {
             System.IO.TextWriter writer = TextWriter == null ? null : TextWriter.Get(context);
             (writer ?? Console.Out).WriteLine(Text == null ? null : Text.Get(context));
+        }
+    }
+
+    /// <summary>
+    /// Waits for its duration; the instance is idle meanwhile
+    /// </summary>
+    public sealed class Delay : NativeActivity
+    {
+        public InArgument<TimeSpan> Duration { get; set; }
+
+        protected override void Execute(NativeActivityContext context)
+        {
+            Bookmark bookmark = context.CreateBookmark((resumed, completed, value) => ((Timer)completed.State).Dispose());
+            ActivityExecutor executor = context.Instance.Executor;
+            bookmark.State = new Timer(state => executor.ResumeBookmark(bookmark, null), null, Duration.Get(context), Timeout.InfiniteTimeSpan);
         }
     }
 }

@@ -5,9 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using AutomationServer.Services;
+using DevExpress.ExpressApp.Workflow;
+using DevExpress.Persistent.BaseImpl;
 using DevExpress.Xpo;
 using QuabeRa.Automation.BusinessObjects;
 using QuabeRa.Automation.BusinessObjects.ObjectWorkflows;
+using QuabeRa.Automation.BusinessObjects.ScheduledWorkflows;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
 using QuabeRa.Core.Singletons;
@@ -34,17 +37,25 @@ namespace Enterprise.Tests.AutomationServer
     [Collection("Server")]
     public class ServerTests : IDisposable
     {
-        public const string VisitXaml = @"<Activity x:Class=""RecordAVisit""
-    xmlns=""http://schemas.microsoft.com/netfx/2009/xaml/activities"" xmlns:x=""http://schemas.microsoft.com/winfx/2006/xaml""
+        private const string Namespaces = @"xmlns=""http://schemas.microsoft.com/netfx/2009/xaml/activities"" xmlns:x=""http://schemas.microsoft.com/winfx/2006/xaml""
     xmlns:q=""clr-namespace:QuabeRa.Activities.BusinessObjects;assembly=QuabeRa.Activities.BusinessObjects""
-    xmlns:ui=""clr-namespace:QuabeRa.Builder.Client.UI;assembly=QuabeRa.Builder.Client.UI"">
+    xmlns:ui=""clr-namespace:QuabeRa.Builder.Client.UI;assembly=QuabeRa.Builder.Client.UI""";
+
+        public const string MarkVisitedXaml = @"<Activity x:Class=""MarkVisited"" " + Namespaces + @">
   <x:Members><x:Property Name=""targetObjectId"" Type=""InArgument(x:Object)"" /></x:Members>
   <Sequence>
-    <Sequence.Variables><Variable x:TypeArguments=""ui:Visit"" Name=""visit"" /></Sequence.Variables>
-    <q:NewRecordActivity x:TypeArguments=""ui:Visit"" Result=""[visit]"" />
-    <q:SetPropertyActivity x:TypeArguments=""ui:Visit, x:String"" Record=""[visit]"" Property=""CustomerKey"" Value=""[targetObjectId]"" />
+    <Sequence.Variables><Variable x:TypeArguments=""ui:Customer"" Name=""customer"" /></Sequence.Variables>
+    <q:GetRecordActivity x:TypeArguments=""ui:Customer"" Key=""[targetObjectId]"" Result=""[customer]"" />
+    <q:SetPropertyActivity x:TypeArguments=""ui:Customer, x:String"" Record=""[customer]"" Property=""Status"" Value=""Visited"" />
+    <q:SaveRecordActivity x:TypeArguments=""ui:Customer"" Record=""[customer]"" />
   </Sequence>
 </Activity>";
+
+        /// <summary>A workflow of one activity of 004 (or of the statements, prefix-less).</summary>
+        protected static string Workflow(string activity)
+        {
+            return @"<Activity x:Class=""Step"" " + Namespaces + @"><x:Members><x:Property Name=""targetObjectId"" Type=""InArgument(x:Object)"" /></x:Members><Sequence>" + activity + "</Sequence></Activity>";
+        }
 
         private readonly TempFolder folder = new TempFolder();
         private readonly Log log = new Log();
@@ -57,19 +68,14 @@ namespace Enterprise.Tests.AutomationServer
             DefaultConnectionManager.Instance.SetDefaultConnection(Path.Combine(folder.Path, "software.brirera"), true);
             UnitOfWork uow = (UnitOfWork)DefaultConnectionManager.Instance.GetSession();
             SoftwareObject software = new SoftwareObject(uow) { SoftwareTitle = "Sample", SoftwareVersion = "1.0" };
-            software.Forms.Add(Form(uow, "Customer", "Name"));
-            software.Forms.Add(Form(uow, "Visit", "CustomerKey"));
-            WorkflowId = new BusinessObjectWorkflow(uow) { Name = "Record a visit", IsActive = true, Xaml = VisitXaml }.Id;
+            FormObject customer = new FormObject(uow) { Name = "Customer" };
+            customer.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Name", PropertyCaption = "Name" });
+            customer.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Status", PropertyCaption = "Status" });
+            software.Forms.Add(customer);
+            WorkflowId = new BusinessObjectWorkflow(uow) { Name = "Mark visited", IsActive = true, Xaml = MarkVisitedXaml }.Id;
             uow.CommitChanges();
             TypeRepository.GetItem<ISoftware>().Software = software;
             Trace.Listeners.Add(log);
-        }
-
-        private static FormObject Form(Session session, string name, string property)
-        {
-            FormObject form = new FormObject(session) { Name = name };
-            form.Properties.Add(new FormPropertyObject(session) { PropertyName = property, PropertyCaption = property });
-            return form;
         }
 
         public void Dispose()
@@ -88,17 +94,50 @@ namespace Enterprise.Tests.AutomationServer
             return condition();
         }
 
-        /// <summary>Asks for the visit workflow on a customer key and waits until its run ends.</summary>
-        protected AutomationScriptRunObject RequestVisit(string customerKey, int seconds = 20)
+        /// <summary>Asks the server to run a workflow on an object.</summary>
+        protected static void Request(string workflowId, string key)
+        {
+            Write(uow => new ObjectWorkflowRequest(uow) { TargetWorkflowUniqueId = workflowId, TargetObjectKey = key });
+        }
+
+        protected static T Write<T>(Func<UnitOfWork, T> create)
         {
             using (UnitOfWork uow = new UnitOfWork(DefaultConnectionManager.Instance.GetSession().DataLayer))
             {
-                new ObjectWorkflowRequest(uow) { TargetWorkflowUniqueId = WorkflowId, TargetObjectKey = customerKey };
+                T created = create(uow);
                 uow.CommitChanges();
+                return created;
             }
-            AutomationScriptRunObject run = null;
-            Eventually(() => (run = Read<AutomationScriptRunObject>().FirstOrDefault(r => r.TargetObjectHandle == customerKey && r.State == "Completed")) != null, seconds);
-            return run;
+        }
+
+        /// <summary>The class the server generated for the customer form, as the data layer resolves it.</summary>
+        private static Type CustomerType
+        {
+            get { return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("QuabeRa.Builder.Client.UI.Customer")).First(t => t != null); }
+        }
+
+        /// <summary>Adds a customer with the key given and returns the key.</summary>
+        protected static string NewCustomer(Guid key)
+        {
+            return Write(uow =>
+            {
+                TigerObjectBase customer = (TigerObjectBase)Activator.CreateInstance(CustomerType, uow);
+                customer.Oid = key;
+                return customer.Id;
+            });
+        }
+
+        /// <summary>Waits until the customer's status is Visited.</summary>
+        protected static bool Visited(string key, int seconds = 20)
+        {
+            return Eventually(() =>
+            {
+                using (UnitOfWork uow = new UnitOfWork(DefaultConnectionManager.Instance.GetSession().DataLayer))
+                {
+                    object customer = uow.GetObjectByKey(CustomerType, Guid.Parse(key));
+                    return (string)CustomerType.GetProperty("Status").GetValue(customer) == "Visited";
+                }
+            }, seconds);
         }
 
         protected static List<T> Read<T>() where T : class
@@ -115,8 +154,10 @@ namespace Enterprise.Tests.AutomationServer
             using (AutomationService service = new AutomationService())
             {
                 Assert.Equal("Sample Server", service.ServerName);
-                Assert.Contains(log.Lines, l => l.Contains("Opened the host of Record a visit at http://localhost:46232/" + WorkflowId));
-                Assert.NotNull(RequestVisit("customer-1"));
+                Assert.Contains(log.Lines, l => l.Contains("Opened the host of Mark visited at http://localhost:46232/" + WorkflowId));
+                string customer = NewCustomer(Guid.NewGuid());
+                Request(WorkflowId, customer);
+                Assert.True(Visited(customer));
             }
         }
 
@@ -126,8 +167,10 @@ namespace Enterprise.Tests.AutomationServer
             using (AutomationService service = new AutomationService())
             {
                 service.Stop();
-                Assert.Contains(log.Lines, l => l.Contains("Closed the host of Record a visit"));
-                Assert.Null(RequestVisit("customer-2", 7));
+                Assert.Contains(log.Lines, l => l.Contains("Closed the host of Mark visited"));
+                string customer = NewCustomer(Guid.NewGuid());
+                Request(WorkflowId, customer);
+                Assert.False(Visited(customer, 7));
                 Assert.Single(Read<ObjectWorkflowRequest>());
             }
         }
@@ -138,24 +181,98 @@ namespace Enterprise.Tests.AutomationServer
             using (AutomationService service = new AutomationService())
             {
                 service.Restart();
-                Assert.Equal(2, log.Lines.Count(l => l.Contains("Opened the host of Record a visit")));
-                Assert.NotNull(RequestVisit("customer-3"));
+                Assert.Equal(2, log.Lines.Count(l => l.Contains("Opened the host of Mark visited")));
+                string customer = NewCustomer(Guid.NewGuid());
+                Request(WorkflowId, customer);
+                Assert.True(Visited(customer));
             }
         }
 
         [Fact]
         public void Start_WithABrokenDefinition_LogsTheErrorAndOpensNoHost()
         {
-            using (UnitOfWork uow = new UnitOfWork(DefaultConnectionManager.Instance.GetSession().DataLayer))
-            {
-                new BusinessObjectWorkflow(uow) { Name = "Broken", IsActive = true, Xaml = "<Activity x:Class=\"Broken\"" };
-                uow.CommitChanges();
-            }
+            Write(uow => new BusinessObjectWorkflow(uow) { Name = "Broken", IsActive = true, Xaml = "<Activity x:Class=\"Broken\"" });
             using (AutomationService service = new AutomationService())
             {
                 Assert.Contains(log.Lines, l => l.Contains("Error: System.Xml.XmlException"));
                 Assert.DoesNotContain(log.Lines, l => l.Contains("Opened the host"));
                 Assert.Equal("Sample Server", service.ServerName);
+            }
+        }
+
+        [Fact]
+        public void Request_RunsTheWorkflowOnItsRecordAndTracksTheRun()
+        {
+            using (new AutomationService())
+            {
+                string customer = NewCustomer(Guid.NewGuid());
+                Request(WorkflowId, customer);
+                Assert.True(Visited(customer));
+                AutomationScriptRunObject run = null;
+                Assert.True(Eventually(() => (run = Read<AutomationScriptRunObject>().SingleOrDefault(r => r.State == "Completed")) != null));
+                Assert.Equal(new object[] { "Mark visited", customer }, new object[] { run.ScriptName, run.TargetObjectHandle });
+                Assert.Empty(Read<ObjectWorkflowRequest>());
+                Guid instance = run.InstanceId;
+                Assert.True(Eventually(() => Read<AutomationTrackingObject>().Any(t => t.InstanceId == instance && t.ActivityName == "Mark visited" && t.State == "Completed")));
+                Assert.Contains(Read<AutomationTrackingObject>(), t => t.InstanceId == instance && t.ActivityName == "Get Record" && t.State == "Closed");
+            }
+        }
+
+        [Fact]
+        public void Schedules_StartWhenDueOrAskedToRunNow()
+        {
+            string ada = Guid.NewGuid().ToString(), bob = Guid.NewGuid().ToString();
+            Write(uow => new ScheduledWorkflow(uow) { Name = "Visit Ada", IsActive = true, Xaml = Workflow("<q:RunAutoScriptByNameActivity Name=\"Mark visited\" Parameter=\"" + ada + "\" />") });
+            Write(uow => new ScheduledWorkflow(uow) { Name = "Visit Bob", IsActive = true, StartTime = DateTime.Now.AddMinutes(-90), RecurEvery = TimeSpan.FromHours(1), Xaml = Workflow("<q:RunAutoScriptByNameActivity Name=\"Mark visited\" Parameter=\"" + bob + "\" />") });
+            string runAda = Write(uow => new BusinessObjectWorkflow(uow) { Name = "Run Ada's visit", IsActive = true, Xaml = Workflow("<q:RunScheduleScriptByNameActivity Name=\"Visit Ada\" />") }).Id;
+            using (new AutomationService())
+            {
+                NewCustomer(Guid.Parse(ada));
+                NewCustomer(Guid.Parse(bob));
+                Assert.True(Visited(bob, 30));
+                Assert.False(Visited(ada, 1));
+                Request(runAda, "");
+                Assert.True(Visited(ada, 30));
+                List<ScheduledWorkflow> schedules = Read<ScheduledWorkflow>();
+                Assert.False(schedules.Single(w => w.Name == "Visit Ada").RunNow);
+                Assert.Equal(DateTime.MinValue, schedules.Single(w => w.Name == "Visit Ada").StartTime);
+                DateTime next = schedules.Single(w => w.Name == "Visit Bob").StartTime;
+                Assert.InRange(next - DateTime.Now, TimeSpan.FromMinutes(25), TimeSpan.FromMinutes(31));
+            }
+        }
+
+        [Fact]
+        public void Refresh_ServesNewAndEditedDefinitions()
+        {
+            using (global::AutomationServer.Module.AutomationServer server = new global::AutomationServer.Module.AutomationServer("http://localhost:46232"))
+            {
+                server.Start();
+                Assert.NotNull(server.HostManager.FindHost(WorkflowId));
+                string later = Write(uow => new BusinessObjectWorkflow(uow) { Name = "Later", IsActive = true, Xaml = Workflow("<WriteLine Text=\"later\" />") }).Id;
+                Write(uow =>
+                {
+                    BusinessObjectWorkflow edited = uow.GetObjectByKey<BusinessObjectWorkflow>(Guid.Parse(WorkflowId));
+                    edited.IsActive = false;
+                    return edited;
+                });
+                server.RefreshWorkflowDefinitionsService.OnTimer();
+                Assert.NotNull(server.HostManager.FindHost(later));
+                Assert.Null(server.HostManager.FindHost(WorkflowId));
+            }
+        }
+
+        [Fact]
+        public void CommandRequest_TerminatesAnIdleInstance()
+        {
+            string waiting = Write(uow => new BusinessObjectWorkflow(uow) { Name = "Wait", IsActive = true, Xaml = Workflow("<Delay Duration=\"00:05:00\" />") }).Id;
+            using (new AutomationService())
+            {
+                Request(waiting, "");
+                AutomationScriptRunObject run = null;
+                Assert.True(Eventually(() => (run = Read<AutomationScriptRunObject>().SingleOrDefault(r => r.State == "Idle")) != null));
+                Write(uow => new XpoWorkflowInstanceControlCommandRequest(uow) { TargetWorkflowUniqueId = waiting, TargetActivityContextId = run.InstanceId, Command = WorkflowControlCommand.Terminate });
+                Assert.True(Eventually(() => Read<AutomationScriptRunObject>().Single().State == "Terminated"));
+                Assert.Equal("Done", Read<XpoWorkflowInstanceControlCommandRequest>().Single().Result);
             }
         }
 

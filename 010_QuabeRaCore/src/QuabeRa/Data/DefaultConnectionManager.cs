@@ -1,6 +1,5 @@
 using System;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
 using QuabeRa.Data.Helper;
 
@@ -61,7 +60,7 @@ namespace QuabeRa.Data
         /// </summary>
         public IObjectSpace GetObjectSpace()
         {
-            return new XPObjectSpace(GetSession(true));
+            return new SessionObjectSpace(GetSession(true));
         }
     }
 }

@@ -42,6 +42,16 @@ namespace DevExpress.ExpressApp.Xpo
             return Activator.CreateInstance(type, Session);
         }
 
+        public T CreateObject<T>()
+        {
+            return (T)CreateObject(typeof(T));
+        }
+
+        public object GetObjectByKey(Type objectType, object key)
+        {
+            return Session.GetObjectByKey(objectType, key);
+        }
+
         public object GetKeyValue(object obj)
         {
             return ((PersistentBase)obj).ClassInfo.KeyProperty.GetValue(obj);

@@ -9,6 +9,11 @@ namespace QuabeRa.Activities.Common.Attributes
     [AttributeUsage(AttributeTargets.Class)]
     public class ActivityAttribute : Attribute
     {
+        public ActivityAttribute(string name)
+        {
+            Name = name;
+        }
+
         public ActivityAttribute(string name, ActivityGroupEnum.GroupName group)
         {
             Name = name;
