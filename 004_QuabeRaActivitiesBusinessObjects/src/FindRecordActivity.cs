@@ -6,14 +6,12 @@ using QuabeRa.Utils.Extensions;
 using QuabeRa.Utils.Interfaces;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
-using QuabeRa.Core.Workflow.Interfaces;
 using QuabeRa.Data.Interfaces;
 using System;
 
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Xpo;
 using System.ComponentModel;
 using QuabeRa.Activities.Common;

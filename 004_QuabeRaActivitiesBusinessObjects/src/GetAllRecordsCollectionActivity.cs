@@ -6,11 +6,9 @@ using QuabeRa.Utils.Extensions;
 using QuabeRa.Utils.Interfaces;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
-using QuabeRa.Core.Workflow.Interfaces;
 using QuabeRa.Data.Interfaces;
 
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
 using QuabeRa.Activities.Common.BusinessObjects;

@@ -6,13 +6,11 @@ using QuabeRa.Utils.Extensions;
 using QuabeRa.Utils.Interfaces;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
-using QuabeRa.Core.Workflow.Interfaces;
 using QuabeRa.Data.Interfaces;
 using System;
 
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Xpo;
 

@@ -6,19 +6,16 @@ using QuabeRa.Utils.Extensions;
 using QuabeRa.Utils.Interfaces;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
-using QuabeRa.Core.Workflow.Interfaces;
 using QuabeRa.Data.Interfaces;
 using System;
 
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Xpo;
 using System.ComponentModel;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using QuabeRa.Activities.Common.BusinessObjects;
 using QuabeRa.Activities.Common;
-using QuabeRa.Core.PersistentDO;
 
 namespace QuabeRa.Activities.BusinessObjects
 {

@@ -6,7 +6,6 @@ using QuabeRa.Utils.Extensions;
 using QuabeRa.Utils.Interfaces;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
-using QuabeRa.Core.Workflow.Interfaces;
 using QuabeRa.Data.Interfaces;
 
 using DevExpress.ExpressApp.Utils;

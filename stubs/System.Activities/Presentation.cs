@@ -15,6 +15,15 @@ namespace System.Activities.Presentation
     }
 
     /// <summary>
+    /// How the designer shows an activity
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityDesignerOptionsAttribute : Attribute
+    {
+        public bool AllowDrillIn { get; set; }
+    }
+
+    /// <summary>
     /// Makes the activity a toolbox item drops into a workflow
     /// </summary>
     public interface IActivityTemplateFactory

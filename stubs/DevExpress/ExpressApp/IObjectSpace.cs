@@ -22,6 +22,8 @@ namespace DevExpress.ExpressApp
 
         object GetObjectByKey(Type objectType, object key);
 
+        T GetObjectByKey<T>(object key);
+
         object GetKeyValue(object obj);
 
         void SetModified(object obj);
@@ -29,5 +31,7 @@ namespace DevExpress.ExpressApp
         void Delete(object obj);
 
         void CommitChanges();
+
+        void Rollback();
     }
 }

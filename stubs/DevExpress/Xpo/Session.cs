@@ -100,6 +100,14 @@ namespace DevExpress.Xpo
             inTransaction = false;
         }
 
+        public void Save(System.Collections.ICollection objects)
+        {
+            foreach (object theObject in objects)
+            {
+                Save(theObject);
+            }
+        }
+
         public void Save(object theObject)
         {
             var persistent = (PersistentBase)theObject;

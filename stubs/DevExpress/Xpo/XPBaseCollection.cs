@@ -65,6 +65,9 @@ namespace DevExpress.Xpo
             }
         }
 
+        /// <summary>Whether the first use loads the objects; a collection that does not starts empty.</summary>
+        public bool LoadingEnabled { get; set; } = true;
+
         public int Count
         {
             get { return Items.Count; }
@@ -101,7 +104,7 @@ namespace DevExpress.Xpo
             {
                 if (items == null)
                 {
-                    var loaded = owner != null ? Session.LoadAssociation(owner, member) : Session.GetObjects(ObjectClassInfo, null).Cast<object>();
+                    var loaded = !LoadingEnabled ? Enumerable.Empty<object>() : owner != null ? Session.LoadAssociation(owner, member) : Session.GetObjects(ObjectClassInfo, null).Cast<object>();
                     items = loaded.Where(o => CriteriaEvaluator.Fit(criteria, o)).ToList();
                 }
 

@@ -6,7 +6,7 @@ using DevExpress.Xpo.Metadata;
 
 namespace DevExpress.Xpo
 {
-    public class XPCollection<T> : XPBaseCollection, IList<T> where T : class
+    public class XPCollection<T> : XPBaseCollection, IList<T>
     {
         /// <summary>All objects of T (and its subclasses) in the session.</summary>
         public XPCollection(Session session)

@@ -60,7 +60,7 @@ namespace QuabeRa.Data
         /// </summary>
         public IObjectSpace GetObjectSpace()
         {
-            return new SessionObjectSpace(GetSession(true));
+            return new QuabeRa.Core.Providers.TigerObjectSpace(GetSession(true));
         }
     }
 }

@@ -52,6 +52,11 @@ namespace DevExpress.ExpressApp.Xpo
             return Session.GetObjectByKey(objectType, key);
         }
 
+        public T GetObjectByKey<T>(object key)
+        {
+            return (T)GetObjectByKey(typeof(T), key);
+        }
+
         public object GetKeyValue(object obj)
         {
             return ((PersistentBase)obj).ClassInfo.KeyProperty.GetValue(obj);
@@ -75,6 +80,12 @@ namespace DevExpress.ExpressApp.Xpo
         public void CommitChanges()
         {
             Session.CommitChanges();
+        }
+
+        /// <summary>Drops the changes not committed yet.</summary>
+        public void Rollback()
+        {
+            Session.RollbackTransaction();
         }
 
         public void Dispose()

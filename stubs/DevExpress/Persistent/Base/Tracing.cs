@@ -23,6 +23,11 @@ namespace DevExpress.Persistent.Base
             Trace.WriteLine(string.Format("{0:HH:mm:ss} {1}{2}", DateTime.Now, string.IsNullOrEmpty(args.ContextInformation) ? "" : "[" + args.ContextInformation + "] ", text));
         }
 
+        public void LogValue(string valueName, object value)
+        {
+            LogText(valueName + ": " + value);
+        }
+
         public void LogError(Exception exception)
         {
             LogText("Error: " + exception);

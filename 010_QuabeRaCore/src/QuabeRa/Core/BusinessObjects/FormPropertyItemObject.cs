@@ -18,6 +18,13 @@ namespace QuabeRa.Core.BusinessObjects
             set { SetPropertyValue(nameof(Caption), ref _Caption, value); }
         }
 
+        private string _ItemValue;
+        public string ItemValue
+        {
+            get { return _ItemValue; }
+            set { SetPropertyValue(nameof(ItemValue), ref _ItemValue, value); }
+        }
+
         private FormPropertyObject _Property;
         [Association("Property-Items")]
         public FormPropertyObject Property

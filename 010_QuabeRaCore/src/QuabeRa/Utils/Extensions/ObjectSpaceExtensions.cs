@@ -1,5 +1,7 @@
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Xpo;
+using DevExpress.Xpo;
+using QuabeRa.Data.Interfaces;
 
 namespace QuabeRa.Utils.Extensions
 {
@@ -14,6 +16,14 @@ namespace QuabeRa.Utils.Extensions
         public static XPObjectSpace GetXpoObjectSpace(this IObjectSpace objectSpace)
         {
             return (XPObjectSpace)objectSpace;
+        }
+
+        /// <summary>
+        /// The session the object space works on
+        /// </summary>
+        public static Session GetSession(this IObjectSpace objectSpace)
+        {
+            return ((IObjectSession)objectSpace).Session;
         }
     }
 }

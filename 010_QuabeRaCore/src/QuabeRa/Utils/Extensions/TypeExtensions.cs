@@ -32,6 +32,14 @@ namespace QuabeRa.Utils.Extensions
             return (T)Attribute.GetCustomAttribute(type, typeof(T));
         }
 
+        /// <summary>
+        /// A new instance of the type, made by its parameterless constructor
+        /// </summary>
+        public static object CreateType(this Type type)
+        {
+            return Activator.CreateInstance(type);
+        }
+
         private static bool Matches(Type type, Type baseType)
         {
             return type == baseType || (baseType.IsGenericTypeDefinition && type.IsGenericType && type.GetGenericTypeDefinition() == baseType);

@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace QuabeRa.Core.Workflow.Interfaces
+namespace QuabeRa.Data.Interfaces
 {
     /// <summary>
     /// An object space whose session the workflow activities work on directly
