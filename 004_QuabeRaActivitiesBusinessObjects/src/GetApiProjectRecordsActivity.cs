@@ -39,7 +39,7 @@ namespace QuabeRa.Activities.BusinessObjects
                 // A form with no databases gives an empty list.
                 foreach (var db in form.Api.Databases)
                 {
-                    var session = TypeRepository.GetItem<IDatabaseApiSession>(db, form);
+                    var session = TypeRepository.GetItem<IDatabaseApiSession>(form, db);
                     var objects = session.GetObjects(typeof(T));
                     foreach (var obj in objects)
                     {

@@ -69,7 +69,7 @@ namespace QuabeRa.Activities.BusinessObjects
                 // Parsing first makes malformed criteria throw here, before the collection is
                 // built.
                 CriteriaOperator crit = CriteriaOperator.Parse(criteria);
-                list = new RecordCollection<T>(session, criteria);
+                list = new RecordCollection<T>(session, crit);
             }
             Result.Set(context, list);
         }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
+using QuabeRa.Core.Providers;
 using QuabeRa.Core.Singletons;
 using QuabeRa.Data;
 using QuabeRa.Data.VistaDb;
@@ -25,6 +26,7 @@ namespace AutomationServer.Services
             Trace.Listeners.Add(new ConsoleTraceListener());
             TypeRepository.Register<IConnection>(typeof(VistaConnection));
             TypeRepository.Register<ISoftware>(typeof(SoftwareSingleton));
+            TypeRepository.Register<IDatabaseApiSession>(typeof(DatabaseApiSession));
 
             string dataFile = Path.Combine(Application.StartupPath, args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["DataFile"]);
             DefaultConnectionManager.Instance.SetDefaultConnection(dataFile, false);

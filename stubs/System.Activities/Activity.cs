@@ -13,11 +13,22 @@ namespace System.Activities
 
         public string DisplayName { get; set; }
 
+        /// <summary>
+        /// Before the first run, an argument property left null gets an argument with no value, and
+        /// the activity declares what it needs
+        /// </summary>
         internal void EnsureMetadata(ActivityInstance instance)
         {
             if (!metadataCached)
             {
                 metadataCached = true;
+                foreach (System.Reflection.PropertyInfo property in GetType().GetProperties())
+                {
+                    if (typeof(Argument).IsAssignableFrom(property.PropertyType) && !property.PropertyType.IsAbstract && property.CanWrite && property.GetValue(this, null) == null)
+                    {
+                        property.SetValue(this, Activator.CreateInstance(property.PropertyType), null);
+                    }
+                }
                 OnCacheMetadata(instance);
             }
         }

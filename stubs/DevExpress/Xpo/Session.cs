@@ -130,6 +130,14 @@ namespace DevExpress.Xpo
         /// lose their reference, many-to-many links go; the row goes (or is marked, with deferred deletion)
         /// at once outside a transaction, else at the commit.
         /// </summary>
+        public void Delete(System.Collections.ICollection objects)
+        {
+            foreach (object theObject in objects.Cast<object>().ToList())
+            {
+                Delete(theObject);
+            }
+        }
+
         public void Delete(object theObject)
         {
             var persistent = (PersistentBase)theObject;

@@ -67,7 +67,7 @@ namespace System.Activities.XamlIntegration
                 string[] parts = child.Name.LocalName.Split('.');
                 if (parts.Length == 2)
                 {
-                    Type owner = FindType(element, child.Name.Namespace + parts[0], null);
+                    Type owner = child.Name.Namespace + parts[0] == element.Name ? type : FindType(element, child.Name.Namespace + parts[0], null);
                     PropertyInfo property = owner != null && owner.IsAssignableFrom(type) ? type.GetProperty(parts[1]) : null;
                     if (property != null)
                     {
@@ -229,18 +229,13 @@ namespace System.Activities.XamlIntegration
         }
 
         /// <summary>
-        /// The type in the first loaded assembly of that name, as the data layer resolves classes,
-        /// so that a generated class is the same type for both
+        /// The type in the first loaded assembly of that name that holds it, as the data layer
+        /// resolves classes, so that a generated class is the same type for both
         /// </summary>
         private static Type FindLoaded(string assemblyQualifiedName)
         {
             string[] parts = assemblyQualifiedName.Split(new[] { ", " }, StringSplitOptions.None);
-            if (parts.Length < 2)
-            {
-                return null;
-            }
-            Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == parts[1]);
-            return assembly == null ? null : assembly.GetType(parts[0]);
+            return parts.Length < 2 ? null : AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == parts[1]).Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null);
         }
     }
 }

@@ -54,5 +54,22 @@ namespace QuabeRa.Utils
                 return (T)item;
             }
         }
+
+        /// <summary>
+        /// Gets a new instance of the class registered for an interface, made with these
+        /// constructor arguments
+        /// </summary>
+        public static T GetItem<T>(params object[] args)
+        {
+            Type type;
+            lock (sync)
+            {
+                if (!types.TryGetValue(typeof(T), out type))
+                {
+                    throw new InvalidOperationException(string.Format("No class is registered for {0}", typeof(T)));
+                }
+            }
+            return (T)Activator.CreateInstance(type, args);
+        }
     }
 }

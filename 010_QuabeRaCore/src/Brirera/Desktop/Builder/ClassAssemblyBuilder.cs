@@ -13,7 +13,8 @@ namespace Brirera.Desktop.Builder
     /// <summary>
     /// Generates the business classes of a software: one persistent class a form, named
     /// QuabeRa.Builder.Client.UI.&lt;form name without spaces&gt;, with a text property for each
-    /// of the form's properties
+    /// of the form's properties; the class of an API form (DatabaseFormObject) is an ApiObject
+    /// marked with the form's key instead
     /// </summary>
     public static class ClassAssemblyBuilder
     {
@@ -30,6 +31,16 @@ namespace Brirera.Desktop.Builder
             foreach (FormObject form in software.Forms)
             {
                 string className = form.Name.Replace(" ", "");
+                if (form is DatabaseFormObject)
+                {
+                    code.AppendLine("[QuabeRa.Core.Attributes.DatabaseApi(\"" + form.Id + "\")] public class " + className + " : QuabeRa.Core.BusinessObjects.ApiObject {");
+                    foreach (string name in form.Properties.Select(p => p.PropertyName.Replace(" ", "")))
+                    {
+                        code.AppendFormat("public string {0} {{ get; set; }}", name).AppendLine();
+                    }
+                    code.AppendLine("}");
+                    continue;
+                }
                 code.AppendLine("public class " + className + " : QuabeRa.Core.BusinessObjects.TigerObjectBase {");
                 code.AppendLine("public " + className + "(DevExpress.Xpo.Session session) : base(session) { }");
                 foreach (string name in form.Properties.Select(p => p.PropertyName.Replace(" ", "")))

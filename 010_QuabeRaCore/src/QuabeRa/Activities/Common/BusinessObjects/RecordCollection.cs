@@ -5,7 +5,7 @@ namespace QuabeRa.Activities.Common.BusinessObjects
 {
     /// <summary>
     /// Records of one type that workflow activities pass on: those of a session (all, or those
-    /// fitting a criteria text), a collection of its own (loading off), or a copy of another
+    /// fitting a criteria), a collection of its own (loading off), or a copy of another
     /// collection's records
     /// </summary>
     public class RecordCollection<T> : XPCollection<T>
@@ -19,7 +19,7 @@ namespace QuabeRa.Activities.Common.BusinessObjects
             LoadingEnabled = loadingEnabled;
         }
 
-        public RecordCollection(Session session, string criteria) : base(session, CriteriaOperator.Parse(criteria))
+        public RecordCollection(Session session, CriteriaOperator criteria) : base(session, criteria)
         {
         }
 
