@@ -18,6 +18,15 @@ namespace System.Activities
             if (!metadataCached)
             {
                 metadataCached = true;
+                // As the workflow runtime binds them, an argument left unset is an empty one, which
+                // reads as the default value
+                foreach (Reflection.PropertyInfo property in GetType().GetProperties())
+                {
+                    if (typeof(Argument).IsAssignableFrom(property.PropertyType) && !property.PropertyType.IsAbstract && property.CanWrite && property.GetValue(this, null) == null)
+                    {
+                        property.SetValue(this, Activator.CreateInstance(property.PropertyType), null);
+                    }
+                }
                 OnCacheMetadata(instance);
             }
         }
