@@ -5,106 +5,161 @@ using System;
 using System.Collections;
 using System.IO;
 using QuabeRa.Core.BusinessObjects;
+using System.ComponentModel;
+using DevExpress.Xpo;
+using QuabeRa.Core.Controllers;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Security;
+using DevExpress.Xpo.DB;
+using QuabeRa.Activities.Common;
+using System.Windows.Forms;
 
 namespace QuabeRa.Activities.Document
 {
     /// <summary>
-    /// Wraps a RichEditDocumentServer, optionally tied to a stored DocumentObject that
-    /// SaveDocumentObject writes back to.
+    /// Wraps one DocumentObject so workflow activities can pass it between steps; every member
+    /// delegates to that object, but for an item built from a bare server, which holds the server
+    /// only.
     /// </summary>
-    public class DocumentItem
+    [TypeConverter(typeof(DocumentItemTypeConverter))]
+    public sealed partial class DocumentItem : MarshalByRefObject
     {
         RichEditDocumentServer server;
-        DocumentObject documentObject;
+        public DocumentObject Document { get; }
+        public String SaveResult { get; set; }
 
+        /// <summary>
+        /// Starts from the template of a fresh document controller, so each call yields whatever
+        /// DocumentTemplate that controller provides.
+        /// </summary>
         public DocumentItem()
+            : this(((DocumentBaseController)ControllerBase.NewController()).DocumentTemplate)
         {
-            server = new RichEditDocumentServer();
         }
+
+        /// <summary>
+        /// SaveResult starts empty rather than null so callers can read it without a null check.
+        /// </summary>
         public DocumentItem(DocumentObject document)
         {
-            documentObject = document;
-            server = new RichEditDocumentServer();
+            Document = document;
+            SaveResult = "";
         }
         /// <summary>
-        /// Throws when the item was built without a DocumentObject, as the server-only and
-        /// parameterless constructors leave it null.
+        /// Throws when the item was built from a bare server, which leaves Document null.
         /// </summary>
         public string DocumentId
         {
-            get { return documentObject.Id; }
+            get { return Document.Id; }
         }
         public DocumentItem(RichEditDocumentServer documentServer)
         {
             server = documentServer;
         }
-        public string RtfText
+
+        public String RtfText
         {
-            get { return server.RtfText; }
-            set { server.RtfText = value; }
-        }
-        public string HtmlText
-        {
-            get { return server.HtmlText; }
-            set { server.HtmlText = value; }
-        }
-        public string Text
-        {
-            get { return server.Text; }
-            set { server.Text = value; }
+            get { return Document.GetRtfText(); }
+            set { Document.SetRtfText(value); }
         }
 
-        public void LoadFile(string path)
+        public String HtmlText
         {
-            server.LoadDocument(path);
+            get { return Document.HtmlText; }
+            set { Document.HtmlText = value; }
         }
+
+        public String Text
+        {
+            get { return Document.Text; }
+            set { Document.Text = value; }
+        }
+
         /// <summary>
-        /// Does nothing for items with no DocumentObject; otherwise persists the current content as
-        /// RTF.
+        /// Unlike MailMerge, this returns merged text and leaves no new DocumentItem behind.
+        /// </summary>
+        public String MailMergeText(String dataSource)
+        {
+            return Document.MailMergeText(dataSource);
+        }
+
+        public void LoadFile(String fileName)
+        {
+            Document.LoadFile(fileName);
+        }
+
+        /// <summary>
+        /// A record already saved is saved in place; otherwise SaveAs is used to create it.
         /// </summary>
         public void SaveDocumentObject()
         {
-            if (documentObject != null)
-            {
-                documentObject.Content = server.RtfText;
-                documentObject.Save();
-            }
+            if (Document.Saved)
+                Document.Save();
+            else
+                Document.SaveAs();
         }
+
+        public void SaveFile(String fileName)
+        {
+            Document.SaveFile(fileName);
+        }
+
         /// <summary>
-        /// The format comes from the extension; an unrecognised one passes Undefined to
-        /// SaveDocument.
+        /// Maps each enum value to the RichEdit format of the same name; a value outside the listed
+        /// cases saves nothing and raises no error.
         /// </summary>
-        public void SaveFile(string path)
+        public void SaveFile(String fileName, DocumentFormatEnum format)
         {
-            if (string.IsNullOrEmpty(path))
+            switch (format)
             {
-                throw new System.Exception("Document path was empty.");
+                case DocumentFormatEnum.Doc:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+                    break;
+                case DocumentFormatEnum.ePub:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.ePub);
+                    break;
+                case DocumentFormatEnum.Html:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.Html);
+                    break;
+                case DocumentFormatEnum.Mht:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.Mht);
+                    break;
+                case DocumentFormatEnum.OpenDocument:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.OpenDocument);
+                    break;
+                case DocumentFormatEnum.OpenXml:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                    break;
+                case DocumentFormatEnum.PlainText:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.PlainText);
+                    break;
+                case DocumentFormatEnum.Rtf:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
+                    break;
+                case DocumentFormatEnum.WordML:
+                    Document.SaveFile(fileName, DevExpress.XtraRichEdit.DocumentFormat.WordML);
+                    break;
             }
-            DocumentFormat format = DocumentHelper.GetDocumentFormat(path);
-            server.SaveDocument(path, format);
         }
-        /// <summary>
-        /// FileMode.Create truncates any existing file at the path.
-        /// </summary>
-        public void SavePdf(string path)
+
+        public void SavePdf(String fileName)
         {
-            using (FileStream stream = File.Open(path, FileMode.Create))
-            {
-                server.ExportToPdf(stream);
-                stream.Close();
-            }
+            Document.SavePdf(fileName);
         }
-        public void AppendRtfText(string rtf)
+
+        public void AppendRtfText(String value)
         {
-            server.Document.AppendRtfText(rtf);
+            Document.AppendRtfText(value);
         }
-        public void AppendText(string text)
+
+        public void AppendText(String value)
         {
-            server.Document.AppendText(text);
+            Document.AppendText(value);
         }
-        public void AppendHtmlText(string html)
+
+        public void AppendHtmlText(String value)
         {
-            server.Document.AppendHtmlText(html);
+            Document.AppendHtmlText(value);
         }
         /// <summary>
         /// Merges into a fresh server and returns it wrapped without a DocumentObject, so the
@@ -118,28 +173,21 @@ namespace QuabeRa.Activities.Document
             server.MailMerge(newServer.Document);
             return new DocumentItem(newServer);
         }
+
         /// <summary>
-        /// Wraps the single record in a one-item list because the merge data source must be a list.
+        /// Merges into a duplicate, so the source item keeps its merge fields and can be merged
+        /// again with other data.
         /// </summary>
-        public DocumentItem MailMerge(object item)
+        public DocumentItem MailMerge(Object dataSource)
         {
-            ArrayList result = new ArrayList() { item };
-            server.Options.MailMerge.DataSource = result;
-            RichEditDocumentServer newServer = new RichEditDocumentServer();
-            server.MailMerge(newServer.Document);
-            return new DocumentItem(newServer);
+            var newDoc = (DocumentObject)Document.Duplicate();
+            newDoc.MailMerge(dataSource);
+            return new DocumentItem(newDoc);
         }
+
         public void PrintDocument()
         {
-            using (PrintingSystem printingSystem = new PrintingSystem())
-            {
-                using (PrintableComponentLink link = new PrintableComponentLink(printingSystem))
-                {
-                    link.Component = server;
-                    link.CreateDocument();
-                    link.PrintingSystem.Print();
-                }
-            }
+            Document.Print();
         }
     }
 }

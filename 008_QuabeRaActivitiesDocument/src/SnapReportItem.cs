@@ -9,19 +9,32 @@ using System.Collections;
 using System.IO;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
+using System.ComponentModel;
+using DevExpress.Xpo;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Security;
+using DevExpress.Xpo.DB;
+using QuabeRa.Activities.Common;
+using System.Windows.Forms;
+using DevExpress.ExpressApp.Utils;
 
 namespace QuabeRa.Activities.Document
 {
     /// <summary>
     /// Holds a Snap document server, loaded from a stored SnapReportObject or handed in after a
-    /// mail merge.
+    /// mail merge, and wraps the stored report so workflow activities can set its parameters and
+    /// print it.
     /// </summary>
-    public class SnapReportItem : IDisposable
+    [TypeConverter(typeof(SnapReportItemTypeConverter))]
+    public sealed partial class SnapReportItem : MarshalByRefObject, IDisposable
     {
         SnapDocumentServer server;
         SnapReportObject report;
+        public ReportObject Report { get; }
+        public String SaveResult { get; set; }
 
         public SnapReportItem(SnapReportObject snapReport)
+            : this((ReportObject)snapReport)
         {
             report = snapReport;
             server = new SnapDocumentServer();
@@ -48,6 +61,12 @@ namespace QuabeRa.Activities.Document
         public SnapReportItem(SnapDocumentServer snapServer)
         {
             server = snapServer;
+        }
+
+        public SnapReportItem(ReportObject document)
+        {
+            Report = document;
+            SaveResult = "";
         }
         public string RtfText
         {
@@ -131,32 +150,17 @@ namespace QuabeRa.Activities.Document
         {
             server.Document.AppendHtmlText(html);
         }
-        /// <summary>
-        /// Only the first parameter with an exactly matching, case-sensitive name is set. An
-        /// unknown name is silently ignored.
-        /// </summary>
-        public void SetParameter(string name, object value)
+        public void SetParameter(String name, Object value)
         {
-            foreach (Parameter parameter in server.Document.Parameters)
-            {
-                if (parameter.Name == name)
-                {
-                    parameter.Value = value;
-                    break;
-                }
-            }
+            Report.SetParameter(name, value);
         }
+
+        /// <summary>
+        /// Printing goes through the preview helper, not straight to a printer.
+        /// </summary>
         public void PrintReport()
         {
-            using (PrintingSystem printingSystem = new PrintingSystem())
-            {
-                using (PrintableComponentLink link = new PrintableComponentLink(printingSystem))
-                {
-                    link.Component = server;
-                    link.CreateDocument();
-                    link.PrintingSystem.Print();
-                }
-            }
+            ReportPreviewHelper.Preview(Report);
         }
 
         // get data sources

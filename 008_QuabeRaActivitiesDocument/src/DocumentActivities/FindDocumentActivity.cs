@@ -60,7 +60,7 @@ namespace QuabeRa.Activities.Document.DocumentActivities
             }
 
             // Only the first match is used; no match throws instead of returning null.
-            T documentObject = objectSpace.FindObject<T>((CriteriaOperator)filter);
+            T documentObject = objectSpace.FindObject<T>(CriteriaOperator.Parse(filter));
             if (documentObject == null)
                 throw new Exception("Document not found");
 

@@ -53,7 +53,7 @@ namespace QuabeRa.Activities.Document.SnapeActivities
                     }
                 }
             }
-            SnapReportObject report = automationObjectSpace.FindObject<SnapReportObject>((CriteriaOperator)criteria);
+            SnapReportObject report = automationObjectSpace.FindObject<SnapReportObject>(CriteriaOperator.Parse(criteria));
             if (report == null)
             {
                 throw new System.Exception("Snap Report not found");
