@@ -229,7 +229,7 @@ namespace System.Activities.XamlIntegration
         }
 
         /// <summary>
-        /// The type in the first loaded assembly of that name, as the data layer resolves classes,
+        /// The type in the first loaded assembly of that name that has it, as the data layer resolves classes,
         /// so that a generated class is the same type for both
         /// </summary>
         private static Type FindLoaded(string assemblyQualifiedName)
@@ -239,8 +239,7 @@ namespace System.Activities.XamlIntegration
             {
                 return null;
             }
-            Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == parts[1]);
-            return assembly == null ? null : assembly.GetType(parts[0]);
+            return AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == parts[1]).Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null);
         }
     }
 }

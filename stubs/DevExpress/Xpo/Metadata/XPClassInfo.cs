@@ -110,7 +110,7 @@ namespace DevExpress.Xpo.Metadata
                     bool association = member.IsDefined(typeof(AssociationAttribute), true);
                     bool publicReadWrite = property != null && property.GetGetMethod() != null && property.GetSetMethod() != null;
                     bool collection = property != null && typeof(XPBaseCollection).IsAssignableFrom(property.PropertyType);
-                    if (type.Assembly == xpoAssembly && !marked)
+                    if (type.Namespace == typeof(PersistentBase).Namespace && !marked)
                     {
                         continue;
                     }
