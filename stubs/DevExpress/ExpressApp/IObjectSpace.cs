@@ -12,6 +12,8 @@ namespace DevExpress.ExpressApp
 
         IList<T> GetObjects<T>();
 
+        int GetObjectsCount(Type objectType, CriteriaOperator criteria);
+
         object FindObject(Type objectType, CriteriaOperator criteria);
 
         T FindObject<T>(CriteriaOperator criteria);

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XAF: an application: its modules (with the modules they require), their types,
-// the object space provider, the check of the data's module versions, logon and exit.
+// the object space provider, the check of the data's module versions, logon and exit; the controllers of its
+// frames: one of each controller class of the modules' assemblies.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +27,8 @@ namespace DevExpress.ExpressApp
 
         public ITypesInfo TypesInfo { get; private set; }
 
+        public string Title { get; set; }
+
         public IList<IObjectSpaceProvider> ObjectSpaceProviders { get; private set; }
 
         public ShowViewStrategyBase ShowViewStrategy { get; set; }
@@ -45,7 +48,7 @@ namespace DevExpress.ExpressApp
                     Modules.Add((ModuleBase)Activator.CreateInstance(required));
                 }
             }
-            TypesInfo = new TypesInfo();
+            TypesInfo = XafTypesInfo.Instance;
             foreach (ModuleBase module in Modules)
             {
                 module.AdditionalExportedTypes.ForEach(TypesInfo.RegisterEntity);
@@ -88,6 +91,22 @@ namespace DevExpress.ExpressApp
         public IObjectSpace CreateObjectSpace(Type objectType)
         {
             return CreateObjectSpace();
+        }
+
+        internal List<Controller> CreateControllers()
+        {
+            return Modules.Select(module => module.GetType().Assembly).Distinct().SelectMany(assembly => assembly.GetTypes())
+                .Where(type => typeof(Controller).IsAssignableFrom(type) && type.IsPublic && !type.IsAbstract && type != typeof(ViewController) && type != typeof(WindowController))
+                .Select(type =>
+                {
+                    Controller controller = (Controller)Activator.CreateInstance(type);
+                    controller.Application = this;
+                    return controller;
+                }).ToList();
+        }
+
+        internal virtual void ShowDetailView(DetailView view)
+        {
         }
 
         public void Exit()

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XAF: one business type and the attributes the application adds to it.
+// Stand-in for DevExpress XAF: one business type, its key member and the attributes the application adds to it.
 using System;
 
 namespace DevExpress.ExpressApp.DC
@@ -6,6 +6,10 @@ namespace DevExpress.ExpressApp.DC
     public interface ITypeInfo
     {
         Type Type { get; }
+
+        IMemberInfo KeyMember { get; }
+
+        T FindAttribute<T>() where T : Attribute;
 
         void AddAttribute(Attribute attribute);
     }

@@ -27,6 +27,11 @@ namespace DevExpress.ExpressApp.Xpo
             return GetObjects(typeof(T)).Cast<T>().ToList();
         }
 
+        public int GetObjectsCount(Type objectType, CriteriaOperator criteria)
+        {
+            return Session.GetObjects(Session.GetClassInfo(objectType), criteria).Count;
+        }
+
         public object FindObject(Type objectType, CriteriaOperator criteria)
         {
             return Session.FindObject(objectType, criteria);

@@ -1,0 +1,84 @@
+// Stand-in for DevExpress XAF: a view of objects of one type in an object space, with an item for each stored
+// property (captions are the names split into words), its control and its selection.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevExpress.ExpressApp.DC;
+using DevExpress.ExpressApp.Model;
+using DevExpress.Xpo.Metadata;
+
+namespace DevExpress.ExpressApp
+{
+    public abstract class View : IDisposable
+    {
+        protected View(IObjectSpace objectSpace, Type objectType)
+        {
+            ObjectSpace = objectSpace;
+            ObjectTypeInfo = XafTypesInfo.Instance.FindTypeInfo(objectType);
+            Items = XPClassInfo.Get(objectType).PersistentProperties.Where(member => !member.IsKey && objectType.GetProperty(member.Name) != null)
+                .Select(member => (IModelMemberViewItem)new MemberViewItem(member.Name)).ToList();
+        }
+
+        public event EventHandler SelectionChanged;
+
+        public IObjectSpace ObjectSpace { get; private set; }
+
+        public ITypeInfo ObjectTypeInfo { get; private set; }
+
+        public string Caption
+        {
+            get
+            {
+                DisplayNameAttribute displayName = ObjectTypeInfo.FindAttribute<DisplayNameAttribute>();
+                return displayName != null ? displayName.DisplayName : ObjectTypeInfo.Type.Name;
+            }
+        }
+
+        public object Control { get; private set; }
+
+        public abstract IList SelectedObjects { get; }
+
+        public abstract object CurrentObject { get; }
+
+        protected IList<IModelMemberViewItem> Items { get; private set; }
+
+        public void CreateControls()
+        {
+            Control = CreateControlsCore();
+        }
+
+        public virtual void Refresh()
+        {
+        }
+
+        protected abstract object CreateControlsCore();
+
+        protected void OnSelectionChanged()
+        {
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Dispose()
+        {
+            ((Control)Control)?.Dispose();
+            ObjectSpace.Dispose();
+        }
+
+        private class MemberViewItem : IModelMemberViewItem
+        {
+            public MemberViewItem(string propertyName)
+            {
+                PropertyName = propertyName;
+                Caption = Regex.Replace(propertyName, "(?<=[a-z])(?=[A-Z])", " ");
+            }
+
+            public string PropertyName { get; private set; }
+
+            public string Caption { get; private set; }
+        }
+    }
+}

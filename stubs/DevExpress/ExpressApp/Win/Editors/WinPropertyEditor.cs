@@ -1,0 +1,66 @@
+// Stand-in for DevExpress XAF WinForms: a property editor on a WinForms control, bound through one property of the
+// control (ControlBindingProperty, Text unless said otherwise); values go to and from text as the property's type
+// reads and writes it (a type by its full name).
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Model;
+
+namespace DevExpress.ExpressApp.Win.Editors
+{
+    public abstract class WinPropertyEditor : PropertyEditor
+    {
+        protected WinPropertyEditor(Type objectType, IModelMemberViewItem model)
+            : base(objectType, model)
+        {
+            ControlBindingProperty = "Text";
+        }
+
+        public string ControlBindingProperty { get; set; }
+
+        public new Control Control
+        {
+            get { return (Control)base.Control; }
+        }
+
+        protected override void OnControlCreated()
+        {
+            Control.Enabled = AllowEdit.ResultValue;
+        }
+
+        protected override void ReadValueCore()
+        {
+            var binding = Control.GetType().GetProperty(ControlBindingProperty);
+            binding.SetValue(Control, ChangeType(PropertyValue, binding.PropertyType));
+        }
+
+        protected override object GetControlValueCore()
+        {
+            return ChangeType(Control.GetType().GetProperty(ControlBindingProperty).GetValue(Control), MemberType);
+        }
+
+        private static object ChangeType(object value, Type type)
+        {
+            if (type == typeof(string))
+            {
+                return value is Type ? ((Type)value).FullName : value == null ? string.Empty : TypeDescriptor.GetConverter(value).ConvertToString(value);
+            }
+            if (value == null || type.IsInstanceOfType(value))
+            {
+                return value;
+            }
+            string text = (string)value;
+            if (text.Length == 0)
+            {
+                return type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+            if (type == typeof(Type))
+            {
+                return Type.GetType(text, false) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(text)).FirstOrDefault(t => t != null);
+            }
+            return TypeDescriptor.GetConverter(type).ConvertFromString(text);
+        }
+    }
+}
