@@ -30,5 +30,22 @@ namespace QuabeRa.Core.Settings
             var values = new List<object> { setting.Datalocation, setting.CanCustomize, setting.ImageLocation, setting.Version, setting.RepairDatabase, setting.RestoreDatabase, setting.Test };
             return " \"" + string.Join("\" \"", values) + "\"";
         }
+
+        /// <summary>
+        /// Reads the settings from the arguments GetStringArguments writes
+        /// </summary>
+        public static SoftwareSetting GetSoftwareSetting(string[] args)
+        {
+            return new SoftwareSetting
+            {
+                Datalocation = args[0],
+                CanCustomize = bool.Parse(args[1]),
+                ImageLocation = args[2],
+                Version = args[3],
+                RepairDatabase = bool.Parse(args[4]),
+                RestoreDatabase = bool.Parse(args[5]),
+                Test = bool.Parse(args[6])
+            };
+        }
     }
 }
