@@ -26,6 +26,11 @@ namespace AutomationServer.Module
 
         public event EventHandler<AutomationHostEventArgs> HostCreated;
 
+        /// <summary>
+        /// Raised when an opening pass has ended, whether or not it opened hosts
+        /// </summary>
+        public event EventHandler HostsOpened;
+
         public event EventHandler<CustomHandleExceptionEventArgs> CustomHandleException;
 
         /// <summary>
@@ -53,6 +58,7 @@ namespace AutomationServer.Module
             {
                 HandleException(e);
             }
+            HostsOpened?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace AutomationServer.Module.Services
 {
     /// <summary>
     /// A service that does its work on a background thread of its own, every DelayPeriod, from the
-    /// moment it is added to the server until it is disposed. An error of one pass is reported to the
+    /// end of the server's first opening of hosts until it is disposed. An error of one pass is reported to the
     /// server and the next pass runs.
     /// </summary>
     public abstract class AutomationTimerService : ServiceBase, IDisposable
@@ -49,6 +49,12 @@ namespace AutomationServer.Module.Services
         protected override void OnInitialized()
         {
             base.OnInitialized();
+            HostManager.HostsOpened += StartThread;
+        }
+
+        private void StartThread(object sender, EventArgs e)
+        {
+            HostManager.HostsOpened -= StartThread;
             thread = new Thread(Run) { IsBackground = true, Name = GetType().Name };
             thread.Start();
         }

@@ -151,8 +151,11 @@ namespace Enterprise.Tests.AutomationServer
         [Fact]
         public void Start_OpensAHostForEachDefinitionAndRunsItsRequests()
         {
+            string hello = Write(uow => new BusinessObjectWorkflow(uow) { Name = "Hello", IsActive = true, Xaml = Workflow("<WriteLine Text=\"hello\" />") }).Id;
+            Request(hello, "waiting");
             using (AutomationService service = new AutomationService())
             {
+                Assert.True(Eventually(() => Read<AutomationScriptRunObject>().Any(r => r.ScriptName == "Hello" && r.State == "Completed")));
                 Assert.Equal("Sample Server", service.ServerName);
                 Assert.Contains(log.Lines, l => l.Contains("Opened the host of Mark visited at http://localhost:46232/" + WorkflowId));
                 string customer = NewCustomer(Guid.NewGuid());
