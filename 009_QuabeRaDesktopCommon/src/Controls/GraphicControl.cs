@@ -26,15 +26,16 @@ namespace QuabeRa.Desktop.Common.Controls
         {
             // The setter ignores null, so a failed load keeps the previous source.
             Photo = pctImage.Image;
-            SetDefaults();
 
         }
         /// <summary>
-        /// Resets the controls to neutral values. Changing EditValue here fires the label handlers.
-        /// It does not add actions, because actions are only added on MouseUp or button clicks.
+        /// Drops the actions and resets the controls to neutral values. Changing EditValue here fires
+        /// the label handlers. It does not add actions, because actions are only added on MouseUp or
+        /// button clicks.
         /// </summary>
         private void SetDefaults()
         {
+            image.Actions.Clear();
             clrBackground.EditValue = Color.Transparent;
             zmGamma.EditValue = 0;
             zmContrast.EditValue = 0;
@@ -79,11 +80,13 @@ namespace QuabeRa.Desktop.Common.Controls
             SetFilterImages();
         }
         /// <summary>
-        /// Renders one gallery thumbnail per filter through the shared image element. async void
-        /// means the caller does not wait, and the thumbnails fill in as each render completes.
+        /// Renders one gallery thumbnail per filter from the source through an element of its own, so
+        /// the shared element's actions stay as they are. async void means the caller does not wait,
+        /// and the thumbnails fill in as each render completes.
         /// </summary>
         private async void SetFilterImages()
         {
+            var thumbnail = new ImageElement() { Source = ImageSource.ContentImage, SourceImage = image.SourceImage };
             foreach (GalleryItem item in galleryFilters.Gallery.Groups[0].Items)
             {
                 // Tags come from the designer. "Negative" has no case here, so its item is
@@ -91,30 +94,29 @@ namespace QuabeRa.Desktop.Common.Controls
                 switch ((string)item.Tag)
                 {
                     case "BlackWhite":
-                        image.Actions.Add(GetConvertBlackWhiteAction());
+                        thumbnail.Actions.Add(GetConvertBlackWhiteAction());
                         break;
                     case "GreyScale":
-                        image.Actions.Add(GetConvertGrayScaleAction());
+                        thumbnail.Actions.Add(GetConvertGrayScaleAction());
                         break;
                     case "Sepia":
-                        image.Actions.Add(GetConvertSepia());
+                        thumbnail.Actions.Add(GetConvertSepia());
                         break;
                     case "Solarize":
-                        image.Actions.Add(GetConvertSolarizeAction());
+                        thumbnail.Actions.Add(GetConvertSolarizeAction());
                         break;
                 }
                 try
                 {
                     // A render failure leaves that item without a picture, and the loop moves on
                     // to the next filter.
-                    item.Image = await CreateImage();
+                    item.Image = await CreateImage(thumbnail);
                 }
                 catch (Exception)
                 {
                 }
-                // Clear empties the whole action list, not just the filter added above. This keeps
-                // each thumbnail limited to its own filter.
-                image.Actions.Clear();
+                // This keeps each thumbnail limited to its own filter.
+                thumbnail.Actions.Clear();
             }
         }
 
@@ -190,6 +192,7 @@ namespace QuabeRa.Desktop.Common.Controls
 
                     // The preview shows the unmodified source until the first action is applied.
                     pctImage.Image = image.SourceImage;
+                    SetDefaults();
                 }
             }
         }
@@ -734,13 +737,13 @@ namespace QuabeRa.Desktop.Common.Controls
             pctImage.Image = await CreateImage();
 
         }
-        private async Task<System.Drawing.Image> CreateImage()
+        private async Task<System.Drawing.Image> CreateImage(ImageElement element = null)
         {
             ImageDraw imgDraw = new ImageDraw();
             imgDraw.Canvas.Fill.BackgroundColor = clrBackground.Color;
             imgDraw.ColorDepth = Neodynamic.SDK.ColorDepth.Format32bppPre;
             imgDraw.ImageFormat = ImageDrawFormat.Png;
-            imgDraw.Elements.Add(image);
+            imgDraw.Elements.Add(element ?? image);
             // The render runs on a pool thread to keep the UI responsive. The shared element is
             // read there while the UI thread may change its actions.
             return await Task.Run<System.Drawing.Image>(() => { return GetOutputImage(imgDraw); });
@@ -783,9 +786,8 @@ namespace QuabeRa.Desktop.Common.Controls
 
         private void btnPolariodRemove_Click(object sender, EventArgs e)
         {
-            // ToggleAction adds a default Polaroid if none is present, so Remove applies the frame
-            // in that case.
-            ToggleAction(new Polaroid());
+            RemoveAction(new Polaroid());
+            UpdateImage();
         }
 
         private void btnStampCreate_Click(object sender, EventArgs e)
@@ -824,8 +826,8 @@ namespace QuabeRa.Desktop.Common.Controls
         {
             if (Photo == null)
                 return;
-            // If no MailStamp is present, this adds a default one.
-            ToggleAction(new MailStamp());
+            RemoveAction(new MailStamp());
+            UpdateImage();
         }
 
         /// <summary>
@@ -872,8 +874,8 @@ namespace QuabeRa.Desktop.Common.Controls
         {
             if (Photo == null)
                 return;
-            // If no DropShadow is present, this adds a default one.
-            ToggleAction(new DropShadow());
+            RemoveAction(new DropShadow());
+            UpdateImage();
         }
 
         private void btnFilmCreate_Click(object sender, EventArgs e)
@@ -896,8 +898,8 @@ namespace QuabeRa.Desktop.Common.Controls
         {
             if (Photo == null)
                 return;
-            // If no Filmstrip is present, this adds a default one.
-            ToggleAction(new Filmstrip());
+            RemoveAction(new Filmstrip());
+            UpdateImage();
         }
         #endregion
         /// <summary>

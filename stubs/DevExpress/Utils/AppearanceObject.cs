@@ -12,11 +12,15 @@ namespace DevExpress.Utils
 
         public Font Font { get; set; }
 
+        public Color BackColor { get; set; }
+
         public AppearanceOptions Options { get; private set; }
     }
 
     public class AppearanceOptions
     {
         public bool UseFont { get; set; }
+
+        public bool UseBackColor { get; set; }
     }
 }

@@ -19,9 +19,16 @@ namespace DevExpress.XtraEditors
             EditValue = false;
         }
 
+        public new RepositoryItemCheckEdit Properties
+        {
+            get { return (RepositoryItemCheckEdit)base.Properties; }
+        }
+
         protected override RepositoryItem CreateRepositoryItem()
         {
-            return new RepositoryItem();
+            RepositoryItemCheckEdit item = new RepositoryItemCheckEdit();
+            item.CaptionChanged += (s, e) => box.Text = item.Caption;
+            return item;
         }
 
         public bool Checked

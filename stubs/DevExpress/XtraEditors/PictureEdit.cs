@@ -1,5 +1,7 @@
 // Stand-in for DevExpress WinForms: an image editor (a PictureBox) whose edit value is its image; a right
-// click opens its picture menu (cut, copy, paste, delete, load, save).
+// click opens its picture menu (cut, copy, paste, delete, load, save). Settings other than Zoom (the size mode set
+// on the box) size the picture (Clip: actual size at the top left; Squeeze: shrunk to fit when larger); the null text
+// shows while there is no picture.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -86,6 +88,24 @@ namespace DevExpress.XtraEditors
         bool IPictureMenu.ReadOnly
         {
             get { return Properties.ReadOnly; }
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            if (Properties.SizeMode != PictureSizeMode.Zoom)
+            {
+                bool larger = Image != null && (Image.Width > ClientSize.Width || Image.Height > ClientSize.Height);
+                PictureBoxSizeMode mode = Properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal : larger ? PictureBoxSizeMode.Zoom : PictureBoxSizeMode.CenterImage;
+                if (SizeMode != mode)
+                {
+                    SizeMode = mode;
+                }
+            }
+            base.OnPaint(pe);
+            if (Image == null && !string.IsNullOrEmpty(Properties.NullText))
+            {
+                TextRenderer.DrawText(pe.Graphics, Properties.NullText, Font, ClientRectangle, SystemColors.GrayText);
+            }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)

@@ -30,6 +30,8 @@ namespace DevExpress.XtraEditors.Controls
 
         public List<DXMenuItem> Items { get; private set; }
 
+        public object Tag { get; set; }
+
         protected Image Image
         {
             get { return MenuControl.EditValue as Image; }

@@ -22,6 +22,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ReadOnly { get; set; }
 
+        public string NullText { get; set; }
+
         public AppearanceObject Appearance { get; private set; }
 
         public AppearanceObject AppearanceDisabled { get; private set; }

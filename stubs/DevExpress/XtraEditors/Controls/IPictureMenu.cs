@@ -1,7 +1,7 @@
 // Stand-in for DevExpress WinForms: what a picture menu acts on (the picture editor that owns it).
 using System.Windows.Forms;
 
-namespace DevExpress.Utils
+namespace DevExpress.XtraEditors.Controls
 {
     public interface IPictureMenu
     {
