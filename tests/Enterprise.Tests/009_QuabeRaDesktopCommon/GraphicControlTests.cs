@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -15,81 +16,67 @@ using Xunit;
 namespace Enterprise.Tests.DesktopCommon
 {
     /// <summary>
-    /// Graphic controls made as the graphic property editor makes them, shown in windows on a thread with a
-    /// message loop as the program's, and the user's acts on them there: sliders released, buttons and gallery
-    /// items clicked. The control's renders come back to that loop. The loop runs on after the tests: under Mono
-    /// every WinForms synchronization context posts to the thread that made the process's first control, which
-    /// may be this one.
+    /// Graphic controls made as the graphic property editor makes them, and the user's acts on them: sliders
+    /// released, buttons and gallery items clicked. The renders the controls start come back to a queue of the
+    /// fixture's, taken in after each act and while a test waits, as the program's message loop takes them in.
     /// </summary>
     public sealed class GraphicFixture : IDisposable
     {
         public static readonly Color Red = Color.FromArgb(200, 40, 40);
         public static readonly Color Blue = Color.FromArgb(40, 60, 200);
 
-        private readonly List<Form> windows = new List<Form>();
-        private readonly SynchronizationContext context;
-        private Control loop;
+        private readonly Queue queue = new Queue();
+        private readonly List<GraphicControl> controls = new List<GraphicControl>();
 
-        private sealed class LoopContext : SynchronizationContext
+        private sealed class Queue : SynchronizationContext
         {
-            private readonly Control loop;
-
-            public LoopContext(Control loop)
-            {
-                this.loop = loop;
-            }
+            private readonly ConcurrentQueue<Tuple<SendOrPostCallback, object>> posted = new ConcurrentQueue<Tuple<SendOrPostCallback, object>>();
 
             public override void Post(SendOrPostCallback d, object state)
             {
-                loop.BeginInvoke(d, state);
+                posted.Enqueue(Tuple.Create(d, state));
+            }
+
+            public void Run()
+            {
+                Tuple<SendOrPostCallback, object> next;
+                while (posted.TryDequeue(out next))
+                {
+                    next.Item1(next.Item2);
+                }
             }
         }
 
         public GraphicFixture()
         {
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            Thread thread = new Thread(() =>
-            {
-                loop = new Control();
-                loop.CreateControl();
-                ready.Set();
-                Application.Run();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            ready.Wait();
-            context = new LoopContext(loop);
             Control = Create();
         }
 
         public GraphicControl Control { get; private set; }
 
-        public void Ui(Action act)
+        public void Act(Action act)
         {
-            loop.Invoke((Action)(() =>
+            SynchronizationContext outer = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(queue);
+            try
             {
-                SynchronizationContext.SetSynchronizationContext(context);
                 act();
-            }));
+                queue.Run();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(outer);
+            }
         }
 
         /// <summary>As the editor's CreateControlCore does; the editor then binds the property to Photo.</summary>
         public GraphicControl Create()
         {
-            GraphicControl graphic = null;
-            Ui(() =>
-            {
-                graphic = new GraphicControl { Enabled = true, Dock = DockStyle.Fill };
-                Form window = new Form { Size = new Size(1100, 650) };
-                window.Controls.Add(graphic);
-                window.Show();
-                windows.Add(window);
-            });
+            GraphicControl graphic = new GraphicControl { Enabled = true };
+            controls.Add(graphic);
             return graphic;
         }
 
-        /// <summary>Sets a 60 by 40 picture, red on the left half, blue on the right.</summary>
         public void Load(GraphicControl graphic)
         {
             Bitmap picture = new Bitmap(60, 40);
@@ -98,7 +85,7 @@ namespace Enterprise.Tests.DesktopCommon
                 g.Clear(Blue);
                 g.FillRectangle(new SolidBrush(Red), 0, 0, 30, 40);
             }
-            Ui(() => graphic.Photo = picture);
+            Act(() => graphic.Photo = picture);
         }
 
         public T Find<T>(GraphicControl graphic, string name) where T : Control
@@ -109,7 +96,7 @@ namespace Enterprise.Tests.DesktopCommon
         public void Release(GraphicControl graphic, string slider, int value)
         {
             ZoomTrackBarControl bar = Find<ZoomTrackBarControl>(graphic, slider);
-            Ui(() =>
+            Act(() =>
             {
                 bar.EditValue = value;
                 Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
@@ -118,12 +105,12 @@ namespace Enterprise.Tests.DesktopCommon
 
         public void Click(GraphicControl graphic, string button)
         {
-            Ui(() => Raise(Find<Control>(graphic, button), "OnClick", EventArgs.Empty));
+            Act(() => Raise(Find<Control>(graphic, button), "OnClick", EventArgs.Empty));
         }
 
         public void ClickFilter(GraphicControl graphic, GalleryItem item)
         {
-            Ui(() => typeof(GraphicControl).GetMethod("galleryFilters_Gallery_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            Act(() => typeof(GraphicControl).GetMethod("galleryFilters_Gallery_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(graphic, new object[] { graphic, new GalleryItemClickEventArgs(item) }));
         }
 
@@ -132,22 +119,28 @@ namespace Enterprise.Tests.DesktopCommon
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
-        public static void Wait(Func<bool> condition)
+        public void Wait(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
             {
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "timed out");
                 Thread.Sleep(20);
+                Act(() => { });
             }
         }
 
         public void Dispose()
         {
-            Ui(() => windows.ForEach(w => w.Dispose()));
+            controls.ForEach(c => c.Dispose());
         }
     }
 
+    /// <summary>
+    /// These run with Brander's tests, on their thread: under Mono every WinForms synchronization context posts to
+    /// the thread that made the process's first control, and Brander's tests wait for such posts on their own.
+    /// </summary>
+    [Collection("Brander")]
     public class GraphicControlTests : IClassFixture<GraphicFixture>
     {
         private readonly GraphicFixture fixture;
@@ -216,7 +209,7 @@ namespace Enterprise.Tests.DesktopCommon
             Color turned = Pixel(fresh.Photo, 10, 20);
             Assert.True(turned.G > 180 && turned.R < 140 && turned.B < 60, turned.ToString());
 
-            fixture.Ui(() => fixture.Find<RadioGroup>(fresh, "grpPerspective").EditValue = "right");
+            fixture.Act(() => fixture.Find<RadioGroup>(fresh, "grpPerspective").EditValue = "right");
             Assert.Equal(new Size(60, 40), fresh.Photo.Size);
             fixture.Release(fresh, "zmPerspectiveAngle", 90);
             Assert.Equal(new Size(30, 40), fresh.Photo.Size);
@@ -231,11 +224,11 @@ namespace Enterprise.Tests.DesktopCommon
             fixture.Load(fresh);
             fixture.Release(fresh, "zmRotate", 90);
             var thumbnails = fixture.Find<GalleryControl>(fresh, "galleryFilters").Gallery.Groups[0].Items;
-            GraphicFixture.Wait(() => thumbnails.All(i => i.Image != null));
+            fixture.Wait(() => thumbnails.All(i => i.Image != null));
             Assert.Equal(new Size(40, 60), fresh.Photo.Size);
 
             var items = fixture.Find<GalleryControl>(graphic, "galleryFilters").Gallery.Groups[0].Items;
-            GraphicFixture.Wait(() => items.All(i => i.Image != null));
+            fixture.Wait(() => items.All(i => i.Image != null));
             Action<string, Func<Color, bool>> toggle = (tag, filtered) =>
             {
                 GalleryItem item = items.Single(i => (string)i.Tag == tag);
@@ -274,7 +267,7 @@ namespace Enterprise.Tests.DesktopCommon
         {
             PictureEdit preview = fixture.Find<PictureEdit>(graphic, "pctImage");
             fixture.Release(graphic, "zmBrightness", 50);
-            GraphicFixture.Wait(() => Pixel(preview.Image, 10, 20).G > 150);
+            fixture.Wait(() => Pixel(preview.Image, 10, 20).G > 150);
             using (TempFolder folder = new TempFolder())
             {
                 string path = System.IO.Path.Combine(folder.Path, "photo.png");
