@@ -10,6 +10,7 @@ namespace QuabeRa.Desktop.Common
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Mask;
+    using DevExpress.XtraEditors.Repository;
 
     /// <summary>
     /// Text box for a file path with open and create buttons on the left. Clicking over the path

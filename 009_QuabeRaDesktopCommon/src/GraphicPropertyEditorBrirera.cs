@@ -59,7 +59,7 @@ namespace QuabeRa.Desktop.Common
         /// 创建一个用于显示 PropertyEditor 中的图片内容的控件。
         /// </summary>
         /// <returns>RepositoryItemImageEdit 对象。</returns>
-       protected RepositoryItem CreateRepositoryItem()
+       protected override RepositoryItem CreateRepositoryItem()
        {
            RepositoryItemImageEdit repositoryItemImageEdit = new RepositoryItemImageEdit();
            // Squeeze shrinks large images to fit but does not enlarge small ones.

@@ -75,7 +75,7 @@ namespace QuabeRa.Desktop.Common
             }
         }
 
-        protected RepositoryItem CreateRepositoryItem()
+        protected override RepositoryItem CreateRepositoryItem()
         {
             var repositoryItemmH = new RepositoryItemStringEdit();
 

@@ -58,13 +58,12 @@ namespace QuabeRa.Desktop.Common {
         }
 
         /// <summary>
-        /// Only false hides the menu, scroll bars, zoom and camera items. True leaves them as they
-        /// are but stops double-click handling.
+        /// True hides the menu, scroll bars, zoom and camera items and stops double-click handling.
         /// </summary>
         public bool Disable {
             set {
                 _Disable = value;
-                if (!value) {
+                if (value) {
                     Properties.ShowMenu = false;
                     Properties.ShowScrollBars = false;
                     Properties.ShowZoomSubMenu = DevExpress.Utils.DefaultBoolean.False;

@@ -76,7 +76,7 @@ namespace QuabeRa.Desktop.Common
             }
         }
 
-        protected RepositoryItem CreateRepositoryItem()
+        protected override RepositoryItem CreateRepositoryItem()
         {
             var repositoryURLDataEdit = new RepositoryURLDataEdit();
 

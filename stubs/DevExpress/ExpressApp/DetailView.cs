@@ -1,10 +1,14 @@
-// Stand-in for DevExpress XAF: a detail view: one object, a property editor for each item (a check box for yes/no
-// properties, a text box for the others), shown as captions and the editors' controls in a table.
+// Stand-in for DevExpress XAF: a detail view: one object, a property editor for each item (the editor the model
+// names, else the default editor registered for the property's type, else a check box for yes/no properties and a
+// text box for the others), shown as captions and the editors' controls in a table.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Win.Editors;
 
 namespace DevExpress.ExpressApp
@@ -18,8 +22,18 @@ namespace DevExpress.ExpressApp
             : base(objectSpace, obj.GetType())
         {
             currentObject = obj;
-            editors = Items.Select(item => ObjectTypeInfo.Type.GetProperty(item.PropertyName).PropertyType == typeof(bool)
-                ? (PropertyEditor)new BooleanPropertyEditor(ObjectTypeInfo.Type, item) : new StringPropertyEditor(ObjectTypeInfo.Type, item)).ToList();
+            editors = Items.Select(item => (PropertyEditor)Activator.CreateInstance(FindEditorType(item), ObjectTypeInfo.Type, item)).ToList();
+        }
+
+        /// <summary>The editor types of the application's modules, by their PropertyEditor attributes.</summary>
+        internal static List<Type> EditorTypes = new List<Type>();
+
+        private Type FindEditorType(IModelMemberViewItem item)
+        {
+            Type type = ObjectTypeInfo.Type.GetProperty(item.PropertyName).PropertyType;
+            Func<Func<Type, bool>, Type> find = fits => EditorTypes.FirstOrDefault(editor => editor.GetCustomAttributes<PropertyEditorAttribute>().Any(a => a.IsDefaultEditor && fits(a.PropertyType)));
+            return item.PropertyEditorType ?? find(t => t == type) ?? find(t => t.IsAssignableFrom(type))
+                ?? (type == typeof(bool) ? typeof(BooleanPropertyEditor) : typeof(StringPropertyEditor));
         }
 
         public override IList SelectedObjects

@@ -49,6 +49,12 @@ namespace DevExpress.ExpressApp
             Application = application;
         }
 
+        /// <summary>The module's own types: its controllers and property editors.</summary>
+        protected internal virtual IEnumerable<Type> GetRegularTypes()
+        {
+            return GetType().Assembly.GetTypes();
+        }
+
         public virtual void CustomizeTypesInfo(ITypesInfo typesInfo)
         {
         }

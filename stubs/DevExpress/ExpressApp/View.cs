@@ -5,10 +5,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Model;
+using DevExpress.Xpo;
 using DevExpress.Xpo.Metadata;
 
 namespace DevExpress.ExpressApp
@@ -20,7 +22,7 @@ namespace DevExpress.ExpressApp
             ObjectSpace = objectSpace;
             ObjectTypeInfo = XafTypesInfo.Instance.FindTypeInfo(objectType);
             Items = XPClassInfo.Get(objectType).PersistentProperties.Where(member => !member.IsKey && objectType.GetProperty(member.Name) != null)
-                .Select(member => (IModelMemberViewItem)new MemberViewItem(member.Name)).ToList();
+                .Select(member => (IModelMemberViewItem)new MemberViewItem(objectType.GetProperty(member.Name))).ToList();
         }
 
         public event EventHandler SelectionChanged;
@@ -70,15 +72,35 @@ namespace DevExpress.ExpressApp
 
         private class MemberViewItem : IModelMemberViewItem
         {
-            public MemberViewItem(string propertyName)
+            public MemberViewItem(PropertyInfo property)
             {
-                PropertyName = propertyName;
-                Caption = Regex.Replace(propertyName, "(?<=[a-z])(?=[A-Z])", " ");
+                PropertyName = property.Name;
+                Caption = Regex.Replace(property.Name, "(?<=[a-z])(?=[A-Z])", " ");
+                Dictionary<string, string> defaults = property.GetCustomAttributes<ModelDefaultAttribute>().ToDictionary(a => a.PropertyName, a => a.PropertyValue);
+                string value;
+                if (defaults.TryGetValue("PropertyEditorType", out value))
+                {
+                    PropertyEditorType = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(value)).FirstOrDefault(t => t != null);
+                }
+                defaults.TryGetValue("EditMask", out value);
+                EditMask = value;
+                defaults.TryGetValue("DisplayFormat", out value);
+                DisplayFormat = value;
+                SizeAttribute size = property.GetCustomAttribute<SizeAttribute>();
+                MaxLength = size != null && size.Size > 0 ? size.Size : 0;
             }
 
             public string PropertyName { get; private set; }
 
             public string Caption { get; private set; }
+
+            public Type PropertyEditorType { get; private set; }
+
+            public int MaxLength { get; private set; }
+
+            public string EditMask { get; private set; }
+
+            public string DisplayFormat { get; private set; }
         }
     }
 }

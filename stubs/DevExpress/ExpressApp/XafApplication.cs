@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.ExpressApp.DC;
+using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Updating;
 
@@ -55,6 +56,7 @@ namespace DevExpress.ExpressApp
             }
             Modules.ForEach(module => module.CustomizeTypesInfo(TypesInfo));
             Modules.ForEach(module => module.Setup(this));
+            DetailView.EditorTypes = Modules.SelectMany(module => module.GetRegularTypes()).Where(type => type.IsDefined(typeof(PropertyEditorAttribute), false)).ToList();
 
             CreateCustomObjectSpaceProviderEventArgs args = new CreateCustomObjectSpaceProviderEventArgs();
             CreateDefaultObjectSpaceProvider(args);

@@ -8,11 +8,14 @@ namespace DevExpress.Utils
         public AppearanceObject()
         {
             Options = new AppearanceOptions();
+            Font = SystemFonts.DefaultFont;
         }
 
         public Font Font { get; set; }
 
         public Color BackColor { get; set; }
+
+        public Color ForeColor { get; set; }
 
         public AppearanceOptions Options { get; private set; }
     }

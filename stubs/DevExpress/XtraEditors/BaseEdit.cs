@@ -1,8 +1,10 @@
 // Stand-in for DevExpress WinForms: the base of the editors: an edit value, its change event and the settings
-// (repository item) the editor was made from.
+// (repository item) the editor was made from, or those its kind is registered with.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -14,10 +16,24 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItem Properties
         {
-            get { return properties ?? (properties = CreateRepositoryItem()); }
+            get { return properties ?? (properties = CreateRegisteredItem() ?? CreateRepositoryItem()); }
+        }
+
+        /// <summary>
+        /// The settings class registered for this editor kind, if any.
+        /// </summary>
+        RepositoryItem CreateRegisteredItem()
+        {
+            EditorClassInfo info = EditorRegistrationInfo.Default.Editors.FirstOrDefault(e => e.Name == EditorTypeName && e.EditorType == GetType());
+            return info == null ? null : (RepositoryItem)Activator.CreateInstance(info.PropertiesType);
         }
 
         protected abstract RepositoryItem CreateRepositoryItem();
+
+        public virtual string EditorTypeName
+        {
+            get { return GetType().Name; }
+        }
 
         internal void AssignProperties(RepositoryItem item)
         {

@@ -3,6 +3,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -63,7 +64,7 @@ namespace DevExpress.XtraEditors
                 Button button = new Button();
                 button.Text = current.DisplayText;
                 button.Image = current.Image;
-                button.Dock = DockStyle.Right;
+                button.Dock = current.IsLeft ? DockStyle.Left : DockStyle.Right;
                 button.Width = 24;
                 button.TabStop = false;
                 button.Padding = Padding.Empty;
@@ -82,7 +83,13 @@ namespace DevExpress.XtraEditors
             {
                 EditValue = null;
             }
+            button.RaiseClick();
+            OnClickButton(new EditorButtonObjectInfoArgs(button));
             RaiseButton(ButtonClick, button);
+        }
+
+        protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
+        {
         }
 
         void RaiseButton(ButtonPressedEventHandler handler, EditorButton button)

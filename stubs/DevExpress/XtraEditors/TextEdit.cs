@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -12,7 +13,7 @@ namespace DevExpress.XtraEditors
 
         public TextEdit()
         {
-            TextBox = new TextBox();
+            TextBox = new TextBoxMaskBox();
             TextBox.Dock = DockStyle.Fill;
             TextBox.TextChanged += (s, e) =>
             {
@@ -29,6 +30,21 @@ namespace DevExpress.XtraEditors
 
         protected TextBox TextBox { get; private set; }
 
+        public TextBoxMaskBox MaskBox
+        {
+            get { return (TextBoxMaskBox)TextBox; }
+        }
+
+        public TextEdit ViewInfo
+        {
+            get { return this; }
+        }
+
+        public AppearanceObject Appearance
+        {
+            get { return Properties.Appearance; }
+        }
+
         public new RepositoryItemTextEdit Properties
         {
             get { return (RepositoryItemTextEdit)base.Properties; }
@@ -42,6 +58,7 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             TextBox.ReadOnly = Properties.ReadOnly;
+            TextBox.ForeColor = Properties.Appearance.ForeColor.IsEmpty ? SystemColors.WindowText : Properties.Appearance.ForeColor;
         }
 
         public override string Text

@@ -37,15 +37,24 @@ namespace Enterprise.Tests.Desktop
         private readonly TempFolder folder = new TempFolder();
 
         public DesktopFixture()
+            : this(uow =>
+            {
+                FormObject supplier = new FormObject(uow) { Name = "Supplier" };
+                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Name", PropertyCaption = "Name" });
+                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Status", PropertyCaption = "Status" });
+                return supplier;
+            })
+        {
+        }
+
+        /// <summary>Desktop on a software with the form the callback makes.</summary>
+        protected DesktopFixture(Func<UnitOfWork, FormObject> form)
         {
             string data = Path.Combine(folder.Path, "shop.brirera");
             using (UnitOfWork uow = new UnitOfWork(XpoDefault.GetDataLayer(data, AutoCreateOption.DatabaseAndSchema)))
             {
                 SoftwareObject software = new SoftwareObject(uow) { SoftwareTitle = "Shop", SoftwareVersion = "1.0" };
-                FormObject supplier = new FormObject(uow) { Name = "Supplier" };
-                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Name", PropertyCaption = "Name" });
-                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Status", PropertyCaption = "Status" });
-                software.Forms.Add(supplier);
+                software.Forms.Add(form(uow));
                 uow.CommitChanges();
             }
             Application = Program.Open(SoftwareSetting.GetSoftwareSetting(new[] { data, "True", folder.Path, "1.0", "False", "False", "True" }));

@@ -88,6 +88,21 @@ namespace DevExpress.Xpo.Metadata
 
         public bool IsAssociationList { get; private set; }
 
+        public bool IsCollection
+        {
+            get { return IsAssociationList; }
+        }
+
+        public bool IsPublic
+        {
+            get { return member is FieldInfo ? ((FieldInfo)member).IsPublic : ((PropertyInfo)member).GetGetMethod() != null; }
+        }
+
+        public Attribute[] Attributes
+        {
+            get { return member.GetCustomAttributes(true).Cast<Attribute>().ToArray(); }
+        }
+
         public Type CollectionElementType { get; private set; }
 
         public bool IsPersistent

@@ -6,6 +6,7 @@ namespace DevExpress.XtraEditors.Controls
         Ellipsis,
         Combo,
         Clear,
-        Search
+        Search,
+        Glyph
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for DevExpress WinForms: a button of a button editor.
+using System;
 using System.Drawing;
 
 namespace DevExpress.XtraEditors.Controls
@@ -22,6 +23,15 @@ namespace DevExpress.XtraEditors.Controls
         public Image Image { get; set; }
 
         public bool Visible { get; set; }
+
+        public bool IsLeft { get; set; }
+
+        public event EventHandler Click;
+
+        internal void RaiseClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+        }
 
         internal string DisplayText
         {

@@ -10,9 +10,10 @@ using DevExpress.Utils.Menu;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public class PictureMenu
+    public class PictureMenu : DXSubMenuItem
     {
         public PictureMenu(IPictureMenu menuControl)
+            : base(null)
         {
             MenuControl = menuControl;
             Items = new List<DXMenuItem>
@@ -27,8 +28,6 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public IPictureMenu MenuControl { get; private set; }
-
-        public List<DXMenuItem> Items { get; private set; }
 
         public object Tag { get; set; }
 

@@ -3,6 +3,10 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class RadioGroupItem
     {
+        public RadioGroupItem()
+        {
+        }
+
         public RadioGroupItem(object value, string description)
         {
             Value = value;

@@ -24,6 +24,36 @@ namespace DevExpress.XtraEditors.Repository
 
         public string NullText { get; set; }
 
+        public DefaultBoolean AllowNullInput { get; set; }
+
+        public bool Enabled { get; set; } = true;
+
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+        public virtual string EditorTypeName
+        {
+            get { return GetType().Name.Replace("RepositoryItem", ""); }
+        }
+
+        public virtual string GetDisplayText(object editValue)
+        {
+            return editValue == null ? string.Empty : DisplayFormat.GetDisplayText(editValue);
+        }
+
+        public virtual void Assign(RepositoryItem item)
+        {
+            ReadOnly = item.ReadOnly;
+            NullText = item.NullText;
+        }
+
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
+
         public AppearanceObject Appearance { get; private set; }
 
         public AppearanceObject AppearanceDisabled { get; private set; }

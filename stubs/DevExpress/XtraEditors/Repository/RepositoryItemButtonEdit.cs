@@ -1,4 +1,5 @@
 // Stand-in for DevExpress WinForms: the settings of a button editor: its buttons.
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -11,6 +12,12 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public EditorButtonCollection Buttons { get; private set; }
+
+        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
+
+        public TextEditStyles TextEditStyle { get; set; }
+
+        public ShowDropDown ShowDropDown { get; set; }
 
         public override BaseEdit CreateEditor()
         {

@@ -3,7 +3,8 @@ using DevExpress.Xpo;
 namespace QuabeRa.Core.BusinessObjects
 {
     /// <summary>
-    /// One editor of a form: the property it edits, its caption and the items it offers
+    /// One editor of a form: the property it edits, its caption, its kind (PropertyType, e.g.
+    /// Color or Memo; none: text) and the items it offers
     /// </summary>
     public class FormPropertyObject : TigerObjectBase
     {
@@ -24,6 +25,13 @@ namespace QuabeRa.Core.BusinessObjects
         {
             get { return _PropertyCaption; }
             set { SetPropertyValue(nameof(PropertyCaption), ref _PropertyCaption, value); }
+        }
+
+        private string _PropertyType;
+        public string PropertyType
+        {
+            get { return _PropertyType; }
+            set { SetPropertyValue(nameof(PropertyType), ref _PropertyType, value); }
         }
 
         private FormObject _Form;

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Reflection;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
@@ -12,5 +13,10 @@ namespace QuabeRa.Core.Singletons
         public SoftwareObject Software { get; set; }
 
         public Assembly ClassAssembly { get; set; }
+
+        public Font SystemFont
+        {
+            get { return SystemFonts.DefaultFont; }
+        }
     }
 }

@@ -1,12 +1,15 @@
 // Stand-in for DevExpress XAF WinForms: a property editor on a WinForms control, bound through one property of the
 // control (ControlBindingProperty, Text unless said otherwise); values go to and from text as the property's type
-// reads and writes it (a type by its full name).
+// reads and writes it (a type by its full name), numbers by conversion. The settings an editor makes
+// (CreateRepositoryItem, then SetupRepositoryItem) go to its control when they fit the control's own.
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Model;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.ExpressApp.Win.Editors
 {
@@ -28,6 +31,23 @@ namespace DevExpress.ExpressApp.Win.Editors
         protected override void OnControlCreated()
         {
             Control.Enabled = AllowEdit.ResultValue;
+            RepositoryItem item = CreateRepositoryItem();
+            BaseEdit edit = Control as BaseEdit;
+            if (item != null && edit != null && edit.Properties.GetType().IsInstanceOfType(item))
+            {
+                SetupRepositoryItem(item);
+                edit.AssignProperties(item);
+            }
+        }
+
+        protected virtual RepositoryItem CreateRepositoryItem()
+        {
+            return null;
+        }
+
+        protected virtual void SetupRepositoryItem(RepositoryItem item)
+        {
+            item.ReadOnly = !AllowEdit.ResultValue;
         }
 
         protected override void ReadValueCore()
@@ -51,7 +71,11 @@ namespace DevExpress.ExpressApp.Win.Editors
             {
                 return value;
             }
-            string text = (string)value;
+            string text = value as string;
+            if (text == null)
+            {
+                return Convert.ChangeType(value, type);
+            }
             if (text.Length == 0)
             {
                 return type.IsValueType ? Activator.CreateInstance(type) : null;

@@ -1,0 +1,37 @@
+namespace QuabeRa.Desktop.Common
+{
+    using System;
+    using System.Diagnostics;
+    using DevExpress.XtraEditors;
+    using DevExpress.XtraEditors.Controls;
+    using DevExpress.XtraEditors.Repository;
+
+    /// <summary>
+    /// A web address editor: its button opens the address in the browser.
+    /// </summary>
+    public class URLDataEdit : ButtonEdit
+    {
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            RepositoryURLDataEdit item = new RepositoryURLDataEdit();
+            item.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "Go" });
+            return item;
+        }
+
+        protected override void OnButtonClick(EditorButton button)
+        {
+            if (Uri.IsWellFormedUriString(Text, UriKind.Absolute))
+            {
+                Process.Start(Text);
+            }
+            base.OnButtonClick(button);
+        }
+    }
+
+    /// <summary>
+    /// The settings of a web address editor.
+    /// </summary>
+    public class RepositoryURLDataEdit : RepositoryItemButtonEdit
+    {
+    }
+}

@@ -1,0 +1,69 @@
+// Stand-in for DevExpress WinForms: a date editor over a DateTimePicker; its edit value is the date, shown in the
+// edit mask of its settings (a one-letter mask is the culture's pattern of that name).
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class DateEdit : BaseEdit
+    {
+        readonly DateTimePicker picker = new DateTimePicker { Dock = DockStyle.Fill, Format = DateTimePickerFormat.Custom, CustomFormat = "d" };
+        bool showing;
+
+        public DateEdit()
+        {
+            picker.ValueChanged += (s, e) =>
+            {
+                if (!showing)
+                {
+                    SetValueFromUser(picker.Value);
+                }
+            };
+            picker.DropDown += (s, e) => IsPopupOpen = true;
+            picker.CloseUp += (s, e) => IsPopupOpen = false;
+            ForwardKeys(picker);
+            Controls.Add(picker);
+            Size = new Size(100, picker.PreferredHeight);
+        }
+
+        public new RepositoryItemDateEdit Properties
+        {
+            get { return (RepositoryItemDateEdit)base.Properties; }
+        }
+
+        public bool IsPopupOpen { get; private set; }
+
+        public override string Text
+        {
+            get { return picker.Value.ToString(picker.CustomFormat); }
+            set { EditValue = DateTime.Parse(value); }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemDateEdit();
+        }
+
+        public void ShowPopup()
+        {
+            picker.Focus();
+            SendKeys.Send("%{DOWN}");
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            string mask = string.IsNullOrEmpty(Properties.Mask.EditMask) ? "d" : Properties.Mask.EditMask;
+            picker.CustomFormat = mask.Length == 1 ? DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns(mask[0])[0] : mask;
+        }
+
+        protected override void ShowEditValue(object value)
+        {
+            showing = true;
+            picker.Value = value is DateTime && (DateTime)value >= picker.MinDate ? (DateTime)value : DateTime.Today;
+            showing = false;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for DevExpress WinForms: the settings of a calculator editor.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemCalcEdit : RepositoryItemButtonEdit
+    {
+    }
+}
