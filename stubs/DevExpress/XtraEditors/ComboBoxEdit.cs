@@ -1,5 +1,6 @@
 // Stand-in for DevExpress WinForms: a combo box editor over a ComboBox filled with its settings' items; its edit
-// value is the chosen item (an image combo item's value), or the text typed where typing is allowed.
+// value is the chosen item (an image combo item's value), or the text typed where typing is allowed; a text set
+// chooses the item shown by it.
 using System;
 using System.Drawing;
 using System.Linq;
@@ -78,7 +79,7 @@ namespace DevExpress.XtraEditors
         protected override void ShowEditValue(object value)
         {
             showing = true;
-            object item = Properties.Items.FirstOrDefault(i => Equals(ValueOf(i), value));
+            object item = Properties.Items.FirstOrDefault(i => Equals(ValueOf(i), value)) ?? Properties.Items.FirstOrDefault(i => value is string && i.ToString() == (string)value);
             if (item != null && !box.Items.Contains(item))
             {
                 box.Items.Add(item);

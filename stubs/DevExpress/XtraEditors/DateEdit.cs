@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms: a date editor over a DateTimePicker; its edit value is the date, shown in the
-// edit mask of its settings (a one-letter mask is the culture's pattern of that name).
+// edit mask of its settings (a one-letter mask is the culture's pattern of that name); no date shows blank.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -12,6 +12,7 @@ namespace DevExpress.XtraEditors
     {
         readonly DateTimePicker picker = new DateTimePicker { Dock = DockStyle.Fill, Format = DateTimePickerFormat.Custom, CustomFormat = "d" };
         bool showing;
+        string format = "d";
 
         public DateEdit()
         {
@@ -19,6 +20,7 @@ namespace DevExpress.XtraEditors
             {
                 if (!showing)
                 {
+                    picker.CustomFormat = format;
                     SetValueFromUser(picker.Value);
                 }
             };
@@ -38,7 +40,7 @@ namespace DevExpress.XtraEditors
 
         public override string Text
         {
-            get { return picker.Value.ToString(picker.CustomFormat); }
+            get { return picker.CustomFormat == " " ? string.Empty : picker.Value.ToString(format); }
             set { EditValue = DateTime.Parse(value); }
         }
 
@@ -56,13 +58,16 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             string mask = string.IsNullOrEmpty(Properties.Mask.EditMask) ? "d" : Properties.Mask.EditMask;
-            picker.CustomFormat = mask.Length == 1 ? DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns(mask[0])[0] : mask;
+            format = mask.Length == 1 ? DateTimeFormatInfo.CurrentInfo.GetAllDateTimePatterns(mask[0])[0] : mask;
+            ShowEditValue(EditValue);
         }
 
         protected override void ShowEditValue(object value)
         {
             showing = true;
-            picker.Value = value is DateTime && (DateTime)value >= picker.MinDate ? (DateTime)value : DateTime.Today;
+            bool date = value is DateTime && (DateTime)value >= picker.MinDate;
+            picker.Value = date ? (DateTime)value : DateTime.Today;
+            picker.CustomFormat = date ? format : " ";
             showing = false;
         }
     }

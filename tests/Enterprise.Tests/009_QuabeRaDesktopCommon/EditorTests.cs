@@ -7,8 +7,8 @@ using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.FileAttachments.Win;
 using DevExpress.Persistent.BaseImpl;
+using DevExpress.Xpo.Metadata;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using Enterprise.Tests.Desktop;
 using QuabeRa.Browser;
 using QuabeRa.Core.BusinessObjects;
@@ -224,6 +224,17 @@ namespace Enterprise.Tests.DesktopCommon
             Assert.Equal(firstKey, ((TigerObjectBase)Value(stored, "Lookup")).Oid);
             Assert.Equal(desktop.SampleType, Value(stored, "GeneratedClassType"));
             Assert.Equal("Sample", ((ComboBoxEdit)Editor(stored, "GeneratedClassType").Control).Text);
+        }
+
+        [Fact]
+        public void PropertyInfoCombo_OffersTheStoredPropertiesShownAsValues()
+        {
+            PropertyInfoComboPropertyEditorBrirera combo = new PropertyInfoComboPropertyEditorBrirera();
+            combo.SetPropertyFields(XPClassInfo.Get(desktop.SampleType));
+            combo.SelectedPropertyName = "Rating";
+
+            Assert.Equal(EditorFixture.Kinds.Except(new[] { "FileData", "Picture", "Graphic" }), combo.Properties.Items.Select(item => item.ToString()));
+            Assert.Equal(typeof(int), combo.SelectedPropertyType);
         }
     }
 }
