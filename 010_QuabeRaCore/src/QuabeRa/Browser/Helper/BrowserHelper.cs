@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using QuabeRa.Browser.Interfaces;
 
@@ -58,22 +59,27 @@ namespace QuabeRa.Browser.Helper
                     browser.Navigate(url);
                     return;
                 }
-                WebClient client = new WebClient();
-                client.DownloadStringCompleted += (sender, e) =>
+                // The text box's window is made on this thread, so that the page's text comes
+                // back to it
+                IntPtr handle = text.Handle;
+                ThreadPool.QueueUserWorkItem(state =>
                 {
-                    if (e.Error != null)
-                    {
-                        text.Text = e.Error.Message;
-                    }
-                    else
+                    string shown;
+                    try
                     {
                         HtmlAgilityPack.HtmlDocument page = new HtmlAgilityPack.HtmlDocument();
-                        page.LoadHtml(e.Result);
-                        text.Text = WebUtility.HtmlDecode(string.Join(Environment.NewLine, page.DocumentNode.Descendants("#text").Select(node => node.InnerText.Trim()).Where(line => line.Length > 0)));
+                        using (WebClient client = new WebClient())
+                        {
+                            page.LoadHtml(client.DownloadString(new Uri(url)));
+                        }
+                        shown = WebUtility.HtmlDecode(string.Join(Environment.NewLine, page.DocumentNode.Descendants("#text").Select(node => node.InnerText.Trim()).Where(line => line.Length > 0)));
                     }
-                    client.Dispose();
-                };
-                client.DownloadStringAsync(new Uri(url));
+                    catch (WebException e)
+                    {
+                        shown = e.Message;
+                    }
+                    text.BeginInvoke(new Action(() => text.Text = shown));
+                });
             }
         }
     }
