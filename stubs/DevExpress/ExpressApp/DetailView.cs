@@ -25,7 +25,6 @@ namespace DevExpress.ExpressApp
             editors = Items.Select(item => (PropertyEditor)Activator.CreateInstance(FindEditorType(item), ObjectTypeInfo.Type, item)).ToList();
         }
 
-        /// <summary>The editor types of the application's modules, by their PropertyEditor attributes.</summary>
         internal static List<Type> EditorTypes = new List<Type>();
 
         private Type FindEditorType(IModelMemberViewItem item)

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress XAF: a module: the types it exports, the modules it needs, its set-up steps and the
-// updaters of its data.
+// Stand-in for DevExpress XAF: a module: the types it exports, its own (regular) types, the modules it needs, its
+// set-up steps and the updaters of its data.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,7 +49,6 @@ namespace DevExpress.ExpressApp
             Application = application;
         }
 
-        /// <summary>The module's own types: its controllers and property editors.</summary>
         protected internal virtual IEnumerable<Type> GetRegularTypes()
         {
             return GetType().Assembly.GetTypes();

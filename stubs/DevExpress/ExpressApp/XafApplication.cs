@@ -1,6 +1,7 @@
 // Stand-in for DevExpress XAF: an application: its modules (with the modules they require), their types,
 // the object space provider, the check of the data's module versions, logon and exit; the controllers of its
-// frames: one of each controller class of the modules' assemblies.
+// frames: one of each controller class of the modules' assemblies; the property editors of the modules' regular
+// types.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -19,9 +19,6 @@ namespace DevExpress.XtraEditors
             get { return properties ?? (properties = CreateRegisteredItem() ?? CreateRepositoryItem()); }
         }
 
-        /// <summary>
-        /// The settings class registered for this editor kind, if any.
-        /// </summary>
         RepositoryItem CreateRegisteredItem()
         {
             EditorClassInfo info = EditorRegistrationInfo.Default.Editors.FirstOrDefault(e => e.Name == EditorTypeName && e.EditorType == GetType());

@@ -12,59 +12,23 @@ using DevExpress.XtraEditors;
 using Enterprise.Tests.Desktop;
 using QuabeRa.Browser;
 using QuabeRa.Core.BusinessObjects;
-using QuabeRa.Core.Interfaces;
 using QuabeRa.Desktop.Common;
 using QuabeRa.Desktop.Common.Controls;
-using QuabeRa.Utils;
 using Xunit;
 
 namespace Enterprise.Tests.DesktopCommon
 {
-    [CollectionDefinition("Desktop editors", DisableParallelization = true)]
-    public class EditorCollection : ICollectionFixture<EditorFixture>
-    {
-    }
-
     /// <summary>
-    /// Desktop on a software whose Sample form has a property of each kind, named as its kind;
-    /// Combo, RadioButton and Enum offer Low and High.
-    /// </summary>
-    public class EditorFixture : DesktopFixture
-    {
-        public static readonly string[] Kinds = { "Color", "CalenderDateTime", "Date", "Year", "MonthYear", "Currency", "Percentage", "Decimal", "Float", "Combo", "RadioButton", "Directory", "FilePath", "EmailAddress", "Website", "WebsiteUrl", "IP", "Enum", "FileData", "Lookup", "GeneratedClassType", "Memo", "TimeSpan", "Toggle", "Rating", "Picture", "Graphic" };
-
-        public EditorFixture()
-            : base(uow =>
-            {
-                FormObject sample = new FormObject(uow) { Name = "Sample" };
-                foreach (string kind in Kinds)
-                {
-                    FormPropertyObject property = new FormPropertyObject(uow) { PropertyName = kind, PropertyCaption = kind, PropertyType = kind };
-                    property.PropertyItems.Add(new FormPropertyItemObject(uow) { Caption = "Low" });
-                    property.PropertyItems.Add(new FormPropertyItemObject(uow) { Caption = "High" });
-                    sample.Properties.Add(property);
-                }
-                return sample;
-            })
-        {
-        }
-
-        public Type SampleType
-        {
-            get { return TypeRepository.GetItem<ISoftware>().ClassAssembly.GetType("QuabeRa.Builder.Client.UI.Sample"); }
-        }
-    }
-
-    /// <summary>
-    /// Each kind of editor in Desktop's detail view: a new Sample is edited through the editors'
+    /// Each kind of editor in Desktop's detail view: a new Sample (the fixture's form with a
+    /// property of each kind) is edited through the editors'
     /// controls and saved in Desktop's window, then opened anew from the data file.
     /// </summary>
-    [Collection("Desktop editors")]
+    [Collection("Desktop")]
     public class EditorTests
     {
-        private readonly EditorFixture desktop;
+        private readonly DesktopFixture desktop;
 
-        public EditorTests(EditorFixture desktop)
+        public EditorTests(DesktopFixture desktop)
         {
             this.desktop = desktop;
         }
@@ -233,7 +197,7 @@ namespace Enterprise.Tests.DesktopCommon
             combo.SetPropertyFields(XPClassInfo.Get(desktop.SampleType));
             combo.SelectedPropertyName = "Rating";
 
-            Assert.Equal(EditorFixture.Kinds.Except(new[] { "FileData", "Picture", "Graphic" }), combo.Properties.Items.Select(item => item.ToString()));
+            Assert.Equal(DesktopFixture.Kinds.Except(new[] { "FileData", "Picture", "Graphic" }), combo.Properties.Items.Select(item => item.ToString()));
             Assert.Equal(typeof(int), combo.SelectedPropertyType);
         }
     }

@@ -29,32 +29,35 @@ namespace Enterprise.Tests.Desktop
     }
 
     /// <summary>
-    /// Desktop opened as Brander's Run starts it (test mode), on a software with a Supplier form,
-    /// with its main window shown.
+    /// Desktop opened as Brander's Run starts it (test mode), on a software with a Supplier form
+    /// and a Sample form with a property of each kind, named as its kind (Combo, RadioButton and
+    /// Enum offer Low and High), with its main window shown.
     /// </summary>
     public class DesktopFixture : IDisposable
     {
+        public static readonly string[] Kinds = { "Color", "CalenderDateTime", "Date", "Year", "MonthYear", "Currency", "Percentage", "Decimal", "Float", "Combo", "RadioButton", "Directory", "FilePath", "EmailAddress", "Website", "WebsiteUrl", "IP", "Enum", "FileData", "Lookup", "GeneratedClassType", "Memo", "TimeSpan", "Toggle", "Rating", "Picture", "Graphic" };
+
         private readonly TempFolder folder = new TempFolder();
 
         public DesktopFixture()
-            : this(uow =>
-            {
-                FormObject supplier = new FormObject(uow) { Name = "Supplier" };
-                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Name", PropertyCaption = "Name" });
-                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Status", PropertyCaption = "Status" });
-                return supplier;
-            })
-        {
-        }
-
-        /// <summary>Desktop on a software with the form the callback makes.</summary>
-        protected DesktopFixture(Func<UnitOfWork, FormObject> form)
         {
             string data = Path.Combine(folder.Path, "shop.brirera");
             using (UnitOfWork uow = new UnitOfWork(XpoDefault.GetDataLayer(data, AutoCreateOption.DatabaseAndSchema)))
             {
                 SoftwareObject software = new SoftwareObject(uow) { SoftwareTitle = "Shop", SoftwareVersion = "1.0" };
-                software.Forms.Add(form(uow));
+                FormObject supplier = new FormObject(uow) { Name = "Supplier" };
+                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Name", PropertyCaption = "Name" });
+                supplier.Properties.Add(new FormPropertyObject(uow) { PropertyName = "Status", PropertyCaption = "Status" });
+                software.Forms.Add(supplier);
+                FormObject sample = new FormObject(uow) { Name = "Sample" };
+                foreach (string kind in Kinds)
+                {
+                    FormPropertyObject property = new FormPropertyObject(uow) { PropertyName = kind, PropertyCaption = kind, PropertyType = kind };
+                    property.PropertyItems.Add(new FormPropertyItemObject(uow) { Caption = "Low" });
+                    property.PropertyItems.Add(new FormPropertyItemObject(uow) { Caption = "High" });
+                    sample.Properties.Add(property);
+                }
+                software.Forms.Add(sample);
                 uow.CommitChanges();
             }
             Application = Program.Open(SoftwareSetting.GetSoftwareSetting(new[] { data, "True", folder.Path, "1.0", "False", "False", "True" }));
@@ -67,6 +70,11 @@ namespace Enterprise.Tests.Desktop
         public Type SupplierType
         {
             get { return TypeRepository.GetItem<ISoftware>().ClassAssembly.GetType("QuabeRa.Builder.Client.UI.Supplier"); }
+        }
+
+        public Type SampleType
+        {
+            get { return TypeRepository.GetItem<ISoftware>().ClassAssembly.GetType("QuabeRa.Builder.Client.UI.Sample"); }
         }
 
         /// <summary>Writes objects in a unit of work of its own and returns what the callback returns.</summary>
