@@ -13,9 +13,7 @@ namespace QuabeRa.Desktop.Common
     {
         protected override RepositoryItem CreateRepositoryItem()
         {
-            RepositoryURLDataEdit item = new RepositoryURLDataEdit();
-            item.Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "Go" });
-            return item;
+            return new RepositoryURLDataEdit();
         }
 
         protected override void OnButtonClick(EditorButton button)
@@ -29,9 +27,13 @@ namespace QuabeRa.Desktop.Common
     }
 
     /// <summary>
-    /// The settings of a web address editor.
+    /// The settings of a web address editor: its Go button.
     /// </summary>
     public class RepositoryURLDataEdit : RepositoryItemButtonEdit
     {
+        public RepositoryURLDataEdit()
+        {
+            Buttons.Add(new EditorButton(ButtonPredefines.Glyph) { Caption = "Go" });
+        }
     }
 }
