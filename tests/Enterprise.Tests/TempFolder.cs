@@ -25,11 +25,19 @@ namespace Enterprise.Tests
             return path;
         }
 
+        /// <summary>Deletes the folder; a file a stopping background thread still writes is waited for a while.</summary>
         public void Dispose()
         {
-            if (Directory.Exists(Path))
+            for (int attempt = 1; Directory.Exists(Path); attempt++)
             {
-                Directory.Delete(Path, true);
+                try
+                {
+                    Directory.Delete(Path, true);
+                }
+                catch (IOException) when (attempt < 50)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
             }
         }
     }
