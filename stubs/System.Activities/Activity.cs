@@ -6,6 +6,8 @@ namespace System.Activities
     {
         private bool metadataCached;
 
+        internal readonly System.Collections.Generic.List<Variable> ImplementationVariables = new System.Collections.Generic.List<Variable>();
+
         protected Activity()
         {
             DisplayName = GetType().IsGenericType ? GetType().Name.Split('`')[0] : GetType().Name;

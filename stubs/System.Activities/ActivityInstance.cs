@@ -65,6 +65,17 @@ namespace System.Activities
             }
         }
 
+        /// <summary>
+        /// Declares the variables with their default values
+        /// </summary>
+        internal void Declare(IEnumerable<Variable> variables)
+        {
+            foreach (Variable variable in variables)
+            {
+                Declare(variable, variable.GetDefault(this));
+            }
+        }
+
         internal void Declare(Location location)
         {
             Declare(location.Key, location.Value);

@@ -21,7 +21,7 @@ namespace System.Activities
             context.Instance.ArgumentValues[this] = value;
             if (ExpressionText != null)
             {
-                context.Instance.Find(ExpressionEvaluator.Name(ExpressionText)).Value = value;
+                context.Instance.Find(ExpressionText.Trim()).Value = value;
             }
         }
     }

@@ -32,14 +32,9 @@ namespace System.Activities
             }
             else
             {
-                value = scope.Find(Name(text)).Value;
+                value = scope.Find(text).Value;
             }
             return Convert<T>(value);
-        }
-
-        internal static string Name(string expression)
-        {
-            return expression.Trim();
         }
 
         internal static T Convert<T>(object value)

@@ -4,8 +4,6 @@ namespace System.Activities
 {
     public abstract class NativeActivity : Activity
     {
-        internal readonly List<Variable> ImplementationVariables = new List<Variable>();
-
         protected virtual void CacheMetadata(NativeActivityMetadata metadata)
         {
         }
@@ -19,18 +17,13 @@ namespace System.Activities
 
         internal override void InternalExecute(ActivityInstance instance)
         {
-            foreach (Variable variable in ImplementationVariables)
-            {
-                instance.Declare(variable, variable.GetDefault(instance));
-            }
+            instance.Declare(ImplementationVariables);
             Execute(new NativeActivityContext(instance));
         }
     }
 
     public abstract class NativeActivity<TResult> : Activity<TResult>
     {
-        internal readonly List<Variable> ImplementationVariables = new List<Variable>();
-
         protected virtual void CacheMetadata(NativeActivityMetadata metadata)
         {
         }
@@ -44,10 +37,7 @@ namespace System.Activities
 
         internal override void InternalExecute(ActivityInstance instance)
         {
-            foreach (Variable variable in ImplementationVariables)
-            {
-                instance.Declare(variable, variable.GetDefault(instance));
-            }
+            instance.Declare(ImplementationVariables);
             Execute(new NativeActivityContext(instance));
         }
     }

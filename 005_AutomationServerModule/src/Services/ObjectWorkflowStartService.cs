@@ -16,8 +16,8 @@ namespace AutomationServer.Module.Services
         public const string TargetObjectIdArgumentName = "targetObjectId";
 
         /// <summary>
-        /// Starts one instance of the workflow on the object, after its run record is written;
-        /// false when no host of the workflow is open
+        /// Starts one instance of the workflow on the object (none: a workflow of no object), after
+        /// its run record is written; false when no host of the workflow is open
         /// </summary>
         public bool StartWorkflow(string workflowName, string workflowUniqueId, string targetObjectKey)
         {
@@ -26,7 +26,7 @@ namespace AutomationServer.Module.Services
             {
                 return false;
             }
-            WorkflowApplication instance = host.Host.CreateInstance(new Dictionary<string, object> { { TargetObjectIdArgumentName, targetObjectKey } });
+            WorkflowApplication instance = host.Host.CreateInstance(targetObjectKey == null ? null : new Dictionary<string, object> { { TargetObjectIdArgumentName, targetObjectKey } });
             GetService<IRunningScriptInfoService>().CreateRunningWorkflowInstanceInfo(workflowName, workflowUniqueId, targetObjectKey, instance.Id);
             instance.Run();
             return true;

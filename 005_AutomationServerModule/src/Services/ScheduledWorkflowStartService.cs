@@ -1,7 +1,5 @@
 using System;
-using System.Activities;
 using DevExpress.ExpressApp;
-using AutomationServer.Module.Interfaces;
 using QuabeRa.Automation.BusinessObjects.ScheduledWorkflows;
 using QuabeRa.Data;
 
@@ -27,7 +25,7 @@ namespace AutomationServer.Module.Services
                 foreach (ScheduledWorkflow workflow in objectSpace.GetObjects<ScheduledWorkflow>())
                 {
                     bool due = workflow.StartTime != DateTime.MinValue && workflow.StartTime <= now;
-                    if ((workflow.RunNow || due) && StartWorkflow(workflow))
+                    if ((workflow.RunNow || due) && GetService<ObjectWorkflowStartService>().StartWorkflow(workflow.Name, workflow.GetUniqueId(), null))
                     {
                         workflow.RunNow = false;
                         if (due)
@@ -40,19 +38,6 @@ namespace AutomationServer.Module.Services
                 }
                 objectSpace.CommitChanges();
             }
-        }
-
-        private bool StartWorkflow(ScheduledWorkflow workflow)
-        {
-            AutomationHost host = HostManager.FindHost(workflow.GetUniqueId());
-            if (host == null)
-            {
-                return false;
-            }
-            WorkflowApplication instance = host.Host.CreateInstance(null);
-            GetService<IRunningScriptInfoService>().CreateRunningWorkflowInstanceInfo(workflow.Name, workflow.GetUniqueId(), null, instance.Id);
-            instance.Run();
-            return true;
         }
     }
 }

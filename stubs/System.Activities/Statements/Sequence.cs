@@ -16,10 +16,7 @@ namespace System.Activities.Statements
 
         protected override void Execute(NativeActivityContext context)
         {
-            foreach (Variable variable in Variables)
-            {
-                context.Instance.Declare(variable, variable.GetDefault(context.Instance));
-            }
+            context.Instance.Declare(Variables);
             ScheduleNext(context, 0);
         }
 
