@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text;
+using Chilkat;
 using DevExpress.Xpo;
 using QuabeRa.Import.BusinessObjects;
 
@@ -44,15 +44,19 @@ namespace QuabeRa.Import.ViewModels
         /// </summary>
         public DataTable GetFileContent()
         {
-            content = new DataTable();
-            List<List<string>> rows = Parse(File.ReadAllText(FilePath));
-            foreach (string header in rows.Count > 0 ? rows[0] : new List<string>())
+            Csv csv = new Csv { HasColumnNames = true };
+            if (!csv.LoadFile(FilePath))
             {
-                content.Columns.Add(header.Trim());
+                throw new FileNotFoundException(csv.LastErrorText, FilePath);
             }
-            foreach (List<string> row in rows.Skip(1).Where(r => r.Count > 1 || r[0].Length > 0))
+            content = new DataTable();
+            for (int column = 0; column < csv.NumColumns; column++)
             {
-                content.Rows.Add(row.Take(content.Columns.Count).Cast<object>().ToArray());
+                content.Columns.Add(csv.GetColumnName(column).Trim());
+            }
+            for (int row = 0; row < csv.NumRows; row++)
+            {
+                content.Rows.Add(Enumerable.Range(0, content.Columns.Count).Select(column => (object)csv.GetCell(row, column)).ToArray());
             }
             return content;
         }
@@ -76,52 +80,6 @@ namespace QuabeRa.Import.ViewModels
                 }
             }
             return record;
-        }
-
-        private static List<List<string>> Parse(string text)
-        {
-            List<List<string>> rows = new List<List<string>> { new List<string>() };
-            StringBuilder field = new StringBuilder();
-            bool quoted = false;
-            for (int i = 0; i < text.Length; i++)
-            {
-                char c = text[i];
-                if (quoted)
-                {
-                    if (c == '"' && i + 1 < text.Length && text[i + 1] == '"')
-                    {
-                        field.Append(c);
-                        i++;
-                    }
-                    else if (c == '"')
-                    {
-                        quoted = false;
-                    }
-                    else
-                    {
-                        field.Append(c);
-                    }
-                }
-                else if (c == '"')
-                {
-                    quoted = true;
-                }
-                else if (c == ',' || c == '\n')
-                {
-                    rows[rows.Count - 1].Add(field.ToString());
-                    field.Clear();
-                    if (c == '\n')
-                    {
-                        rows.Add(new List<string>());
-                    }
-                }
-                else if (c != '\r')
-                {
-                    field.Append(c);
-                }
-            }
-            rows[rows.Count - 1].Add(field.ToString());
-            return rows;
         }
     }
 }
