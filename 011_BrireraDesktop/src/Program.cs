@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using Brirera.Automation;
 using Brirera.Automation.Builder;
 using Brirera.Desktop.Builder;
@@ -29,7 +30,8 @@ namespace BrireraDesktop
 
         /// <summary>
         /// Registers what the controllers and editors read, opens the data file as the default
-        /// connection, generates the software's classes and sets the application up on them
+        /// connection, generates the software's classes and sets the application up on them, its
+        /// model kept beside the data file
         /// </summary>
         public static DesktopApplication Open(SoftwareSetting setting)
         {
@@ -44,7 +46,7 @@ namespace BrireraDesktop
             software.Software = DefaultConnectionManager.Instance.GetSession().FindObject<SoftwareObject>(null);
             software.ClassAssembly = ClassAssemblyBuilder.GenerateAssembly(software.Software);
 
-            DesktopApplication application = new DesktopApplication { Title = software.Software.SoftwareTitle };
+            DesktopApplication application = new DesktopApplication { Title = software.Software.SoftwareTitle, UserModelDifferenceFilePath = Path.GetDirectoryName(Path.GetFullPath(setting.Datalocation)) };
             application.Modules.Add(new DesktopModule());
             application.DatabaseVersionMismatch += (sender, e) =>
             {

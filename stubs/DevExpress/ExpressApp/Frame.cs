@@ -1,5 +1,5 @@
-// Stand-in for DevExpress XAF: a frame: a view with the application's controllers; setting a view deactivates the
-// controllers of the last one, activates those that fit the new one and creates its controls.
+// Stand-in for DevExpress XAF: a frame: a view with the application's controllers; setting a view saves the last
+// one's model and deactivates its controllers, activates those that fit the new one and creates its controls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +31,11 @@ namespace DevExpress.ExpressApp
         public void SetView(View view)
         {
             List<ViewController> viewControllers = Controllers.OfType<ViewController>().ToList();
+            if (View != null)
+            {
+                View.SaveModel();
+                Application.SaveModel();
+            }
             viewControllers.Where(controller => controller.Active).ToList().ForEach(controller => controller.Deactivate());
             if (View != null)
             {

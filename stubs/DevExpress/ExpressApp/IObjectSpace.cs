@@ -8,6 +8,8 @@ namespace DevExpress.ExpressApp
 {
     public interface IObjectSpace : IDisposable
     {
+        event EventHandler Committed;
+
         IList GetObjects(Type objectType);
 
         IList<T> GetObjects<T>();
@@ -35,5 +37,7 @@ namespace DevExpress.ExpressApp
         void CommitChanges();
 
         void Rollback();
+
+        void Refresh();
     }
 }

@@ -1,65 +1,55 @@
-// Stand-in for DevExpress XAF: a list view: the objects of its type as rows of a grid, a column for each item;
-// a double click on a row processes it (opens it).
+// Stand-in for DevExpress XAF: a list view: the objects of its type shown by the list editor its model names (the
+// grid when none); a double click on a row processes it (opens it).
 using System;
 using System.Collections;
-using System.Linq;
-using System.Windows.Forms;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Model;
+using DevExpress.ExpressApp.Win.Editors;
 
 namespace DevExpress.ExpressApp
 {
     public class ListView : View
     {
-        private DataGridView grid;
-
-        public ListView(IObjectSpace objectSpace, Type objectType)
+        public ListView(IObjectSpace objectSpace, Type objectType, IModelListView model)
             : base(objectSpace, objectType)
         {
+            Model = model;
+            Editor = (ListEditor)Activator.CreateInstance(model.EditorType ?? typeof(GridListEditor), model);
         }
 
         public event EventHandler ProcessSelectedItem;
 
+        public IModelListView Model { get; private set; }
+
+        public ListEditor Editor { get; private set; }
+
         public override IList SelectedObjects
         {
-            get { return grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(row => row.Index).Select(row => row.Tag).ToList(); }
+            get { return Editor.SelectedObjects; }
         }
 
         public override object CurrentObject
         {
-            get { return grid.CurrentRow == null ? null : grid.CurrentRow.Tag; }
+            get { return Editor.CurrentObject; }
         }
 
         protected override object CreateControlsCore()
         {
-            grid = new DataGridView
-            {
-                Dock = DockStyle.Fill,
-                ReadOnly = true,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                RowHeadersVisible = false,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-            };
-            foreach (var item in Items)
-            {
-                grid.Columns.Add(item.PropertyName, item.Caption);
-            }
-            grid.SelectionChanged += (sender, e) => OnSelectionChanged();
-            grid.CellDoubleClick += (sender, e) => ProcessSelectedItem?.Invoke(this, EventArgs.Empty);
+            Editor.View = this;
+            object control = Editor.CreateControls();
             Refresh();
-            return grid;
+            return control;
         }
 
         public override void Refresh()
         {
-            grid.Rows.Clear();
-            foreach (object obj in ObjectSpace.GetObjects(ObjectTypeInfo.Type))
-            {
-                int index = grid.Rows.Add(Items.Select(item => ObjectTypeInfo.Type.GetProperty(item.PropertyName).GetValue(obj)).ToArray());
-                grid.Rows[index].Tag = obj;
-            }
-            grid.ClearSelection();
+            Editor.Refresh();
             OnSelectionChanged();
+        }
+
+        internal void OnProcessSelectedItem()
+        {
+            ProcessSelectedItem?.Invoke(this, EventArgs.Empty);
         }
     }
 }

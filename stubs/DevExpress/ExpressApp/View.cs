@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XAF: a view of objects of one type in an object space, with an item for each stored
-// property (captions are the names split into words), its control and its selection.
+// property (captions are the names split into words), its control and its selection; it tells when its controls
+// are created and when its model is saved.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,6 +28,10 @@ namespace DevExpress.ExpressApp
 
         public event EventHandler SelectionChanged;
 
+        public event EventHandler ControlsCreated;
+
+        public event EventHandler ModelSaved;
+
         public IObjectSpace ObjectSpace { get; private set; }
 
         public ITypeInfo ObjectTypeInfo { get; private set; }
@@ -46,11 +51,17 @@ namespace DevExpress.ExpressApp
 
         public abstract object CurrentObject { get; }
 
-        protected IList<IModelMemberViewItem> Items { get; private set; }
+        protected internal IList<IModelMemberViewItem> Items { get; private set; }
 
         public void CreateControls()
         {
             Control = CreateControlsCore();
+            ControlsCreated?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SaveModel()
+        {
+            ModelSaved?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Refresh()
@@ -59,7 +70,7 @@ namespace DevExpress.ExpressApp
 
         protected abstract object CreateControlsCore();
 
-        protected void OnSelectionChanged()
+        protected internal void OnSelectionChanged()
         {
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -1,4 +1,5 @@
-// Stand-in for DevExpress XAF: a controller of the frame's view, active on views of its target type and kind.
+// Stand-in for DevExpress XAF: a controller of the frame's view, active on views of its target type and kind (and
+// of its class of view).
 using System;
 
 namespace DevExpress.ExpressApp
@@ -8,6 +9,8 @@ namespace DevExpress.ExpressApp
         public Type TargetObjectType { get; set; }
 
         public ViewType TargetViewType { get; set; }
+
+        public Type TypeOfView { get; set; }
 
         public View View
         {
@@ -22,7 +25,7 @@ namespace DevExpress.ExpressApp
         internal override bool Fits(Frame frame)
         {
             View view = frame.View;
-            return view != null
+            return view != null && (TypeOfView == null || TypeOfView.IsInstanceOfType(view))
                 && (TargetObjectType == null || TargetObjectType.IsAssignableFrom(view.ObjectTypeInfo.Type))
                 && (TargetViewType == ViewType.Any || TargetViewType == (view is ListView ? ViewType.ListView : ViewType.DetailView));
         }

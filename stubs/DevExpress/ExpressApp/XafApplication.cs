@@ -1,12 +1,16 @@
 // Stand-in for DevExpress XAF: an application: its modules (with the modules they require), their types,
 // the object space provider, the check of the data's module versions, logon and exit; the controllers of its
-// frames: one of each controller class of the modules' assemblies; the property editors of the modules' regular
-// types.
+// frames: one of each controller class of the modules' regular types; the property editors of the modules' regular
+// types; the application model: the list views' nodes (with the interfaces the modules and controllers add), read
+// from and written to Model.User.xafml in the UserModelDifferenceFilePath folder.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Updating;
 
@@ -14,11 +18,14 @@ namespace DevExpress.ExpressApp
 {
     public abstract class XafApplication : IDisposable
     {
+        private readonly ModelInterfaceExtenders extenders = new ModelInterfaceExtenders();
+        private XDocument model;
+
         protected XafApplication()
         {
             Modules = new ModuleList();
             ObjectSpaceProviders = new List<IObjectSpaceProvider>();
-            ShowViewStrategy = new ShowViewStrategyBase();
+            ShowViewStrategy = new ShowViewStrategyBase { Application = this };
         }
 
         public event EventHandler<DatabaseVersionMismatchEventArgs> DatabaseVersionMismatch;
@@ -34,6 +41,13 @@ namespace DevExpress.ExpressApp
         public IList<IObjectSpaceProvider> ObjectSpaceProviders { get; private set; }
 
         public ShowViewStrategyBase ShowViewStrategy { get; set; }
+
+        public string UserModelDifferenceFilePath { get; set; }
+
+        private string ModelFile
+        {
+            get { return Path.Combine(UserModelDifferenceFilePath ?? AppDomain.CurrentDomain.BaseDirectory, "Model.User.xafml"); }
+        }
 
         protected abstract void CreateDefaultObjectSpaceProvider(CreateCustomObjectSpaceProviderEventArgs args);
 
@@ -58,6 +72,8 @@ namespace DevExpress.ExpressApp
             Modules.ForEach(module => module.CustomizeTypesInfo(TypesInfo));
             Modules.ForEach(module => module.Setup(this));
             DetailView.EditorTypes = Modules.SelectMany(module => module.GetRegularTypes()).Where(type => type.IsDefined(typeof(PropertyEditorAttribute), false)).ToList();
+            Modules.OfType<IModelExtender>().Concat(CreateControllers().OfType<IModelExtender>()).ToList().ForEach(extender => extender.ExtendModelInterfaces(extenders));
+            model = File.Exists(ModelFile) ? XDocument.Load(ModelFile) : new XDocument(new XElement("Application", new XElement("Views")));
 
             CreateCustomObjectSpaceProviderEventArgs args = new CreateCustomObjectSpaceProviderEventArgs();
             CreateDefaultObjectSpaceProvider(args);
@@ -98,14 +114,37 @@ namespace DevExpress.ExpressApp
 
         internal List<Controller> CreateControllers()
         {
-            return Modules.Select(module => module.GetType().Assembly).Distinct().SelectMany(assembly => assembly.GetTypes())
-                .Where(type => typeof(Controller).IsAssignableFrom(type) && type.IsPublic && !type.IsAbstract && type != typeof(ViewController) && type != typeof(WindowController))
+            return Modules.SelectMany(module => module.GetRegularTypes()).Distinct()
+                .Where(type => typeof(Controller).IsAssignableFrom(type) && type.IsPublic && !type.IsAbstract && !type.ContainsGenericParameters && type != typeof(ViewController) && type != typeof(WindowController))
                 .Select(type =>
                 {
                     Controller controller = (Controller)Activator.CreateInstance(type);
                     controller.Application = this;
                     return controller;
                 }).ToList();
+        }
+
+        public ListView CreateListView(IObjectSpace objectSpace, Type objectType, bool isRoot)
+        {
+            string id = objectType.Name + "_ListView";
+            XElement views = model.Root.Element("Views");
+            XElement node = views.Elements("ListView").FirstOrDefault(e => (string)e.Attribute("Id") == id);
+            if (node == null)
+            {
+                views.Add(node = new XElement("ListView", new XAttribute("Id", id)));
+            }
+            return new ListView(objectSpace, objectType, ModelNode.Create<IModelListView>(node, extenders));
+        }
+
+        public DetailView CreateDetailView(IObjectSpace objectSpace, object obj)
+        {
+            return new DetailView(objectSpace, obj);
+        }
+
+        /// <summary>Writes the model differences file.</summary>
+        internal void SaveModel()
+        {
+            model.Save(ModelFile);
         }
 
         internal virtual void ShowDetailView(DetailView view)

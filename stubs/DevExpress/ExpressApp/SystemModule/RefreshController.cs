@@ -15,7 +15,7 @@ namespace DevExpress.ExpressApp.SystemModule
             RefreshAction.Execute += (sender, e) =>
             {
                 Type type = View.ObjectTypeInfo.Type;
-                Frame.SetView(new ListView(Application.CreateObjectSpace(type), type));
+                Frame.SetView(Application.CreateListView(Application.CreateObjectSpace(type), type, true));
             };
         }
 

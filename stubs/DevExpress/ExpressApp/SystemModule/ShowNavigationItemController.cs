@@ -26,7 +26,7 @@ namespace DevExpress.ExpressApp.SystemModule
             Type type = e.SelectedChoiceActionItem.Data as Type;
             if (!args.Handled && type != null)
             {
-                Frame.SetView(new ListView(Application.CreateObjectSpace(type), type));
+                Frame.SetView(Application.CreateListView(Application.CreateObjectSpace(type), type, true));
             }
         }
     }

@@ -18,5 +18,10 @@ namespace DevExpress.ExpressApp.Utils
         {
             get { return items.Values.All(value => value); }
         }
+
+        public static implicit operator bool(BoolList list)
+        {
+            return list.ResultValue;
+        }
     }
 }

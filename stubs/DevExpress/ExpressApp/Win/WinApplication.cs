@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XAF WinForms: the application of a Windows Forms program: it logs on and shows the main
-// window; detail views open in windows of their own, and when one closes the main window's list is read again.
+// window, whose view's model is saved when it closes; detail views open in windows of their own, and when one closes
+// the main window's list is read again.
 using System.Windows.Forms;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win.Templates;
@@ -20,7 +21,9 @@ namespace DevExpress.ExpressApp.Win
         public void ShowStartupWindow()
         {
             MainWindow = new Window(this, true);
-            new FormTemplate(MainWindow).Show();
+            FormTemplate form = new FormTemplate(MainWindow);
+            form.FormClosed += (sender, e) => MainWindow.SetView(null);
+            form.Show();
         }
 
         internal override void ShowDetailView(DetailView view)

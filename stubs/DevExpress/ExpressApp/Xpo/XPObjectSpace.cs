@@ -82,15 +82,24 @@ namespace DevExpress.ExpressApp.Xpo
             }
         }
 
+        public event EventHandler Committed;
+
         public void CommitChanges()
         {
             Session.CommitChanges();
+            Committed?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Drops the changes not committed yet.</summary>
         public void Rollback()
         {
             Session.RollbackTransaction();
+        }
+
+        /// <summary>Drops the changes not committed yet, so the objects read next are the stored ones.</summary>
+        public void Refresh()
+        {
+            Rollback();
         }
 
         public void Dispose()
