@@ -1,5 +1,5 @@
-// Stand-in for DevExpress WinForms: a colour editor whose edit value is a Color, named in its read-only box; its
-// drop-down button picks a colour in a colour dialog.
+// Stand-in for DevExpress WinForms: a colour editor whose edit value is a Color, named in its read-only box (empty
+// for no colour); its drop-down button picks a colour in a colour dialog.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
 
         protected override void ShowEditValue(object value)
         {
-            base.ShowEditValue(value is Color ? ((Color)value).Name : value);
+            base.ShowEditValue(value is Color ? (((Color)value).IsEmpty ? string.Empty : ((Color)value).Name) : value);
         }
 
         protected override void OnButtonClick(EditorButton button)
