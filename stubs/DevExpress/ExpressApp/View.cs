@@ -91,7 +91,7 @@ namespace DevExpress.ExpressApp
                 string value;
                 if (defaults.TryGetValue("PropertyEditorType", out value))
                 {
-                    PropertyEditorType = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(value)).FirstOrDefault(t => t != null);
+                    PropertyEditorType = (Type)XPMemberInfo.Parse(typeof(Type), value);
                 }
                 defaults.TryGetValue("EditMask", out value);
                 EditMask = value;

@@ -1,13 +1,13 @@
 // Stand-in for DevExpress XAF: a node of the application model: an element of the model differences file whose
 // attributes hold the values of the node's interface and of the interfaces added to it, by property name.
 using System;
-using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Xml.Linq;
+using DevExpress.Xpo.Metadata;
 
 namespace DevExpress.ExpressApp.Model
 {
@@ -49,15 +49,12 @@ namespace DevExpress.ExpressApp.Model
             string name = call.MethodName.Substring(4);
             if (call.MethodName.StartsWith("set_"))
             {
-                object value = call.Args[0];
-                Element.SetAttributeValue(name, value is Type ? ((Type)value).FullName : value == null ? null : TypeDescriptor.GetConverter(value).ConvertToInvariantString(value));
+                Element.SetAttributeValue(name, XPMemberInfo.Format(call.Args[0]));
                 return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
             }
             Type type = ((MethodInfo)call.MethodBase).ReturnType;
             string text = (string)Element.Attribute(name);
-            object result = text == null ? (type.IsValueType ? Activator.CreateInstance(type) : null)
-                : type == typeof(Type) ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(text)).FirstOrDefault(t => t != null)
-                : TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);
+            object result = text == null ? (type.IsValueType ? Activator.CreateInstance(type) : null) : XPMemberInfo.Parse(type, text);
             return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
         }
     }

@@ -185,13 +185,14 @@ namespace DevExpress.Xpo.Metadata
             var persistent = value as PersistentBase;
             if (persistent != null)
             {
-                return persistent.IsDeleted ? null : ToText(persistent.ClassInfo.KeyProperty, persistent.ClassInfo.KeyProperty.GetValue(persistent));
+                return persistent.IsDeleted ? null : Format(persistent.ClassInfo.KeyProperty.GetValue(persistent));
             }
 
-            return ToText(this, value);
+            return Format(value);
         }
 
-        private static string ToText(XPMemberInfo info, object value)
+        /// <summary>The invariant text of a value; null for a null value.</summary>
+        internal static string Format(object value)
         {
             if (value == null)
             {

@@ -4,12 +4,12 @@
 // (CreateRepositoryItem, then SetupRepositoryItem) go to its control when they fit the control's own.
 using System;
 using System.ComponentModel;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Model;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.Xpo.Metadata;
 
 namespace DevExpress.ExpressApp.Win.Editors
 {
@@ -82,7 +82,7 @@ namespace DevExpress.ExpressApp.Win.Editors
             }
             if (type == typeof(Type))
             {
-                return Type.GetType(text, false) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(text)).FirstOrDefault(t => t != null);
+                return XPMemberInfo.Parse(type, text);
             }
             return TypeDescriptor.GetConverter(type).ConvertFromString(text);
         }
