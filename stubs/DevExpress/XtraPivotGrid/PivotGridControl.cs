@@ -167,7 +167,8 @@ namespace DevExpress.XtraPivotGrid
                 menu.Items.Add(new DXMenuItem("Greater Than " + text, (s, a) => AddRule(info, FormatCondition.Greater, Color.LightCoral)));
                 menu.Items.Add(new DXMenuItem("Less Than " + text, (s, a) => AddRule(info, FormatCondition.Less, Color.LightGreen)));
                 menu.Items.Add(new DXMenuItem("Clear Rules", (s, a) => { FormatRules.RemoveAll(r => r.Measure == info.DataField); grid.Invalidate(); }));
-                ShowMenu(menu, grid, new MouseEventArgs(e.Button, 1, grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).X + e.X, grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).Y + e.Y, 0));
+                Rectangle cell = grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                ShowMenu(menu, grid, new MouseEventArgs(e.Button, 1, cell.X + e.X, cell.Y + e.Y, 0));
             }
         }
 
