@@ -16,7 +16,8 @@ namespace DevExpress.Xpo
     /// Each row is loaded into one object per session (by key). Queries take the stored objects of a class and
     /// its subclasses plus the session's new ones, less those deleted, that fit the criteria. New and changed
     /// objects wait in the session: outside a transaction Save writes the object (with the new objects it refers
-    /// to) and Delete deletes at once; inside one (always, for a UnitOfWork) both wait for the commit.
+    /// to) and Delete deletes at once; inside one (always, for a UnitOfWork) both wait for the commit. A loaded
+    /// object with no change of the session's own waiting is read again when a query finds its stored row changed.
     /// </summary>
     public class Session : IDisposable
     {
@@ -24,6 +25,7 @@ namespace DevExpress.Xpo
         private static int classTypesAssemblyCount;
         private readonly XmlFileDataStore store;
         private readonly Dictionary<string, PersistentBase> identity = new Dictionary<string, PersistentBase>();
+        private readonly Dictionary<PersistentBase, StoredRow> loadedRows = new Dictionary<PersistentBase, StoredRow>();
         private readonly List<PersistentBase> newObjects = new List<PersistentBase>();
         private readonly List<PersistentBase> toSave = new List<PersistentBase>();
         private readonly List<PersistentBase> toDelete = new List<PersistentBase>();
@@ -277,6 +279,7 @@ namespace DevExpress.Xpo
         public virtual void Dispose()
         {
             identity.Clear();
+            loadedRows.Clear();
             newObjects.Clear();
             toSave.Clear();
             toDelete.Clear();
@@ -470,6 +473,7 @@ namespace DevExpress.Xpo
                 toSave.Remove(persistent);
                 newObjects.Remove(persistent);
                 identity[persistent.ClassInfo.RootType.FullName + "\n" + KeyText(persistent)] = persistent;
+                loadedRows[persistent] = store.Data.GetRow(persistent.GetType().FullName, KeyText(persistent));
             }
 
             foreach (var persistent in saving)
@@ -541,6 +545,12 @@ namespace DevExpress.Xpo
             PersistentBase persistent;
             if (identity.TryGetValue(identityKey, out persistent))
             {
+                StoredRow filled;
+                if (loadedRows.TryGetValue(persistent, out filled) && filled != row && !toSave.Contains(persistent) && !toDelete.Contains(persistent))
+                {
+                    Fill(persistent, row);
+                }
+
                 return persistent;
             }
 
@@ -562,6 +572,7 @@ namespace DevExpress.Xpo
 
         private void Fill(PersistentBase persistent, StoredRow row)
         {
+            loadedRows[persistent] = row;
             persistent.IsLoading = true;
             try
             {
