@@ -52,5 +52,19 @@ namespace Enterprise.Tests.Desktop
 
             Assert.Equal(2, desktop.Read<ObjectWorkflowRequest>().Count(r => r.TargetWorkflowUniqueId == flag.Id));
         }
+
+        [Fact]
+        public void Save_ShowsAnActionsErrorAndDesktopGoesOn()
+        {
+            BusinessObjectWorkflow broken = Workflow("Broken", "Status = = 'x'");
+            try
+            {
+                Assert.Equal(new[] { "Error" }, SaveNew("Supplier", property => property == "Name" ? "Bea" : "x"));
+            }
+            finally
+            {
+                desktop.Write(uow => uow.GetObjectByKey<BusinessObjectWorkflow>(broken.Oid).IsActive = false);
+            }
+        }
     }
 }

@@ -1,15 +1,20 @@
 // Stand-in for DevExpress XAF: an action of a controller, shown as a button: its id, caption, category and image
-// name, the switches that show (Active) and enable it, what it needs selected, and the events around its run.
+// name, the switches that show (Active) and enable it, what it needs selected, and the events around its run; an
+// error of a run is shown to the user in a message box, as the WinForms application shows it.
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Windows.Forms;
 using DevExpress.ExpressApp.Utils;
 using DevExpress.Persistent.Base;
+using DevExpress.XtraEditors;
 
 namespace DevExpress.ExpressApp.Actions
 {
     public abstract class ActionBase
     {
+        private static int running;
+
         protected ActionBase(Controller owner, string id, string category)
         {
             Controller = owner;
@@ -61,6 +66,24 @@ namespace DevExpress.ExpressApp.Actions
             int selected = SelectedObjects.Count;
             return Controller.Active && Active.ResultValue && Enabled.ResultValue && (SelectionDependencyType == SelectionDependencyType.Independent
                 || (SelectionDependencyType == SelectionDependencyType.RequireSingleObject ? selected == 1 : selected > 0));
+        }
+
+        // Runs the action; an error ends the outermost run only (so Save and Close keeps its window) and is shown.
+        protected void Run(Action execute)
+        {
+            bool outermost = running++ == 0;
+            try
+            {
+                execute();
+            }
+            catch (Exception error) when (outermost)
+            {
+                XtraMessageBox.Show(error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                running--;
+            }
         }
 
         protected bool OnExecuting()

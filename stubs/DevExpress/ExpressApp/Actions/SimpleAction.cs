@@ -20,12 +20,15 @@ namespace DevExpress.ExpressApp.Actions
 
         public void DoExecute()
         {
-            if (OnExecuting())
+            Run(() =>
             {
-                SimpleActionExecuteEventArgs args = new SimpleActionExecuteEventArgs(this, SelectedObjects, CurrentObject);
-                Execute?.Invoke(this, args);
-                OnExecuted(args);
-            }
+                if (OnExecuting())
+                {
+                    SimpleActionExecuteEventArgs args = new SimpleActionExecuteEventArgs(this, SelectedObjects, CurrentObject);
+                    Execute?.Invoke(this, args);
+                    OnExecuted(args);
+                }
+            });
         }
     }
 }

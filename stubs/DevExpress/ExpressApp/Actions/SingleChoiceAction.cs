@@ -18,12 +18,15 @@ namespace DevExpress.ExpressApp.Actions
 
         public void DoExecute(ChoiceActionItem selectedItem)
         {
-            if (OnExecuting())
+            Run(() =>
             {
-                SingleChoiceActionExecuteEventArgs args = new SingleChoiceActionExecuteEventArgs(this, SelectedObjects, CurrentObject, selectedItem);
-                Execute?.Invoke(this, args);
-                OnExecuted(args);
-            }
+                if (OnExecuting())
+                {
+                    SingleChoiceActionExecuteEventArgs args = new SingleChoiceActionExecuteEventArgs(this, SelectedObjects, CurrentObject, selectedItem);
+                    Execute?.Invoke(this, args);
+                    OnExecuted(args);
+                }
+            });
         }
     }
 }
