@@ -4,6 +4,7 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.SystemModule;
 using QuabeRa.Automation.BusinessObjects;
 using QuabeRa.Automation.BusinessObjects.ObjectWorkflows;
+using QuabeRa.Automation.BusinessObjects.ScheduledWorkflows;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Helpers;
 using QuabeRa.Core.Interfaces;
@@ -13,7 +14,7 @@ namespace BrireraDesktop.Controllers
 {
     /// <summary>
     /// Fills the main window's navigation: a list of each of the software's forms, and the
-    /// automation's workflows, script runs and server
+    /// automation's workflows, scheduled workflows, script runs and server
     /// </summary>
     public class NavigationItemsController : WindowController
     {
@@ -32,6 +33,7 @@ namespace BrireraDesktop.Controllers
             }
             ChoiceActionItem automation = new ChoiceActionItem("Automation", "Automation", null);
             automation.Items.Add(new ChoiceActionItem("Workflows", "Workflows", typeof(BusinessObjectWorkflow)));
+            automation.Items.Add(new ChoiceActionItem("ScheduledWorkflows", "Scheduled Workflows", typeof(ScheduledWorkflow)));
             automation.Items.Add(new ChoiceActionItem("ScriptRuns", "Script Runs", typeof(AutomationScriptRunObject)));
             // RunAutomationServerController handles this item: it starts the server.
             automation.Items.Add(new ChoiceActionItem("AutomationServerAction", "Automation Server", null));

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Editors;
 using QuabeRa.Automation.BusinessObjects.ObjectWorkflows;
+using QuabeRa.Automation.BusinessObjects.ScheduledWorkflows;
 using Xunit;
 
 namespace Enterprise.Tests.Desktop
@@ -65,6 +66,14 @@ namespace Enterprise.Tests.Desktop
             {
                 desktop.Write(uow => uow.GetObjectByKey<BusinessObjectWorkflow>(broken.Oid).IsActive = false);
             }
+        }
+
+        [Fact]
+        public void ScheduledWorkflows_NewStoresTheScheduleTyped()
+        {
+            SaveNew("Scheduled Workflows", property => property == "Name" ? "Nightly" : property == "RecurEvery" ? "1.00:00:00" : null);
+
+            Assert.Equal(TimeSpan.FromDays(1), desktop.Read<ScheduledWorkflow>().Single(w => w.Name == "Nightly").RecurEvery);
         }
     }
 }
