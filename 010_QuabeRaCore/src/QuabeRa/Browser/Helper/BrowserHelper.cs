@@ -74,7 +74,7 @@ namespace QuabeRa.Browser.Helper
                         }
                         shown = WebUtility.HtmlDecode(string.Join(Environment.NewLine, page.DocumentNode.Descendants("#text").Select(node => node.InnerText.Trim()).Where(line => line.Length > 0)));
                     }
-                    catch (WebException e)
+                    catch (Exception e) when (e is WebException || e is UriFormatException)
                     {
                         shown = e.Message;
                     }
