@@ -59,7 +59,7 @@ namespace Brander.Forms
             imageEditor.PropertyChanged += (sender, e) =>
             {
                 form.FormImageName = imageEditor.FormImage.ImageName;
-                form.FormImage = imageEditor.Image;
+                form.FormImage = imageEditor.FormImage.Image;
             };
             Controls.Add(imageEditor);
             Controls.Add(ribbon);

@@ -1,17 +1,23 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Brander.BusinessObjects;
+using QuabeRa.Utils.Helper;
 
 namespace Brander.Forms
 {
     /// <summary>
-    /// Picks the image of a form from an image file
+    /// Picks the image of a form from the product's image library (its name, without a picture
+    /// of its own) or from an image file
     /// </summary>
     public class ObjectImageForm : XtraForm
     {
-        private readonly PictureBox preview = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.CenterImage };
+        private const string ImagePrefix = "QuabeRa.Images.Images.", ImageSuffix = "_32x32.png";
+        private readonly PictureBox preview = new PictureBox { Dock = DockStyle.Right, Width = 90, SizeMode = PictureBoxSizeMode.CenterImage };
+        private readonly ListView gallery = new ListView { Dock = DockStyle.Fill, MultiSelect = false, HideSelection = false, LargeImageList = new ImageList { ImageSize = new Size(32, 32) } };
 
         public ObjectImageForm()
         {
@@ -24,7 +30,21 @@ namespace Brander.Forms
             browseButton.Click += (sender, e) => Browse();
             Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 32, Padding = new Padding(3) };
             buttons.Controls.AddRange(new Control[] { browseButton, okButton, cancelButton });
-            Controls.AddRange(new Control[] { preview, buttons });
+            foreach (string resource in Assembly.Load("QuabeRa.Images").GetManifestResourceNames().Where(r => r.StartsWith(ImagePrefix) && r.EndsWith(ImageSuffix)))
+            {
+                string name = resource.Substring(ImagePrefix.Length, resource.Length - ImagePrefix.Length - ImageSuffix.Length);
+                gallery.LargeImageList.Images.Add(name, new Bitmap(ResourceHelper.GetEmbeddedResource("QuabeRa.Images", "Images." + name + ImageSuffix)));
+                gallery.Items.Add(name, name);
+            }
+            gallery.SelectedIndexChanged += (sender, e) =>
+            {
+                if (gallery.SelectedItems.Count > 0)
+                {
+                    SelectedImage = new FormImage { ImageName = gallery.SelectedItems[0].Text };
+                    preview.Image = gallery.LargeImageList.Images[SelectedImage.ImageName];
+                }
+            };
+            Controls.AddRange(new Control[] { gallery, preview, buttons });
             AcceptButton = okButton;
             CancelButton = cancelButton;
         }
