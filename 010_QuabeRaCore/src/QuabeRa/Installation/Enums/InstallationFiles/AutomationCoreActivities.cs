@@ -8,8 +8,6 @@ namespace QuabeRa.Installation.Enums.InstallationFiles
     public enum AutomationCoreActivities
     {
         [Description("QuabeRa.Activities.BusinessObjects.dll")]
-        BusinessObjects,
-        [Description("QuabeRa.Automation.Browser.dll")]
-        Browser
+        BusinessObjects
     }
 }

@@ -7,8 +7,6 @@ namespace QuabeRa.Installation.Enums.InstallationFiles
     /// </summary>
     public enum BrireraAutomation
     {
-        [Description("Brirera.Automation.dll")]
-        Automation,
         [Description("AutomationServer.exe")]
         Server,
         [Description("AutomationServer.Module.dll")]

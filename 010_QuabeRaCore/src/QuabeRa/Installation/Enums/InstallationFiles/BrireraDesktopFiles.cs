@@ -10,6 +10,10 @@ namespace QuabeRa.Installation.Enums.InstallationFiles
         [Description("Desktop.exe")]
         Desktop,
         [Description("QuabeRa.Desktop.Common.dll")]
-        DesktopCommon
+        DesktopCommon,
+        [Description("Brirera.Automation.dll")]
+        Automation,
+        [Description("QuabeRa.Automation.Browser.dll")]
+        Browser
     }
 }

@@ -14,6 +14,18 @@ namespace QuabeRa.Installation.Enums.InstallationFiles
         [Description("DevExpress.v17.2.dll")]
         DevExpress,
         [Description("DevExpress.Persistent.BaseImpl.v17.2.dll")]
-        DevExpressBaseImpl
+        DevExpressBaseImpl,
+        [Description("System.Activities.dll")]
+        SystemActivities,
+        [Description("Neodynamic.SDK.ImageDraw.dll")]
+        ImageDraw,
+        [Description("PdfSharp.dll")]
+        PdfSharp,
+        [Description("Chilkat.dll")]
+        Chilkat,
+        [Description("HtmlAgilityPack.dll")]
+        HtmlAgilityPack,
+        [Description("WebDriver.dll")]
+        WebDriver
     }
 }
