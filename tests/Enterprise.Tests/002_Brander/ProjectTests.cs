@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
@@ -95,6 +96,12 @@ namespace Enterprise.Tests.Brander
             BarItem item = All(parent).OfType<RibbonControl>().SelectMany(r => r.Items).Single(i => i.Caption == caption);
             Application.RaiseIdle(EventArgs.Empty);
             Assert.True(item.Enabled, caption + " is disabled");
+            Answering(item.PerformClick, answer);
+        }
+
+        /// <summary>Runs an action with the dialogs it opens answered.</summary>
+        private void Answering(Action action, Func<Form, DialogResult> answer)
+        {
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (sender, e) =>
@@ -106,7 +113,7 @@ namespace Enterprise.Tests.Brander
                     }
                 };
                 timer.Start();
-                item.PerformClick();
+                action();
             }
         }
 
@@ -299,6 +306,33 @@ namespace Enterprise.Tests.Brander
             module.Close();
         }
 
+        [Fact]
+        public void TheSetupsProgramFilesStartDesktopInAnEmptyFolder()
+        {
+            string acme = Software("Acme");
+            string target = Directory.CreateDirectory(Path.Combine(folder.Path, "installed")).FullName;
+            using (var uow = ConnectionHelper.GetSession(acme, false, ""))
+            {
+                // The listed files are taken from the program's folder: the tests' own here
+                foreach (var file in new BranderInstallationDetail(uow.FindObject<SoftwareObject>(null)).Files)
+                {
+                    string source = File.Exists(file.Key) ? file.Key : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(file.Key));
+                    File.Copy(source, Path.Combine(target, Path.GetFileName(source)));
+                }
+            }
+            using (Process desktop = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(target, "Desktop.exe")}\" \"{acme}\" True /tmp 1.0 False False False") { UseShellExecute = false }))
+            {
+                // Desktop writes its modules into the data file once they are all loaded
+                for (int i = 0; i < 600 && !desktop.HasExited && !Stored(acme).Contains("ModuleInfo"); i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.False(desktop.HasExited, "Desktop ended");
+                desktop.Kill();
+            }
+            Assert.Contains("ModuleInfo", Stored(acme));
+        }
+
         /// <summary>Adds an item in a list flyout and sets one of its properties.</summary>
         private static Func<Form, DialogResult> AddItem(string property, object value, DialogResult result = DialogResult.OK)
         {
@@ -327,13 +361,7 @@ namespace Enterprise.Tests.Brander
                 Assert.Contains("<PropertyCaption>Customer Name</PropertyCaption>", Stored(acme));
                 Assert.DoesNotContain("Dropped", Stored(acme));
                 Assert.Contains("<HyperlinkCaption>Forum</HyperlinkCaption>", Stored(Path.Combine(folder.Path, "brand.brirera")));
-                TextBox page = All(branding).OfType<TextBox>().Single(t => t.Multiline);
-                for (int i = 0; i < 100 && page.Text == ""; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                Assert.Equal("Acme news" + Environment.NewLine + "Out now", page.Text);
+                Assert.Equal("Acme news" + Environment.NewLine + "Out now", PageText(branding));
 
                 Click(branding, "Layout", form =>
                 {
@@ -351,6 +379,59 @@ namespace Enterprise.Tests.Brander
                 Click(branding, "Save");
             }
             Assert.Contains("<FormImageName>Purple</FormImageName>", Stored(acme));
+            module.Close();
+        }
+
+        /// <summary>The text of the branding window's browser item, once its page is read.</summary>
+        private static string PageText(Form branding)
+        {
+            TextBox page = All(branding).OfType<TextBox>().Single(t => t.Multiline);
+            for (int i = 0; i < 100 && page.Text == ""; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return page.Text;
+        }
+
+        [Fact]
+        public void ABrowserAtAnAddressWithoutHostShowsItsErrorAndTheWindowReopens()
+        {
+            ProjectModule module = Open(Software("Acme"));
+            FormObject orders = ((ProjectViewModel)((IModule)module).ViewModel).ViewModelObject.Forms.Single(f => f.Name == "Orders");
+            using (var branding = new global::Brander.Forms.FormBrandingForm(orders))
+            {
+                Click(branding, "Browsers", AddItem("URL", "http://"));
+                Assert.StartsWith("Invalid URI", PageText(branding));
+            }
+            using (var branding = new global::Brander.Forms.FormBrandingForm(orders))
+            {
+                Assert.StartsWith("Invalid URI", PageText(branding));
+            }
+            module.Close();
+        }
+
+        [Fact]
+        public void AFormWithAStockImageShowsItAndTheGallerySetsAnother()
+        {
+            string acme = Software("Acme");
+            ProjectModule module = Open(acme);
+            FormObject orders = ((ProjectViewModel)((IModule)module).ViewModel).ViewModelObject.Forms.Single(f => f.Name == "Orders");
+            orders.FormImageName = "Customer";
+            orders.FormImage = null;
+            using (var branding = new global::Brander.Forms.FormBrandingForm(orders))
+            {
+                FormImageEditor image = All(branding).OfType<FormImageEditor>().Single();
+                Assert.Equal(new Size(32, 32), image.Image.Size);
+                Answering(() => typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(image, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) }), form =>
+                {
+                    All(form).OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.Text == "Order").Selected = true;
+                    return DialogResult.OK;
+                });
+                Click(branding, "Save");
+            }
+            Assert.Contains("<FormImageName>Order</FormImageName>", Stored(acme));
+            Assert.Null(orders.FormImage);
             module.Close();
         }
 
