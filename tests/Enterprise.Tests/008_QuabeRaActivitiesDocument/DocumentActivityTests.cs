@@ -192,6 +192,27 @@ namespace Enterprise.Tests.Documents
         }
 
         [Fact]
+        public void MergedDocument_IsStoredOnlyWhenSaved()
+        {
+            Func<int> letters = () =>
+            {
+                using (UnitOfWork uow = DefaultConnectionManager.Instance.GetSession(true))
+                {
+                    return new XPCollection<DocumentObject>(uow).Count(d => d.Name == "Letter");
+                }
+            };
+            int before = letters();
+            Run(@"<Variable x:TypeArguments=""d:DocumentItem"" Name=""letter"" /><Variable x:TypeArguments=""t:Customer"" Name=""ada"" />
+      <Variable x:TypeArguments=""d:DocumentItem"" Name=""one"" /><Variable x:TypeArguments=""d:DocumentItem"" Name=""two"" />", @"
+    <da:FindDocumentActivity x:TypeArguments=""c:DocumentObject"" Criteria=""Name = 'Letter'"" Result=""[letter]"" />
+    <q:GetRecordActivity x:TypeArguments=""t:Customer"" Key=""[targetObjectId]"" Result=""[ada]"" />
+    <da:DocumentMailMergeRecordActivity x:TypeArguments=""t:Customer"" Document=""[letter]"" Record=""[ada]"" Result=""[one]"" />
+    <da:DocumentMailMergeRecordActivity x:TypeArguments=""t:Customer"" Document=""[letter]"" Record=""[ada]"" Result=""[two]"" />
+    <da:SaveDocumentRecordActivity Document=""[two]"" />");
+            Assert.Equal(before + 1, letters());
+        }
+
+        [Fact]
         public void SnapReports_AreFilledMergedSavedAndPrintedWithParameters()
         {
             string output = Run(@"<Variable x:TypeArguments=""d:SnapReportItem"" Name=""report"" /><Variable x:TypeArguments=""d:SnapReportItem"" Name=""found"" />

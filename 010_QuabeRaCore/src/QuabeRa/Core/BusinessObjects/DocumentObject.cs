@@ -86,11 +86,12 @@ namespace QuabeRa.Core.BusinessObjects
         }
 
         /// <summary>
-        /// A new document of the same name and content, in the same session
+        /// A new document of the same name and content, in a unit of work of its own: it is stored
+        /// only when it is saved (SaveAs)
         /// </summary>
         public DocumentObject Duplicate()
         {
-            DocumentObject copy = new DocumentObject(Session) { Name = Name };
+            DocumentObject copy = new DocumentObject(new UnitOfWork(Session.DataLayer)) { Name = Name };
             copy.SetRtfText(GetRtfText());
             return copy;
         }
