@@ -14,8 +14,9 @@ namespace System.Activities.XamlIntegration
     /// Reads workflow XAML: a root with x:Class and x:Members becomes a DynamicActivity; elements
     /// of the activities namespace and of clr-namespace:...;assembly=... namespaces become objects,
     /// their attributes and property elements set members, and an argument written "[...]" keeps
-    /// its expression (ExpressionEvaluator's subset). Elements of other namespaces, such as the
-    /// designer's view state, are left out.
+    /// its expression (ExpressionEvaluator's subset); an element of those namespaces naming a type
+    /// that is not found is an error. Elements of other namespaces, such as the designer's view
+    /// state, are left out.
     /// </summary>
     public static class ActivityXamlServices
     {
@@ -35,7 +36,7 @@ namespace System.Activities.XamlIntegration
             {
                 activity.Properties.Add(new DynamicActivityProperty { Name = (string)member.Attribute("Name"), Type = ParseType(member, (string)member.Attribute("Type")) });
             }
-            XElement body = root.Elements().FirstOrDefault(e => !e.Name.LocalName.Contains(".") && FindType(e, e.Name, null) != null);
+            XElement body = root.Elements().FirstOrDefault(e => !e.Name.LocalName.Contains(".") && NamesType(e));
             if (body != null)
             {
                 Activity implementation = (Activity)Create(body);
@@ -74,7 +75,7 @@ namespace System.Activities.XamlIntegration
                         SetPropertyElement(instance, property, child);
                     }
                 }
-                else if (FindType(element, child.Name, null) != null || child.Attribute(Xaml + "TypeArguments") != null)
+                else if (NamesType(child))
                 {
                     ContentPropertyAttribute content = (ContentPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(ContentPropertyAttribute));
                     if (content == null)
@@ -96,11 +97,16 @@ namespace System.Activities.XamlIntegration
             }
             foreach (XElement child in element.Elements())
             {
-                if (FindType(child, child.Name, null) != null || child.Attribute(Xaml + "TypeArguments") != null)
+                if (NamesType(child))
                 {
                     AddOrSet(instance, property, Create(child));
                 }
             }
+        }
+
+        private static bool NamesType(XElement element)
+        {
+            return element.Name.Namespace == Activities || element.Name.NamespaceName.StartsWith("clr-namespace:") || FindType(element, element.Name, null) != null || element.Attribute(Xaml + "TypeArguments") != null;
         }
 
         private static void AddOrSet(object instance, PropertyInfo property, object value)

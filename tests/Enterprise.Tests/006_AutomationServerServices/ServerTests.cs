@@ -204,6 +204,16 @@ namespace Enterprise.Tests.AutomationServer
         }
 
         [Fact]
+        public void Start_WithAnUnknownActivity_LogsTheError()
+        {
+            Write(uow => new BusinessObjectWorkflow(uow) { Name = "Unknown", IsActive = true, Xaml = Workflow("<NoSuchActivity />") });
+            using (new AutomationService())
+            {
+                Assert.Contains(log.Lines, l => l.Contains("Error: System.Xaml.XamlParseException") && l.Contains("NoSuchActivity"));
+            }
+        }
+
+        [Fact]
         public void Request_RunsTheWorkflowOnItsRecordAndTracksTheRun()
         {
             using (new AutomationService())
