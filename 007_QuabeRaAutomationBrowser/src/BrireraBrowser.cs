@@ -86,10 +86,8 @@ namespace QuabeRa.Automation.Browser
                 // Chromium does not start as root inside its sandbox
                 options.AddArgument("--no-sandbox");
             }
-            if (!LoadImages)
-            {
-                options.AddArgument("--blink-settings=imagesEnabled=false");
-            }
+            // Chromium's content setting for images (1 allows, 2 blocks), kept in the profile
+            options.AddUserProfilePreference("profile.managed_default_content_settings.images", LoadImages ? 1 : 2);
             if (!string.IsNullOrEmpty(UserAgent))
             {
                 options.AddArgument("--user-agent=" + UserAgent);

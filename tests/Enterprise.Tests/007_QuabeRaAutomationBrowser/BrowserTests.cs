@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using OpenQA.Selenium;
+using QuabeRa.Automation.Browser;
 using QuabeRa.Automation.Browser.Elements;
 using QuabeRa.Automation.Browser.Enums;
 using QuabeRa.Automation.Browser.Interfaces;
@@ -58,6 +59,18 @@ namespace Enterprise.Tests.AutomationBrowser
 
             browser.NavigateTo("http://proxied.test/page");
             Assert.Equal("GET http://proxied.test/page HTTP/1.1", browser.GetPageElement(By(SearchTypeEnum.Id, "proxied")).GetText());
+        }
+
+        [Fact]
+        public void KeepsImagesOffInAWindowWithAProfileFolder()
+        {
+            int images = fixture.ImageRequests;
+            using (BrireraBrowser windowed = new BrireraBrowser { LoadImages = false, CookiePath = Path.Combine(fixture.Folder.Path, "window") })
+            {
+                windowed.Initialize();
+                windowed.NavigateTo(fixture.Url(""));
+            }
+            Assert.Equal(images, fixture.ImageRequests);
         }
 
         [Fact]
