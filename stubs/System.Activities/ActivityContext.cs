@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): the context an activity runs in, with its arguments' and variables' values.
 namespace System.Activities
 {
     public class ActivityContext

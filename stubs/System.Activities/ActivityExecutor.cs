@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): runs one workflow instance's activities in this process.
 using System.Activities.Tracking;
 using System.Collections.Generic;
 using System.Threading;

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): one run of an activity, its values and execution properties.
 using System.Collections.Generic;
 
 namespace System.Activities

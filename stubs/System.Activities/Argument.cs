@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): in and out arguments, constants or expressions bound where the activity runs.
 namespace System.Activities
 {
     /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): a workflow read from XAML, with its arguments and body.
 using System.Collections.ObjectModel;
 
 namespace System.Activities

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): the expressions its XAML arguments hold.
 using System.ComponentModel;
 using System.Globalization;
 

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): native and code activities with their metadata.
 using System.Collections.Generic;
 
 namespace System.Activities

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): the designer attributes and template factory the activities declare.
 namespace System.Activities.Presentation
 {
     /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): a workflow's variables.
 namespace System.Activities
 {
     public abstract class Variable

@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): one workflow instance run on a pool thread.
 using System.Collections.Generic;
 using System.Threading;
 

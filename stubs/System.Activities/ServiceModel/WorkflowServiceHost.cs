@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): the workflow service host the server opens.
 using System.Activities;
 using System.Collections.Generic;
 using System.ServiceModel;

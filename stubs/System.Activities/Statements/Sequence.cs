@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): the Sequence statement.
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Windows.Markup;

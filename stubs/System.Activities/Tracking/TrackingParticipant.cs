@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): tracking participants and the records of a run.
 namespace System.Activities.Tracking
 {
     /// <summary>

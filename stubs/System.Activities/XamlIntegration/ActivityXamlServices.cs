@@ -1,3 +1,4 @@
+// Stand-in for Windows Workflow (System.Activities): reads workflow XAML over Mono's System.Xaml.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
