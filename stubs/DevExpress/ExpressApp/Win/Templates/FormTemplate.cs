@@ -1,6 +1,6 @@
 // Stand-in for DevExpress XAF WinForms: the form of a window: the actions of its active controllers as buttons of
 // a tool strip (shown while active, enabled while they can run on the view's selection; the view is read again
-// after each), on the main window the navigation items as a tree, and the view.
+// after each), on the main window the navigation items as a tree, and the view, scrolled where it is larger.
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +13,7 @@ namespace DevExpress.ExpressApp.Win.Templates
     public class FormTemplate : XtraForm
     {
         private readonly ToolStrip actionsBar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
-        private readonly Panel viewSite = new Panel { Dock = DockStyle.Fill };
+        private readonly Panel viewSite = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
 
         public FormTemplate(Window window)
         {
