@@ -1,6 +1,7 @@
 // Stand-in for DevExpress WinForms: a text editor with buttons at its right side raising ButtonPressed
-// (mouse down) and ButtonClick (click).
+// (mouse down) and ButtonClick (click); settings without buttons keep the editor's own.
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
@@ -31,6 +32,10 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
+            if (Properties.Buttons.Count == 0)
+            {
+                Properties.Buttons.AddRange(Controls.OfType<Button>().Select(b => (EditorButton)b.Tag).ToArray());
+            }
             Properties.Buttons.Changed -= ButtonsChanged;
             Properties.Buttons.Changed += ButtonsChanged;
             CreateButtons();
@@ -61,7 +66,7 @@ namespace DevExpress.XtraEditors
                     continue;
                 }
                 EditorButton current = editorButton;
-                Button button = new Button();
+                Button button = new Button { Tag = current };
                 button.Text = current.DisplayText;
                 button.Image = current.Image;
                 button.Dock = current.IsLeft ? DockStyle.Left : DockStyle.Right;
