@@ -40,7 +40,7 @@ namespace QuabeRa.Browser
 
         public string IP
         {
-            get { return string.Join(".", parts.Select(p => p.Value)); }
+            get { return string.Join(".", parts.Select(p => { int octet; return int.TryParse(p.Text, out octet) ? Math.Min(Math.Max(octet, 0), 255) : (int)p.Value; })); }
             set
             {
                 string[] octets = (value ?? string.Empty).Split('.');
