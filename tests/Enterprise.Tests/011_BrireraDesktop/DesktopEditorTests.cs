@@ -40,5 +40,23 @@ namespace Enterprise.Tests.Desktop
             Assert.Equal("0.0.0.7", desktop.SampleType.GetProperty("IP").GetValue(detail.View.CurrentObject));
             detail.Close();
         }
+
+        [Fact]
+        public void Lookup_ShowsEachRecordByItsFirstTextProperty()
+        {
+            desktop.Write(uow =>
+            {
+                object sample = Activator.CreateInstance(desktop.SampleType, uow);
+                desktop.SampleType.GetProperty("Combo").SetValue(sample, "Marked");
+                return sample;
+            });
+
+            Window detail = NewSample("Lookup", lookup =>
+            {
+                ComboBox box = (ComboBox)lookup.Controls[0];
+                Assert.Contains("Marked", box.Items.Cast<object>().Select(box.GetItemText));
+            });
+            detail.Close();
+        }
     }
 }

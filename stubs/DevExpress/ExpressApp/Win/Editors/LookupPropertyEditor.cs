@@ -1,7 +1,10 @@
 // Stand-in for DevExpress XAF WinForms: the editor of a reference property: a lookup of the objects of its type
-// in the current object's session.
+// in the current object's session, each shown by its default property (else its first text property).
 using System;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.ExpressApp.Model;
 using DevExpress.Xpo;
 
@@ -19,6 +22,7 @@ namespace DevExpress.ExpressApp.Win.Editors
             LookupEdit edit = new LookupEdit();
             edit.Properties.Items.Add(string.Empty);
             edit.Properties.Items.AddRange(new XPCollection(((PersistentBase)CurrentObject).Session, MemberType).Cast<object>());
+            ((ComboBox)edit.Controls[0]).DisplayMember = MemberType.GetCustomAttribute<DefaultPropertyAttribute>()?.Name ?? MemberType.GetProperties().FirstOrDefault(p => p.PropertyType == typeof(string))?.Name;
             return edit;
         }
     }
