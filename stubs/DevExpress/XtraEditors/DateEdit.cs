@@ -1,8 +1,10 @@
 // Stand-in for DevExpress WinForms: a date editor over a DateTimePicker; its edit value is the date, shown in the
-// edit mask of its settings (a one-letter mask is the culture's pattern of that name); no date shows blank.
+// edit mask of its settings (a one-letter mask is the culture's pattern of that name); no date shows blank, and a
+// day chosen in the calendar sets it.
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
@@ -16,14 +18,22 @@ namespace DevExpress.XtraEditors
 
         public DateEdit()
         {
-            picker.ValueChanged += (s, e) =>
+            EventHandler take = (s, e) =>
             {
                 if (!showing)
                 {
                     picker.CustomFormat = format;
+                    picker.Invalidate();
                     SetValueFromUser(picker.Value);
                 }
             };
+            picker.ValueChanged += take;
+            // A day chosen in Mono's drop-down calendar counts even when the picker holds it already (today on an
+            // empty editor), which changes no value.
+            if (typeof(DateTimePicker).GetField("month_calendar", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(picker) is MonthCalendar calendar)
+            {
+                calendar.DateSelected += (s, e) => take(s, e);
+            }
             picker.DropDown += (s, e) => IsPopupOpen = true;
             picker.CloseUp += (s, e) => IsPopupOpen = false;
             ForwardKeys(picker);
