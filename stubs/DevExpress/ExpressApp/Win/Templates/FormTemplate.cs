@@ -53,6 +53,8 @@ namespace DevExpress.ExpressApp.Win.Templates
                 ToolStripButton button = new ToolStripButton(action.Caption) { Tag = action };
                 button.Click += (sender, e) =>
                 {
+                    // The focus leaves the editor typed in, so that it takes its text as a bar's click makes it do.
+                    actionsBar.Focus();
                     action.DoExecute();
                     Window.View?.Refresh();
                     UpdateActions();
