@@ -23,9 +23,7 @@ namespace Enterprise.Tests.Desktop
         /// <summary>Opens a new Sample and hands the control of the property's editor to the callback.</summary>
         private Window NewSample(string property, Action<Control> use)
         {
-            desktop.Navigate("Sample");
-            desktop.Click(desktop.Application.MainWindow, "New");
-            Window detail = desktop.DetailWindow;
+            Window detail = desktop.New("Sample", other => null);
             use((Control)((DetailView)detail.View).GetItems<PropertyEditor>().Single(editor => editor.PropertyName == property).Control);
             return detail;
         }

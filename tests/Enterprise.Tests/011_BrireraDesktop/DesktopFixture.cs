@@ -6,10 +6,12 @@ using System.Windows.Forms;
 using BrireraDesktop;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win.Templates;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
+using QuabeRa.Automation.BusinessObjects.ObjectWorkflows;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
 using QuabeRa.Core.Settings;
@@ -98,6 +100,28 @@ namespace Enterprise.Tests.Desktop
                 SupplierType.GetProperty("Status").SetValue(supplier, status);
                 return supplier.Oid;
             });
+        }
+
+        /// <summary>An active workflow on suppliers, run on creation or where the criteria fit.</summary>
+        public BusinessObjectWorkflow Workflow(string name, bool onCreate = false, string criteria = null)
+        {
+            return Write(uow => new BusinessObjectWorkflow(uow) { Name = name, TargetObjectType = SupplierType, IsActive = true, OnCreate = onCreate, FitsCriteria = criteria != null, Criteria = criteria });
+        }
+
+        /// <summary>
+        /// Opens a new record of a list, by caption, and types the editors' texts (by property; null
+        /// leaves an editor as it is); returns its window.
+        /// </summary>
+        public Window New(string list, Func<string, string> text)
+        {
+            Navigate(list);
+            Click(Application.MainWindow, "New");
+            Window detail = DetailWindow;
+            foreach (PropertyEditor editor in ((DetailView)detail.View).GetItems<PropertyEditor>().Where(e => text(e.PropertyName) != null))
+            {
+                ((Control)editor.Control).Text = text(editor.PropertyName);
+            }
+            return detail;
         }
 
         public List<T> Read<T>() where T : class

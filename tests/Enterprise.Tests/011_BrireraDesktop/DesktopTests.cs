@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Brirera.Desktop.Automation.Forms;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Editors;
 using QuabeRa.Automation.BusinessObjects;
 using QuabeRa.Automation.BusinessObjects.ObjectWorkflows;
 using QuabeRa.Core.BusinessObjects;
@@ -29,16 +28,10 @@ namespace Enterprise.Tests.Desktop
             get { return desktop.Application.MainWindow; }
         }
 
-        /// <summary>An active workflow on suppliers; returns its id.</summary>
-        private string Workflow(string name, bool onCreate = false, string criteria = null)
-        {
-            return desktop.Write(uow => new BusinessObjectWorkflow(uow) { Name = name, TargetObjectType = desktop.SupplierType, IsActive = true, OnCreate = onCreate, FitsCriteria = criteria != null, Criteria = criteria }).Id;
-        }
-
         [Fact]
         public void RunScript_RequestsTheChosenWorkflowForEachSelectedRecord()
         {
-            string rate = Workflow("Rate");
+            string rate = desktop.Workflow("Rate").Id;
             Guid acme = desktop.Supplier("Acme", "New"), zeta = desktop.Supplier("Zeta", "New");
             desktop.Supplier("Other", "New");
             desktop.Navigate("Supplier");
@@ -91,16 +84,10 @@ namespace Enterprise.Tests.Desktop
         [Fact]
         public void Save_RequestsTheOnCreateWorkflowsOfANewRecordAndEachFittingWorkflowOnce()
         {
-            string welcome = Workflow("Welcome", onCreate: true);
-            string gold = Workflow("Gold", criteria: "Status = 'Gold'");
-            Workflow("Silver", criteria: "Status = 'Silver'");
-            desktop.Navigate("Supplier");
-            desktop.Click(Main, "New");
-            Window detail = desktop.DetailWindow;
-            foreach (PropertyEditor editor in ((DetailView)detail.View).GetItems<PropertyEditor>())
-            {
-                ((Control)editor.Control).Text = editor.PropertyName == "Name" ? "Nova" : "Gold";
-            }
+            string welcome = desktop.Workflow("Welcome", onCreate: true).Id;
+            string gold = desktop.Workflow("Gold", criteria: "Status = 'Gold'").Id;
+            desktop.Workflow("Silver", criteria: "Status = 'Silver'");
+            Window detail = desktop.New("Supplier", property => property == "Name" ? "Nova" : "Gold");
 
             desktop.Click(detail, "Save");
             desktop.Click(detail, "Save");

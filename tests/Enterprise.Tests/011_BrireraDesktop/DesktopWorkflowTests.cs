@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Editors;
 using QuabeRa.Automation.BusinessObjects.ObjectWorkflows;
 using QuabeRa.Automation.BusinessObjects.ScheduledWorkflows;
 using Xunit;
@@ -23,30 +21,19 @@ namespace Enterprise.Tests.Desktop
             this.desktop = desktop;
         }
 
-        /// <summary>Opens a new record of a list, types the editors' texts (by property) and saves it; returns the dialogs shown.</summary>
+        /// <summary>Saves a new record of a list with the editors' texts (by property); returns the dialogs shown.</summary>
         private List<string> SaveNew(string list, Func<string, string> text)
         {
-            desktop.Navigate(list);
-            desktop.Click(desktop.Application.MainWindow, "New");
-            Window detail = desktop.DetailWindow;
-            foreach (PropertyEditor editor in ((DetailView)detail.View).GetItems<PropertyEditor>().Where(e => text(e.PropertyName) != null))
-            {
-                ((Control)editor.Control).Text = text(editor.PropertyName);
-            }
+            Window detail = desktop.New(list, text);
             var dialogs = desktop.Dialogs(() => desktop.Click(detail, "Save"));
             detail.Close();
             return dialogs;
         }
 
-        private BusinessObjectWorkflow Workflow(string name, string criteria)
-        {
-            return desktop.Write(uow => new BusinessObjectWorkflow(uow) { Name = name, TargetObjectType = desktop.SupplierType, IsActive = true, FitsCriteria = true, Criteria = criteria });
-        }
-
         [Fact]
         public void Save_UsesTheCriteriaAWorkflowWasLastSavedWith()
         {
-            BusinessObjectWorkflow flag = Workflow("Flag", "Status = 'VIP'");
+            BusinessObjectWorkflow flag = desktop.Workflow("Flag", criteria: "Status = 'VIP'");
             SaveNew("Supplier", property => property == "Name" ? "Vic" : "VIP");
             desktop.Write(uow => uow.GetObjectByKey<BusinessObjectWorkflow>(flag.Oid).Criteria = "Status = 'Diamond'");
             SaveNew("Supplier", property => property == "Name" ? "Dee" : "Diamond");
@@ -57,7 +44,7 @@ namespace Enterprise.Tests.Desktop
         [Fact]
         public void Save_ShowsAnActionsErrorAndDesktopGoesOn()
         {
-            BusinessObjectWorkflow broken = Workflow("Broken", "Status = = 'x'");
+            BusinessObjectWorkflow broken = desktop.Workflow("Broken", criteria: "Status = = 'x'");
             try
             {
                 Assert.Equal(new[] { "Error" }, SaveNew("Supplier", property => property == "Name" ? "Bea" : "x"));
