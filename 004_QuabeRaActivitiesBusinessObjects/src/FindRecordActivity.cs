@@ -50,9 +50,9 @@ namespace QuabeRa.Activities.BusinessObjects
             var session = ((IObjectSession)obj).Session;
             if (pList != null)
             {
-                // Each placeholder written as {Name} is replaced by the parameter's text verbatim,
-                // so text values need their own quotes in the template. Example: "Amount > {Min}"
-                // with Min = "100" becomes "Amount > 100".
+                // Each placeholder written as {Name} or '{Name}' is replaced by the parameter's
+                // text as a criteria constant, so the value is never read as criteria syntax.
+                // Example: "Amount > {Min}" with Min = "100" becomes "Amount > '100'".
                 foreach (var p in pList)
                 {
                     // Parameters with an empty name or value are skipped, leaving their
@@ -60,7 +60,8 @@ namespace QuabeRa.Activities.BusinessObjects
                     if (!string.IsNullOrEmpty(p.Name) && !string.IsNullOrEmpty(p.Value))
                     {
                         var pname = "{" + p.Name + "}";
-                        criteria = criteria.Replace(pname, p.Value);
+                        var value = new OperandValue(p.Value).ToString();
+                        criteria = criteria.Replace("'" + pname + "'", value).Replace(pname, value);
                     }
                 }
             }

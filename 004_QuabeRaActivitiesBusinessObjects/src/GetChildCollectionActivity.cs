@@ -34,6 +34,10 @@ namespace QuabeRa.Activities.BusinessObjects
             // Property lookup is case-sensitive on the runtime type; the value must be an
             // XPCollection<TChild>.
             var properties = parent.GetType().GetProperty(collectionName);
+            if (properties == null)
+            {
+                throw new System.Exception($"{collectionName} not found");
+            }
             var collection = properties.GetValue(parent, null);
             // A null collection leaves Result unset.
             if (collection != null)

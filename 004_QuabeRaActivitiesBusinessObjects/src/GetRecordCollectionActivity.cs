@@ -49,11 +49,12 @@ namespace QuabeRa.Activities.BusinessObjects
                 foreach (var p in pList)
                 {
                     // Empty names or values are skipped, so their {Name} placeholders stay in the
-                    // criteria text.
+                    // criteria text. A placeholder, quoted or not, takes the value as a constant.
                     if (!string.IsNullOrEmpty(p.Name) && !string.IsNullOrEmpty(p.Value))
                     {
                         var pname = "{" + p.Name + "}";
-                        criteria = criteria.Replace(pname, p.Value);
+                        var value = new OperandValue(p.Value).ToString();
+                        criteria = criteria.Replace("'" + pname + "'", value).Replace(pname, value);
                     }
                 }
             }

@@ -44,6 +44,10 @@ namespace QuabeRa.Activities.BusinessObjects
                 // The template is found by its Oid; its ClassType string picks the type the helper
                 // builds objects of.
                 var template = objectSpace.FindObject<ImportTemplateObject>(new DevExpress.Data.Filtering.BinaryOperator("Oid", templateGuid));
+                if (template == null)
+                {
+                    throw new Exception("Import template not found");
+                }
                 var import = new QuabeRa.Import.ViewModels.ImportHelper(Type.GetType(template.ClassType), session);
                 var collection = new Common.BusinessObjects.RecordCollection<T>(session, false);
                 import.FilePath = path;

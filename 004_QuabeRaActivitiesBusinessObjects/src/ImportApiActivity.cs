@@ -48,6 +48,10 @@ namespace QuabeRa.Activities.BusinessObjects
                 // and the collection, so created objects and the collection belong to one session.
                 var session = ((TigerObjectSpace) objectSpace).Session;
                 var importTemplate = objectSpace.FindObject<ImportTemplateObject>(new BinaryOperator("Oid", id));
+                if (importTemplate == null)
+                {
+                    throw new Exception("Import template not found");
+                }
 
                 // Type.GetType needs an assembly-qualified ClassType unless the type lives in the
                 // calling assembly or mscorlib.

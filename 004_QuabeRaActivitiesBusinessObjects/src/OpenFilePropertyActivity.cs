@@ -58,7 +58,8 @@ namespace QuabeRa.Activities.BusinessObjects
             if (!FileDataHelper.IsFileDataEmpty(fileData))
             {
                 // Each call gets its own folder named by a new GUID, so the stored file name can
-                // be kept as is without colliding with earlier copies.
+                // be kept without colliding with earlier copies; only its name part is used, so
+                // the copy stays in that folder.
                 string tempDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("B"));
                 try
                 {
@@ -71,7 +72,7 @@ namespace QuabeRa.Activities.BusinessObjects
                     Tracing.Tracer.LogValue("tempDirectory", tempDirectory);
                     throw;
                 }
-                string tempFileName = Path.Combine(tempDirectory, fileData.FileName);
+                string tempFileName = Path.Combine(tempDirectory, Path.GetFileName(fileData.FileName));
                 try
                 {
                     // CreateNew throws if the file already exists, which the fresh folder should

@@ -37,8 +37,12 @@ namespace QuabeRa.Activities.BusinessObjects
             var child = Child.Get(context);
 
             // Collection must name a public property of the parent's runtime type and is
-            // case-sensitive; an unknown name leaves a null PropertyInfo.
+            // case-sensitive; an unknown name is reported by name.
             var properties = parent.GetType().GetProperty(collection);
+            if (properties == null)
+            {
+                throw new System.Exception($"{collection} not found");
+            }
             var prop = properties.GetValue(parent, null);
             // A null collection or a null child does nothing and raises no error.
             if (prop != null)

@@ -76,7 +76,15 @@ namespace QuabeRa.Activities.BusinessObjects
             var image = System.Drawing.Image.FromFile(path);
             if (image != null)
             {
-                propertyInfo.SetValue(record, image,null);
+                try
+                {
+                    propertyInfo.SetValue(record, image,null);
+                }
+                catch
+                {
+                    image.Dispose();
+                    throw;
+                }
             }
         }
     }

@@ -216,16 +216,17 @@ namespace Enterprise.Tests.Activities
         public void Query_FindsGetsAndListsRecords()
         {
             Type client = Loaded("Client");
-            Add(client, "Name", "Ada", "City", "Paris");
-            string bob = Add(client, "Name", "Bob", "City", "Paris");
+            Add(client, "Name", "Ada", "City", "L'Aquila");
+            string bob = Add(client, "Name", "Bob", "City", "L'Aquila");
             Add(client, "Name", "Cy", "City", "Rome");
             Run(Var("c:ParameterList", "p") + Var("ui:Client", "one") + Var("ui:Client", "first") + Var("ui:Client", "byKey") + Var("x:String", "id")
-                + Var("cb:RecordCollection(ui:Client)", "paris") + Var("cb:RecordCollection(ui:Client)", "all"),
-                "<q:NewParameterListActivity Result=\"[p]\" /><q:AddTextParameterActivity Parameters=\"[p]\" Name=\"City\" Value=\"'Rome'\" />"
+                + Var("cb:RecordCollection(ui:Client)", "town") + Var("cb:RecordCollection(ui:Client)", "all"),
+                "<q:NewParameterListActivity Result=\"[p]\" /><q:AddTextParameterActivity Parameters=\"[p]\" Name=\"City\" Value=\"Rome\" />"
+                + "<q:AddTextParameterActivity Parameters=\"[p]\" Name=\"Town\" Value=\"L'Aquila\" />"
                 + "<q:FindRecordActivity x:TypeArguments=\"ui:Client\" Criteria=\"City = {City}\" Parameters=\"[p]\" Result=\"[one]\" />" + Set("ui:Client", "one", "Status", "found")
-                + "<q:GetRecordCollectionActivity x:TypeArguments=\"ui:Client\" Criteria=\"City = 'Paris'\" Result=\"[paris]\" />"
-                + "<q:LoopRecordsActivity x:TypeArguments=\"ui:Client\" Values=\"[paris]\"><q:LoopRecordsActivity.Body><ActivityAction x:TypeArguments=\"ui:Client\"><ActivityAction.Argument><DelegateInArgument x:TypeArguments=\"ui:Client\" Name=\"item\" /></ActivityAction.Argument>"
-                + Set("ui:Client", "item", "Note", "in Paris") + "</ActivityAction></q:LoopRecordsActivity.Body></q:LoopRecordsActivity>"
+                + "<q:GetRecordCollectionActivity x:TypeArguments=\"ui:Client\" Criteria=\"City = '{Town}'\" Parameters=\"[p]\" Result=\"[town]\" />"
+                + "<q:LoopRecordsActivity x:TypeArguments=\"ui:Client\" Values=\"[town]\"><q:LoopRecordsActivity.Body><ActivityAction x:TypeArguments=\"ui:Client\"><ActivityAction.Argument><DelegateInArgument x:TypeArguments=\"ui:Client\" Name=\"item\" /></ActivityAction.Argument>"
+                + Set("ui:Client", "item", "Note", "in town") + "</ActivityAction></q:LoopRecordsActivity.Body></q:LoopRecordsActivity>"
                 + "<q:GetAllRecordsCollectionActivity x:TypeArguments=\"ui:Client\" Result=\"[all]\" />"
                 + "<q:LoopRecordsActivity x:TypeArguments=\"ui:Client\" Values=\"[all]\"><q:LoopRecordsActivity.Body><ActivityAction x:TypeArguments=\"ui:Client\"><ActivityAction.Argument><DelegateInArgument x:TypeArguments=\"ui:Client\" Name=\"item\" /></ActivityAction.Argument>"
                 + Set("ui:Client", "item", "Since", "2024") + "</ActivityAction></q:LoopRecordsActivity.Body></q:LoopRecordsActivity>"
@@ -234,7 +235,7 @@ namespace Enterprise.Tests.Activities
                 new Dictionary<string, object> { { "targetObjectId", bob } });
             List<Dictionary<string, object>> clients = Records(client);
             Assert.Equal(new[] { "first", null, "found" }, clients.Select(c => c["Status"]));
-            Assert.Equal(new[] { "in Paris", "in Paris", null }, clients.Select(c => c["Note"]));
+            Assert.Equal(new[] { "in town", "in town", null }, clients.Select(c => c["Note"]));
             Assert.All(clients, c => Assert.Equal("2024", c["Since"]));
             Assert.Equal(bob, clients[1]["Name"]);
         }
