@@ -203,10 +203,11 @@ namespace QuabeRa.Activities.Document
         }
 
         /// <summary>
-        /// Only drops the reference; the server itself is not disposed.
+        /// Disposes the server and drops the reference.
         /// </summary>
         public void Dispose()
         {
+            server?.Dispose();
             server = null;
         }
     }

@@ -44,9 +44,9 @@ namespace QuabeRa.Activities.Document.DocumentActivities
 
             Session s = ((IObjectSession)objectSpace).Session;
 
-            // Each "{Name}" token in the criteria text is replaced by the parameter value; entries
-            // with an empty name or value are skipped, leaving their token in place. Example:
-            // "Code = '{c}'" with c=A7 becomes "Code = 'A7'".
+            // Each "{Name}" or "'{Name}'" token in the criteria text is replaced by the parameter
+            // value as a criteria constant; entries with an empty name or value are skipped,
+            // leaving their token in place. Example: "Code = '{c}'" with c=A7 becomes "Code = 'A7'".
             if (parameters != null)
             {
                 foreach (Parameter p in parameters)
@@ -54,7 +54,8 @@ namespace QuabeRa.Activities.Document.DocumentActivities
                     if (!String.IsNullOrEmpty(p.Name) && !String.IsNullOrEmpty(p.Value))
                     {
                         String par = "{" + p.Name + "}";
-                        filter = filter.Replace(par, p.Value);
+                        String value = new OperandValue(p.Value).ToString();
+                        filter = filter.Replace("'" + par + "'", value).Replace(par, value);
                     }
                 }
             }

@@ -46,10 +46,12 @@ namespace QuabeRa.Activities.Document.SnapeActivities
                     // placeholder in the criteria.
                     if (!string.IsNullOrEmpty(parameter.Name) && !string.IsNullOrEmpty(parameter.Value))
                     {
-                        // Replaces every {Name} occurrence textually with no quoting, so with Name
-                        // "Code" and Value "'A1'", "Code = {Code}" becomes "Code = 'A1'".
+                        // Replaces every {Name} or '{Name}' occurrence by the value as a criteria
+                        // constant, so with Name "Code" and Value "A1", "Code = {Code}" becomes
+                        // "Code = 'A1'".
                         string param = "{" + parameter.Name + "}";
-                        criteria = criteria.Replace(param, parameter.Value);
+                        string value = new OperandValue(parameter.Value).ToString();
+                        criteria = criteria.Replace("'" + param + "'", value).Replace(param, value);
                     }
                 }
             }

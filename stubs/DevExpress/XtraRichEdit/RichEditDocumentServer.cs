@@ -10,7 +10,7 @@ using DevExpress.XtraRichEdit.Internal;
 
 namespace DevExpress.XtraRichEdit
 {
-    public class RichEditDocumentServer : IPrintable
+    public class RichEditDocumentServer : IPrintable, IDisposable
     {
         private readonly Document document;
 
@@ -23,6 +23,10 @@ namespace DevExpress.XtraRichEdit
         {
             this.document = document;
             Options = new RichEditDocumentServerOptions();
+        }
+
+        public void Dispose()
+        {
         }
 
         public Document Document

@@ -57,6 +57,7 @@ namespace Enterprise.Tests.Documents
             {
                 Ada = new Customer(uow) { Name = "Ada" }.Id;
                 new Customer(uow) { Name = "Bob" };
+                new DocumentObject(uow) { Name = "Bob's note", Content = @"{\rtf1 Found by its name}" };
                 Letter = new DocumentObject(uow) { Name = "Letter", Content = @"{\rtf1 Dear {\field{\*\fldinst MERGEFIELD Name}{\fldrslt Name}}, welcome.}" }.Id;
                 SnapReportObject report = new SnapReportObject(uow) { Name = "Customers", FormSource = new FormObject(uow) { Name = "Customer" }, Content = Encoding.UTF8.GetBytes(Snx) };
                 report.DataSources.Add(new SnapReportDataSourceObject(uow) { Name = "Customer", DataType = typeof(Customer) });
@@ -84,7 +85,7 @@ namespace Enterprise.Tests.Documents
     xmlns:da=""clr-namespace:QuabeRa.Activities.Document.DocumentActivities;assembly=QuabeRa.Activities.Document""
     xmlns:ds=""clr-namespace:QuabeRa.Activities.Document.SnapeActivities;assembly=QuabeRa.Activities.Document""
     xmlns:q=""clr-namespace:QuabeRa.Activities.BusinessObjects;assembly=QuabeRa.Activities.BusinessObjects""
-    xmlns:qc=""clr-namespace:QuabeRa.Activities.Common.BusinessObjects;assembly=QuabeRa.Core""
+    xmlns:qc=""clr-namespace:QuabeRa.Activities.Common.BusinessObjects;assembly=QuabeRa.Core"" xmlns:p=""clr-namespace:QuabeRa.Activities.Common;assembly=QuabeRa.Core""
     xmlns:c=""clr-namespace:QuabeRa.Core.BusinessObjects;assembly=QuabeRa.Core""
     xmlns:t=""clr-namespace:Enterprise.Tests.Documents;assembly=Enterprise.Tests""";
 
@@ -146,7 +147,7 @@ namespace Enterprise.Tests.Documents
             string output = Run(@"<Variable x:TypeArguments=""d:DocumentItem"" Name=""note"" /><Variable x:TypeArguments=""d:DocumentItem"" Name=""letter"" />
       <Variable x:TypeArguments=""d:DocumentItem"" Name=""one"" /><Variable x:TypeArguments=""d:DocumentItem"" Name=""all"" />
       <Variable x:TypeArguments=""t:Customer"" Name=""ada"" /><Variable x:TypeArguments=""qc:RecordCollection(t:Customer)"" Name=""customers"" />
-      <Variable x:TypeArguments=""x:String"" Name=""text"" />", @"
+      <Variable x:TypeArguments=""x:String"" Name=""text"" /><Variable x:TypeArguments=""p:ParameterList"" Name=""names"" />", @"
     <da:NewDocumentActivity Result=""[note]"" />
     <da:SetDocumentTextActivity Document=""[note]"" Value=""Plain"" />
     <da:AppendDocumentTextActivity Document=""[note]"" Value="" text"" />
@@ -172,6 +173,10 @@ namespace Enterprise.Tests.Documents
     <da:SetDocumentHtmlActivity Document=""[all]"" Value=""&lt;p&gt;Html only&lt;/p&gt;"" />
     <da:GetDocumentRtfActivity Document=""[all]"" Result=""[text]"" />
     <WriteLine Text=""[text]"" TextWriter=""[output]"" />
+    <q:NewParameterListActivity Result=""[names]"" /><q:AddTextParameterActivity Parameters=""[names]"" Name=""Name"" Value=""Bob's note"" />
+    <da:FindDocumentActivity x:TypeArguments=""c:DocumentObject"" Criteria=""Name = '{Name}'"" Parameters=""[names]"" Result=""[one]"" />
+    <da:GetDocumentTextActivity Document=""[one]"" Result=""[text]"" />
+    <WriteLine Text=""[text]"" TextWriter=""[output]"" />
     <da:LoadDocumentFileActivity Document=""[letter]"" File=""$dir/in.html"" />
     <da:SaveDocumentRecordActivity Document=""[letter]"" />");
 
@@ -179,6 +184,7 @@ namespace Enterprise.Tests.Documents
             Assert.Contains("Plain text\r\nRtf\r\nHtml", output);
             Assert.Contains("<p>Dear Ada, welcome.</p>", output);
             Assert.Contains("Rtf only", lines);
+            Assert.Contains("Found by its name", lines);
             Assert.Contains(lines, line => line.StartsWith(@"{\rtf1") && line.Contains("Html only"));
             Assert.Contains("Printed: Dear Ada, welcome.\r\nDear Bob, welcome.", printed.ToString());
             Assert.Contains(@"Plain text\par Rtf\par Html}", System.IO.File.ReadAllText(File("note.rtf")));
