@@ -1,5 +1,6 @@
 using Brander.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System;
 using System.Windows.Forms;
@@ -25,7 +26,8 @@ namespace Brander.Editors {
                 if (frm.SelectedImage != null) {
                     try {
                         ((FormImageEditor)MenuControl).FormImage = frm.SelectedImage;
-                    } catch (Exception) {
+                    } catch (Exception ex) {
+                        XtraMessageBox.Show(ex.Message, "Form Image Error");
                     }
                 }
             }

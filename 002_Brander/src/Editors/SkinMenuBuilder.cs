@@ -55,8 +55,9 @@ namespace Brander.Editors {
         /// </summary>
         Bitmap GetSkinImage(SimpleButton button, int width, int height, int indent) {
             Bitmap img = new Bitmap(width, height);
-            using (Graphics g = Graphics.FromImage(img)) {
-                StyleObjectInfoArgs e = new StyleObjectInfoArgs(new GraphicsCache(g));
+            using (Graphics g = Graphics.FromImage(img))
+            using (GraphicsCache cache = new GraphicsCache(g)) {
+                StyleObjectInfoArgs e = new StyleObjectInfoArgs(cache);
                 e.Bounds = new Rectangle(0, 0, width, height);
                 button.LookAndFeel.Painter.GroupPanel.DrawObject(e);
                 button.LookAndFeel.Painter.Border.DrawObject(e);

@@ -178,8 +178,8 @@ namespace Brander.Forms
 		void iClose_ItemClick(object sender, BackstageViewItemEventArgs e)
 		{
 			foreach (var o in this.officeNavigation.Items)
-				if (o is IModule)
-					((IModule)o).Dispose();
+				if (o.Tag is IModule)
+					((IModule)o.Tag).Dispose();
 			Close();
 		}
 

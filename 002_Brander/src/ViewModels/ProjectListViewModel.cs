@@ -44,10 +44,12 @@ namespace Brander.ViewModels
                 if ((MainViewModel.ShowMessage(control) == DialogResult.OK))
                 {
                     // The chosen database is opened only to read its SoftwareObject's Brandable
-                    // flag; the project is not added or saved when that flag is false.
+                    // flag; the project is not added or saved when that flag is false or the
+                    // database holds no software.
                     using (UnitOfWork _uow = ConnectionHelper.GetSession(project.Location, false, ""))
                     {
-                        if (!_uow.FindObject<SoftwareObject>(null).Brandable)
+                        SoftwareObject software = _uow.FindObject<SoftwareObject>(null);
+                        if (software == null || !software.Brandable)
                         {
                             XtraMessageBox.Show("Project is not available for branding.", "Branding Error");
                             project.Delete();
@@ -148,16 +150,16 @@ namespace Brander.ViewModels
                     return;
                 }
 
+                if (!System.IO.File.Exists(projectObject.Location))
+                {
+                    XtraMessageBox.Show("Project file was not found", "Repair Error");
+                    return;
+                }
+
                 try
                 {
-                    if (!System.IO.File.Exists(projectObject.Location))
-                    {
-                        XtraMessageBox.Show("Project file was not found", "Repair Error");
-                        return;
-                    }
-
-                    // The wait form is shown only after the existence check, yet the finally block
-                    // closes it on every path inside try, including the early return.
+                    // The wait form is shown first inside try, so the finally block closes only a
+                    // shown form.
                     SplashScreenManager.ShowDefaultWaitForm("Database Repair", "Please wait while repair runs...");
                     TypeRepository.GetItem<IDatabaseTools>().RepairDatabase(projectObject.Location, "");
                     XtraMessageBox.Show("Repair was completed successfully");

@@ -113,6 +113,7 @@ namespace Brander.ViewModels
             // Test and CanCustomize are set, and repair and restore are turned off, for this run.
             process.StartInfo.Arguments = SoftwareSetting.GetStringArguments(cmd);
             process.Start();
+            process.Dispose();
             process = null;
         }
 
@@ -229,6 +230,8 @@ namespace Brander.ViewModels
 
                     image32.Save(Path.Combine(imagePath, FormObject.FormImageName + "_32x32.png"));
                     image16.Save(Path.Combine(imagePath, FormObject.FormImageName + ".png"));
+                    image32.Dispose();
+                    image16.Dispose();
                 }
             }
         }
@@ -236,6 +239,7 @@ namespace Brander.ViewModels
         public void Dispose()
         {
             EventPublisher.UnregisterListener(this);
+            uow?.Dispose();
         }
 
         public void Handle(SaveObjectEvent message)

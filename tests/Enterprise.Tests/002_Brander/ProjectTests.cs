@@ -146,6 +146,10 @@ namespace Enterprise.Tests.Brander
             Click(list, "New", form => form.Text == "" ? ProjectDialog("Locked", locked)(form) : DialogResult.OK);
             Assert.Contains("Branding Error", captions);
             Assert.Null(ModuleRepository.GetForm(locked));
+            string empty = folder.File("Empty.brirera", "<XpoData />");
+            captions.Clear();
+            Click(list, "New", form => form.Text == "" ? ProjectDialog("Empty", empty)(form) : DialogResult.OK);
+            Assert.Contains("Branding Error", captions);
 
             string acme = Software("Acme");
             ProjectModule module = Open(acme);

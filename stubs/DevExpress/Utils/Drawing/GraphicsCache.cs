@@ -1,9 +1,10 @@
 // Stand-in for DevExpress WinForms: the drawing surface handed to painters.
+using System;
 using System.Drawing;
 
 namespace DevExpress.Utils.Drawing
 {
-    public class GraphicsCache
+    public class GraphicsCache : IDisposable
     {
         public GraphicsCache(Graphics graphics)
         {
@@ -11,5 +12,9 @@ namespace DevExpress.Utils.Drawing
         }
 
         public Graphics Graphics { get; private set; }
+
+        public void Dispose()
+        {
+        }
     }
 }
