@@ -26,8 +26,8 @@ namespace Brirera.Automation.Controllers {
             if (e.SelectedObjects.Count == 0)
                 return;
 
-            // Jobs are deleted only when the dialog returns OK.
-            if (XtraMessageBox.Show("Would you like to delete the selected script jobs?", "Confirmation") == System.Windows.Forms.DialogResult.OK) {
+            // Jobs are deleted only when the dialog returns OK; Cancel keeps them.
+            if (XtraMessageBox.Show("Would you like to delete the selected script jobs?", "Confirmation", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK) {
                 var splashScreen = TypeRepository.GetItem<IApplication>().Application as ISplashScreen;
                 if (splashScreen != null)
                     splashScreen.ShowDefaultWaitForm("Please wait...", "Script jobs are being deleted.");
@@ -35,15 +35,18 @@ namespace Brirera.Automation.Controllers {
                 // The session taken from the last selected job is committed, so all selected jobs
                 // are expected to share one session.
                 DevExpress.Xpo.Session s = null;
-                foreach (var item in e.SelectedObjects) {
-                    var aScriptJob = item as AutomationScriptRunObject;
-                    aScriptJob.Delete();
-                    s = aScriptJob.Session;
+                try {
+                    foreach (var item in e.SelectedObjects) {
+                        var aScriptJob = item as AutomationScriptRunObject;
+                        aScriptJob.Delete();
+                        s = aScriptJob.Session;
+                    }
+                    // A single commit after the loop saves all the deletions together.
+                    s.CommitTransaction();
+                } finally {
+                    if (splashScreen != null)
+                        splashScreen.StopDefaultWaitForm();
                 }
-                // A single commit after the loop saves all the deletions together.
-                s.CommitTransaction();
-                if (splashScreen != null)
-                    splashScreen.StopDefaultWaitForm();
             }
         }
 

@@ -61,7 +61,7 @@ namespace Enterprise.Tests.Desktop
             desktop.Navigate("Script Runs");
             desktop.Select(run => ((AutomationScriptRunObject)run).Oid == gone);
 
-            Assert.Equal(new[] { "Confirmation" }, desktop.Dialogs(() => desktop.Click(Main, "Delete"), form => DialogResult.Cancel));
+            Assert.Equal(new[] { "Confirmation" }, desktop.Dialogs(() => desktop.Click(Main, "Delete"), form => form.Controls.OfType<Button>().Any(b => b.Text == "Cancel") ? DialogResult.Cancel : DialogResult.OK));
             Assert.Equal(2, desktop.Read<AutomationScriptRunObject>().Count);
             desktop.Select(run => ((AutomationScriptRunObject)run).Oid == gone);
             Assert.Equal(new[] { "Confirmation" }, desktop.Dialogs(() => desktop.Click(Main, "Delete")));
