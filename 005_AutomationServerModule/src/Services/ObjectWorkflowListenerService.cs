@@ -59,13 +59,14 @@ namespace AutomationServer.Module.Services {
                     } catch(FaultException fex) {
                         Console.WriteLine("An unknown exception was received. " + fex.Message + fex.StackTrace);
                     } catch (Exception e){
-                        // Context is attached and the exception rethrown, which skips the delete
-                        // below. Requests already started in this pass therefore stay queued and
-                        // are read again on the next tick.
+                        // Context is attached and the exception rethrown; the requests already
+                        // started in this pass are deleted first, so they are not started again.
                         e.Data.Add(@"ObjectWorkflowStartByRequestService.ProcessRequestsToStartWorkflows.currentRequest", string.Format(
                                     "Key={0}, TargetObjectKey={1}, TargetWorkflowUniqueId={2}",
                                     objectSpace.GetKeyValue(request), request.TargetObjectKey, request.TargetWorkflowUniqueId)
                         );
+                        objectSpace.Delete(processedRequests);
+                        objectSpace.CommitChanges();
                         throw;
                     }
                 }

@@ -153,9 +153,12 @@ namespace Enterprise.Tests.AutomationServer
         {
             string hello = Write(uow => new BusinessObjectWorkflow(uow) { Name = "Hello", IsActive = true, Xaml = Workflow("<WriteLine Text=\"hello\" />") }).Id;
             Request(hello, "waiting");
+            Write(uow => new ObjectWorkflowRequest(uow) { TargetWorkflowUniqueId = hello });
             using (AutomationService service = new AutomationService())
             {
                 Assert.True(Eventually(() => Read<AutomationScriptRunObject>().Any(r => r.ScriptName == "Hello" && r.State == "Completed")));
+                Assert.True(Eventually(() => Read<ObjectWorkflowRequest>().All(r => r.TargetObjectKey == null)));
+                Write(uow => { new XPCollection<ObjectWorkflowRequest>(uow).ToList().ForEach(r => r.Delete()); return true; });
                 Assert.Equal("Sample Server", service.ServerName);
                 Assert.Contains(log.Lines, l => l.Contains("Opened the host of Mark visited at http://localhost:46232/" + WorkflowId));
                 string customer = NewCustomer(Guid.NewGuid());
