@@ -4,40 +4,44 @@ using System.Collections;
 namespace QuabeRa.Proxies
 {
     /// <summary>
-    /// The class is both a list and its own enumerator; every enumerator member asks the list for a
-    /// fresh enumerator, so state never carries from one call to the next.
+    /// The class is both a list and its own enumerator; the enumerator members share one list
+    /// enumerator, made at the first call and again after Reset.
     /// </summary>
     public abstract class CollectionBase<T> : List<T>, IEnumerator<T>
     {
+        private IEnumerator<T> enumerator;
+
         public T Current
         {
-            // GetEnumerator returns a new enumerator positioned before the first item, so Current
-            // reads from that new position rather than any earlier MoveNext.
-            get { return this.GetEnumerator().Current; }
+            // Reads the item that the last MoveNext reached.
+            get { return Cursor.Current; }
+        }
+
+        private IEnumerator<T> Cursor
+        {
+            get { return enumerator ?? (enumerator = this.GetEnumerator()); }
         }
 
         #region IEnumerator<T>
        
         public void Dispose()
         {
-            this.GetEnumerator().Dispose();
+            Cursor.Dispose();
         }
 
         public bool MoveNext()
         {
-            // A fresh enumerator each call means MoveNext on a non-empty list returns true every
-            // time and never advances through the items.
-            return this.GetEnumerator().MoveNext();
+            return Cursor.MoveNext();
         }
 
         public void Reset()
         {
-            ((IEnumerator)this.GetEnumerator()).Reset();
+            enumerator = null;
         }
 
         object IEnumerator.Current
         {
-            get { return this.GetEnumerator().Current; }
+            get { return Cursor.Current; }
         }
         #endregion
     }

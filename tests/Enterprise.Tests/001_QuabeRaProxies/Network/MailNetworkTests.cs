@@ -73,6 +73,10 @@ namespace Enterprise.Tests.Proxies
             filter.AddCriteria("SUBJECT \"" + subject + "\"");
             filter.AddCriteria("FROM boss@example.test");
             EmailMessage fetched = imap.SearchEmails(filter).Single();
+            EmailCollection found = imap.SearchEmails(filter);
+            Assert.True(found.MoveNext());
+            Assert.Equal(subject, found.Current.Subject);
+            Assert.False(found.MoveNext());
             Assert.Single(imap.SearchEmails(filter.GetAndCriteria()));
             Assert.Equal(subject, fetched.Subject);
             Assert.True(imap.SetEmailFlag(fetched, "SEEN", 0), imap.LastError);
