@@ -154,8 +154,12 @@ namespace QuabeRa.Proxies
         {
             EmailCollection collection = new EmailCollection();
             // Fetches every message in the set in a single request, and each result keeps the UID
-            // header that GetUid depends on.
+            // header that GetUid depends on. A failed fetch returns null, as a failed search does.
             EmailBundle savedEmails = account.FetchBundle(messageSet);
+            if (savedEmails == null)
+            {
+                return null;
+            }
             for (int i = 0; i < savedEmails.MessageCount; i++)
             {
                 collection.Add(new EmailMessage(savedEmails.GetEmail(i)));

@@ -82,10 +82,15 @@ namespace QuabeRa.Proxies
 		/// Gets a list of all the emails newer than the given date
 		/// </summary>
 		/// <param name="date">The date to limit the emails</param>
-		/// <returns>the collection containing the emails</returns>
+		/// <returns>the collection containing the emails, or null if the mail cannot be copied</returns>
 		public EmailCollection GetEmailsByDate(DateTime date)
 		{
 			Chilkat.EmailBundle emailBundle = account.CopyMail();
+			// A failed copy returns null, as GetAllEmails does.
+			if (emailBundle == null)
+			{
+				return null;
+			}
 			// This bundle is created but not used.
 			Chilkat.EmailBundle newBundle = new Chilkat.EmailBundle();
 			// Sorted newest first, so the loop can stop at the first message older than the date.

@@ -28,6 +28,7 @@ namespace Enterprise.Tests.Proxies
             LocalServers.Require(LocalServers.Pop3);
             LocalServers.Require(LocalServers.Imap);
             Assert.Equal(-1, Pop3("wrong").EmailCount());
+            Assert.Null(Pop3("wrong").GetEmailsByDate(DateTime.Today));
             Assert.False(Imap("wrong").Connect());
             Pop3Account pop3 = Pop3(LocalServers.Password);
             Assert.True(pop3.GetAndDeleteAllEmails());
