@@ -28,9 +28,9 @@ namespace QuabeRa.Proxies
 		{
 			ftp = new Chilkat.Ftp2();
 			if (!ftp.IsUnlocked()) ftp.UnlockComponent("YOUR-CHILKAT-UNLOCK-CODE");
-			// A ConnectTimeout of 0 is set explicitly here, so the constructor fixes the value
-			// rather than keeping whatever Chilkat starts with.
-			ftp.ConnectTimeout = 0;
+			// Connect gives up after 30 seconds on a host that does not answer; 0 would wait
+			// forever.
+			ftp.ConnectTimeout = 30;
 			// Remote directory listings are decoded as UTF-8 so that names outside ASCII read
 			// correctly.
 			ftp.DirListingCharset = "utf-8";
@@ -189,8 +189,8 @@ namespace QuabeRa.Proxies
 		{
 			if (ftp.ChangeRemoteDir(directory))
 			{
-				// These calls only read the current directory; their results are discarded.
-				this.GetCurrentDirectory();
+				// The full path of the directory, so that it is still found from the parent.
+				string fullPath = this.GetCurrentDirectory();
 				// Empties the directory before moving up, since the server removes only empty
 				// directories.
 				ftp.DeleteTree();
@@ -198,9 +198,7 @@ namespace QuabeRa.Proxies
 				// the working directory.
 				ftp.ChangeRemoteDir("..");
 				this.GetCurrentDirectory();
-				// A relative name is resolved from the parent now, so it matches only when the
-				// original argument was relative to it.
-				return ftp.RemoveRemoteDir(directory);
+				return ftp.RemoveRemoteDir(fullPath);
 			}
 			return false;
 		}

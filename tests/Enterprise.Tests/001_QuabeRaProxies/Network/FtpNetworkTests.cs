@@ -88,6 +88,9 @@ namespace Enterprise.Tests.Proxies
                 Assert.False(File.Exists(Path.Combine(local.Path, "copy", "stale.txt")));
 
                 Assert.True(ftp.ChangeDirectory("/"), ftp.GetLastError());
+                Assert.True(ftp.DeleteRemoteDirectory(dir + "/sub"), ftp.GetLastError());
+                Assert.False(Directory.Exists(Path.Combine(LocalServers.FtpRoot, dir, "sub")));
+                Assert.True(ftp.ChangeDirectory("/"), ftp.GetLastError());
                 Assert.True(ftp.DeleteRemoteDirectory(dir), ftp.GetLastError());
                 Assert.False(Directory.Exists(Path.Combine(LocalServers.FtpRoot, dir)));
             }
