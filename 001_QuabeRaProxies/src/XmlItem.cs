@@ -25,18 +25,20 @@ namespace QuabeRa.Proxies
 
         #region Load Xml
 
-        public void LoadXmlFile(string file)
+        public bool LoadXmlFile(string file)
         {
-            xml.LoadXmlFile(file);
-            // Load results are not checked. The cached root is refreshed after each load so that
-            // it tracks the new document.
+            bool success = xml.LoadXmlFile(file);
+            // A failed load returns false and keeps the earlier document. The cached root is
+            // refreshed after each load so that it tracks the new document.
             root = xml.GetRoot();
+            return success;
         }
 
-        public void LoadXmlString(string content)
+        public bool LoadXmlString(string content)
         {
-            xml.LoadXml(content);
+            bool success = xml.LoadXml(content);
             root = xml.GetRoot();
+            return success;
         }
 
         #endregion
@@ -71,9 +73,9 @@ namespace QuabeRa.Proxies
 
         #region Save Xml
 
-        public void Save(string file)
+        public bool Save(string file)
         {
-            xml.SaveXml(file);
+            return xml.SaveXml(file);
         }
 
         public string Save()

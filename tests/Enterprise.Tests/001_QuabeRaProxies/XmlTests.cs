@@ -77,10 +77,13 @@ namespace Enterprise.Tests.Proxies
                 XmlItem item = new XmlItem("settings");
                 item.Root.AddNewChild("color", "blue").SetAttribute("dark", "yes");
                 string path = Path.Combine(folder.Path, "settings.xml");
-                item.Save(path);
+                Assert.True(item.Save(path));
+                Assert.False(item.Save(Path.Combine(folder.Path, "missing", "settings.xml")));
 
                 XmlItem loaded = new XmlItem();
-                loaded.LoadXmlFile(path);
+                Assert.False(loaded.LoadXmlFile(Path.Combine(folder.Path, "missing.xml")));
+                Assert.True(loaded.LoadXmlFile(path));
+                Assert.False(loaded.LoadXmlString("<settings>"));
                 Assert.Equal("settings", loaded.Root.Tag);
                 Assert.Equal("blue", loaded.Root.GetChildNodesWithTag("color")[0].Content);
                 Assert.Contains("<color dark=\"yes\">blue</color>", loaded.Save());
