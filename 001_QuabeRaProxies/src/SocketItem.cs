@@ -37,7 +37,7 @@ namespace QuabeRa.Proxies
             }
         }
 
-        public void Listen(int port)
+        public bool Listen(int port)
         {
             // We don't want to timeout..
             socket.MaxReadIdleMs = 0;
@@ -46,8 +46,8 @@ namespace QuabeRa.Proxies
             socket.KeepAlive = true;
             socket.TcpNoDelay = true;
             socket.KeepSessionLog = true;
-            // The second argument is the backlog. The result of binding is not checked.
-            socket.BindAndListen(port, 1000);
+            // The second argument is the backlog. Returns false when the port cannot be bound.
+            return socket.BindAndListen(port, 1000);
         }
 
         public void Dispose()

@@ -27,8 +27,11 @@ namespace Enterprise.Tests.Proxies
         {
             int port = LocalServers.FreePort();
             SocketItem socket = new SocketItem();
-            socket.Listen(port);
+            Assert.True(socket.Listen(port));
             Assert.True(Accepts(port));
+            SocketItem taken = new SocketItem();
+            Assert.False(taken.Listen(port));
+            taken.Dispose();
             Assert.False(socket.IsConnected);
             socket.Dispose();
             Assert.False(Accepts(port));
