@@ -67,10 +67,10 @@ namespace QuabeRa.Proxies
 		/// Saves a CSV file to disk
 		/// </summary>
 		/// <param name="path">The path to where the file should be saved</param>
-		public void SaveFile(string path)
+		/// <returns>True if successful</returns>
+		public bool SaveFile(string path)
 		{
-			// The Chilkat result is discarded here, so a failed save gives the caller no signal.
-			this.csv.SaveFile(path);
+			return this.csv.SaveFile(path);
 		}
 
 		/// <summary>

@@ -117,15 +117,16 @@ namespace QuabeRa.Proxies
 		/// Creates the specified directory
 		/// </summary>
 		/// <param name="dir">The directory to create</param>
-		/// <returns>A DirectoryItem for the directory</returns>
+		/// <returns>A DirectoryItem for the directory, or null if it cannot be created</returns>
 		public static DirectoryItem DirectoryCreate(string dir)
 		{
 			if (!DirectoryItem.DirectoryExists(dir))
 			{
 				Chilkat.FileAccess access = new Chilkat.FileAccess();
-				// The DirCreate result is discarded, so the returned item may point to a directory
-				// that was not created.
-				access.DirCreate(dir);
+				if (!access.DirCreate(dir))
+				{
+					return null;
+				}
 				return new DirectoryItem(dir);
 			}
 			return new DirectoryItem(dir);

@@ -180,9 +180,15 @@ namespace QuabeRa.Proxies
 		/// <returns>True if the move or rename occurs</returns>
 		public bool FileRename(string newName)
 		{
-		  // The Chilkat result is returned, but filePath and info still name the old file
-		  // afterwards.
-		  return  this.access.FileRename(this.filePath, newName);
+		  // A bare name stays in the file's folder; after a rename filePath and info name the new
+		  // file.
+		  bool renamed = this.access.FileRename(this.filePath, newName);
+		  if (renamed)
+		  {
+			this.filePath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(this.filePath)), newName);
+			this.info = new System.IO.FileInfo(this.filePath);
+		  }
+		  return renamed;
 		}
 
 		/// <summary>
