@@ -8,15 +8,20 @@ namespace QuabeRa.Automation.Browser
     {
         private static ChromeScriptRepository instance;
 
+        private static readonly object instanceLock = new object();
+
         public static ChromeScriptRepository Instance
         {
             get
             {
-                if (instance == null)
+                lock (instanceLock)
                 {
-                    instance = new ChromeScriptRepository();
+                    if (instance == null)
+                    {
+                        instance = new ChromeScriptRepository();
+                    }
+                    return instance;
                 }
-                return instance;
             }
         }
 
@@ -34,9 +39,12 @@ namespace QuabeRa.Automation.Browser
         /// </summary>
         public void AddBrowser(Guid browser, ChromeScriptProcess process)
         {
-            if (!this.browsers.ContainsKey(browser))
+            lock (this.browsers)
             {
-                this.browsers.Add(browser, process);
+                if (!this.browsers.ContainsKey(browser))
+                {
+                    this.browsers.Add(browser, process);
+                }
             }
         }
 
@@ -45,13 +53,16 @@ namespace QuabeRa.Automation.Browser
         /// </summary>
         public void CloseBrowser(Guid browser)
         {
-            if (this.browsers.ContainsKey(browser))
+            lock (this.browsers)
             {
-                ChromeScriptProcess chrome;
-                this.browsers.TryGetValue(browser, out chrome);
-                if (chrome != null)
+                if (this.browsers.ContainsKey(browser))
                 {
-                    chrome.CloseProcess();
+                    ChromeScriptProcess chrome;
+                    this.browsers.TryGetValue(browser, out chrome);
+                    if (chrome != null)
+                    {
+                        chrome.CloseProcess();
+                    }
                 }
             }
         }
@@ -69,9 +80,12 @@ namespace QuabeRa.Automation.Browser
 
         private void CleanupTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (this.browsers.Count > 0)
+            lock (this.browsers)
             {
-                Cleanup();
+                if (this.browsers.Count > 0)
+                {
+                    Cleanup();
+                }
             }
         }
 
@@ -138,11 +152,23 @@ namespace QuabeRa.Automation.Browser
 
         public void Dispose()
         {
-            foreach (var script in this.browsers)
+            lock (this.browsers)
             {
-                ShutdownProcess(script.Value);
+                foreach (var script in this.browsers)
+                {
+                    ShutdownProcess(script.Value);
+                    script.Value.Dispose();
+                }
+                this.browsers.Clear();
             }
-            this.browsers.Clear();
+            lock (instanceLock)
+            {
+                // A disposed repository no longer sweeps, so the next Instance is a new one.
+                if (instance == this)
+                {
+                    instance = null;
+                }
+            }
             cleanupTimer.Elapsed -= CleanupTimer_Elapsed;
             cleanupTimer.Dispose();
         }

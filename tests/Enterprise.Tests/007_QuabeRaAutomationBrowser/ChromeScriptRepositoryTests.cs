@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.ObjectModel;
 using System.Reflection;
+using System.Threading;
+using OpenQA.Selenium;
 using OpenQA.Selenium.Remote;
 using QuabeRa.Automation.Browser;
 using QuabeRa.Automation.Browser.Elements;
@@ -33,6 +37,48 @@ namespace Enterprise.Tests.AutomationBrowser
 
             repository.Dispose();
             Assert.Null(ended.SessionId);
+        }
+
+        [Fact]
+        public void SweepRemovesItsRunsWhileAnotherThreadAddsOne()
+        {
+            ChromeScriptRepository repository = new ChromeScriptRepository();
+            Guid closed = Guid.NewGuid();
+            repository.AddBrowser(closed, new ChromeScriptProcess { Id = "closed", Driver = new AddingDriver { Repository = repository } });
+
+            typeof(ChromeScriptRepository).GetMethod("CleanupTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(repository, new object[] { null, null });
+            IDictionary browsers = (IDictionary)typeof(ChromeScriptRepository).GetField("browsers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(repository);
+            lock (browsers)
+            {
+                Assert.False(browsers.Contains(closed));
+            }
+            repository.Dispose();
+        }
+
+        /// <summary>A driver whose Quit has another thread add a browser, waiting up to a second for it</summary>
+        private class AddingDriver : IWebDriver
+        {
+            public ChromeScriptRepository Repository;
+
+            public void Quit()
+            {
+                Thread adding = new Thread(() => Repository.AddBrowser(Guid.NewGuid(), new ChromeScriptProcess()));
+                adding.Start();
+                adding.Join(1000);
+            }
+
+            public string Url { get; set; }
+            public string Title => null;
+            public string PageSource => null;
+            public string CurrentWindowHandle => null;
+            public ReadOnlyCollection<string> WindowHandles => null;
+            public void Close() { }
+            public IOptions Manage() => null;
+            public INavigation Navigate() => null;
+            public ITargetLocator SwitchTo() => null;
+            public IWebElement FindElement(By by) => null;
+            public ReadOnlyCollection<IWebElement> FindElements(By by) => null;
+            public void Dispose() { }
         }
     }
 }
