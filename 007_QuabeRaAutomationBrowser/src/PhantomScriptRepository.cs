@@ -9,15 +9,20 @@ namespace QuabeRa.Automation.Browser
     {
         private static PhantomScriptRepository instance;
 
+        private static readonly object instanceLock = new object();
+
         public static PhantomScriptRepository Instance
         {
             get
             {
-                if (instance == null)
+                lock (instanceLock)
                 {
-                    instance = new PhantomScriptRepository();
+                    if (instance == null)
+                    {
+                        instance = new PhantomScriptRepository();
+                    }
+                    return instance;
                 }
-                return instance;
             }
         }
 
@@ -35,9 +40,12 @@ namespace QuabeRa.Automation.Browser
         /// </summary>
         public void AddService(PhantomScriptProcess process)
         {
-            if (!this.scripts.Any(c => c.Id == process.Id))
+            lock (this.scripts)
             {
-                this.scripts.Add(process);
+                if (!this.scripts.Any(c => c.Id == process.Id))
+                {
+                    this.scripts.Add(process);
+                }
             }
         }
 
@@ -52,7 +60,10 @@ namespace QuabeRa.Automation.Browser
 
         private void CleanupTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            Cleanup();
+            lock (this.scripts)
+            {
+                Cleanup();
+            }
         }
 
         private void Cleanup()
@@ -83,17 +94,23 @@ namespace QuabeRa.Automation.Browser
                     }
 
                     // Only the phantomjs process with the script's ProcessId is killed. The entry
-                    // is dropped only when that process was found.
+                    // is dropped either way, also when that process has already exited.
                     foreach (var proc in Process.GetProcessesByName("phantomjs").Where(p => p.Id == script.ProcessId))
                     {
                         if (proc.Id == script.ProcessId)
                         {
-                            proc.Kill();
-                            if (!scriptsList.Any(c => c.Id == script.Id))
+                            try
                             {
-                                scriptsList.Add(script);
+                                proc.Kill();
+                            }
+                            catch (Exception)
+                            {
                             }
                         }
+                    }
+                    if (!scriptsList.Any(c => c.Id == script.Id))
+                    {
+                        scriptsList.Add(script);
                     }
                 }
 
@@ -112,22 +129,34 @@ namespace QuabeRa.Automation.Browser
 
         /// <summary>
         /// This kills only phantomjs processes that belong to tracked scripts. Each kill has its
-        /// own try, so one failure does not stop the rest.
+        /// own try, so one failure does not stop the rest. The tracked scripts are then disposed.
         /// </summary>
         public void Dispose()
         {
-            var phantoms = Process.GetProcessesByName("phantomjs");
-            foreach (var proc in phantoms)
+            lock (this.scripts)
             {
-                try
+                var phantoms = Process.GetProcessesByName("phantomjs");
+                foreach (var proc in phantoms)
                 {
-                    if (this.scripts.Any(c => c.ProcessId == proc.Id))
+                    try
                     {
-                        proc.Kill();
+                        if (this.scripts.Any(c => c.ProcessId == proc.Id))
+                        {
+                            proc.Kill();
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
-                catch (Exception)
+                this.scripts.ForEach(c => { c.Dispose(); });
+            }
+            lock (instanceLock)
+            {
+                // A disposed repository no longer sweeps, so the next Instance is a new one.
+                if (instance == this)
                 {
+                    instance = null;
                 }
             }
             cleanupTimer.Elapsed -= CleanupTimer_Elapsed;

@@ -55,6 +55,17 @@ namespace Enterprise.Tests.AutomationBrowser
             repository.Dispose();
         }
 
+        [Fact]
+        public void PhantomSweepDropsAScriptWhoseProcessHasExited()
+        {
+            PhantomScriptRepository repository = new PhantomScriptRepository();
+            repository.AddService(new PhantomScriptProcess { Id = "done", ProcessId = -1, Started = DateTime.Now.AddMinutes(-3), Ended = DateTime.Now.AddMinutes(-2) });
+
+            typeof(PhantomScriptRepository).GetMethod("Cleanup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(repository, null);
+            Assert.Empty((IList)typeof(PhantomScriptRepository).GetField("scripts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(repository));
+            repository.Dispose();
+        }
+
         /// <summary>A driver whose Quit has another thread add a browser, waiting up to a second for it</summary>
         private class AddingDriver : IWebDriver
         {
