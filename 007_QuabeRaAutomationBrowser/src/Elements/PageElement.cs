@@ -461,7 +461,7 @@ namespace QuabeRa.Automation.Browser.Elements
                         return element.FindElement(By.ClassName(criteria));
                     case SearchTypeEnum.Text: 
                         // find element by text criteria
-                        string xpath = $".//{element.TagName}[contains(text(), {ToXPathLiteral(criteria)})]";
+                        string xpath = $".//*[contains(text(), {ToXPathLiteral(criteria)})]";
                         return element.FindElement(By.XPath(xpath));
                     default:
                         return null;

@@ -95,6 +95,7 @@ namespace Enterprise.Tests.AutomationBrowser
             Assert.Equal(2, box.GetElementCollection(By(SearchTypeEnum.Text, "Inside")).Count);
             Assert.Empty(box.GetElementCollection(By(SearchTypeEnum.Text, "Outside")));
             Assert.Single(box.GetElementCollection(By(SearchTypeEnum.Id, "first")));
+            Assert.Equal("Inside two", box.GetElement(By(SearchTypeEnum.Text, "two")).GetText());
             Assert.True(browser.GetPageElement(By(SearchTypeEnum.Id, "tick")).IsSelected());
             Assert.False(browser.GetPageElement(By(SearchTypeEnum.Id, "off")).IsEnabled());
             Assert.Equal("checkbox", browser.GetPageElement(By(SearchTypeEnum.Id, "tick")).GetTag());
