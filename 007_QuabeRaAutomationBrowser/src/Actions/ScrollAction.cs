@@ -38,13 +38,8 @@ namespace QuabeRa.Automation.Browser.Actions
         public ScrollAction(ITouchScreen touchScreen, ILocatable actionTarget, int offsetX, int offsetY)
             : base(touchScreen, actionTarget)
         {
-            // A target is required because Perform scrolls from its coordinates. The
-            // three-argument constructor passes null here, so it throws this exception.
-            if (actionTarget == null)
-            {
-                throw new ArgumentException("Must provide a location for a single tap action.", "actionTarget");
-            }
-
+            // The target may be null, as the three-argument constructor passes; Perform then
+            // scrolls from the current position.
             this.offsetX = offsetX;
             this.offsetY = offsetY;
         }
@@ -54,7 +49,13 @@ namespace QuabeRa.Automation.Browser.Actions
         /// </summary>
         public void Perform()
         {
-            // ActionLocation is non-null here because the constructor rejected a null target.
+            // Without a target ActionLocation is null, so the scroll has no start coordinates.
+            if (this.ActionLocation == null)
+            {
+                this.TouchScreen.Scroll(this.offsetX, this.offsetY);
+                return;
+            }
+
             this.TouchScreen.Scroll(this.ActionLocation, this.offsetX, this.offsetY);
         }
     }

@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using OpenQA.Selenium;
+using OpenQA.Selenium.Interactions.Internal;
 using QuabeRa.Automation.Browser;
+using QuabeRa.Automation.Browser.Actions;
 using QuabeRa.Automation.Browser.Elements;
 using QuabeRa.Automation.Browser.Enums;
 using QuabeRa.Automation.Browser.Interfaces;
@@ -131,6 +133,27 @@ namespace Enterprise.Tests.AutomationBrowser
             name.SendKeys("c");
             name.PerformActions();
             Assert.EndsWith("dropped Shift A B c", Log().Trim());
+
+            NotingTouchScreen screen = new NotingTouchScreen();
+            new ScrollAction(screen, 0, 50).Perform();
+            Assert.Equal("scroll 0 50", screen.Noted);
+        }
+
+        /// <summary>A touch screen that notes the scrolls it is asked for</summary>
+        private class NotingTouchScreen : ITouchScreen
+        {
+            public string Noted;
+
+            public void Scroll(int offsetX, int offsetY) { Noted = "scroll " + offsetX + " " + offsetY; }
+            public void Scroll(ICoordinates where, int offsetX, int offsetY) { Noted = "scroll from a place"; }
+            public void SingleTap(ICoordinates where) { }
+            public void DoubleTap(ICoordinates where) { }
+            public void LongPress(ICoordinates where) { }
+            public void Down(int locationX, int locationY) { }
+            public void Up(int locationX, int locationY) { }
+            public void Move(int locationX, int locationY) { }
+            public void Flick(int speedX, int speedY) { }
+            public void Flick(ICoordinates where, int offsetX, int offsetY, int speed) { }
         }
 
         [Fact]
