@@ -89,8 +89,7 @@ namespace QuabeRa.Desktop.Common.Controls
             var thumbnail = new ImageElement() { Source = ImageSource.ContentImage, SourceImage = image.SourceImage };
             foreach (GalleryItem item in galleryFilters.Gallery.Groups[0].Items)
             {
-                // Tags come from the designer. "Negative" has no case here, so its item is
-                // rendered with no filter action.
+                // Tags come from the designer.
                 switch ((string)item.Tag)
                 {
                     case "BlackWhite":
@@ -104,6 +103,9 @@ namespace QuabeRa.Desktop.Common.Controls
                         break;
                     case "Solarize":
                         thumbnail.Actions.Add(GetConvertSolarizeAction());
+                        break;
+                    case "Negative":
+                        thumbnail.Actions.Add(GetConvertNegativeAction());
                         break;
                 }
                 try
@@ -190,7 +192,9 @@ namespace QuabeRa.Desktop.Common.Controls
                     image.Source = ImageSource.ContentImage;
                     image.SourceImage = value;
 
-                    // The preview shows the unmodified source until the first action is applied.
+                    // The preview shows the unmodified source until the first action is applied;
+                    // renders of the previous source still running no longer set it.
+                    renders++;
                     pctImage.Image = image.SourceImage;
                     SetDefaults();
                 }
@@ -211,6 +215,8 @@ namespace QuabeRa.Desktop.Common.Controls
             img.ColorDepth = Neodynamic.SDK.ColorDepth.Format32bppPre;
             img.ImageFormat = ImageDrawFormat.Png;
             img.Elements.Add(image);
+            // Renders started before this one no longer set the preview.
+            renders++;
             pctImage.Image = img.GetOutputImage();
         }
 
@@ -729,12 +735,19 @@ namespace QuabeRa.Desktop.Common.Controls
             UpdateImage();
         }
         /// <summary>
-        /// async void means callers do not wait. If renders overlap, whichever finishes last sets
-        /// the preview.
+        /// Counts the preview's renders and new sources, so only the latest render sets the preview.
+        /// </summary>
+        private int renders;
+        /// <summary>
+        /// async void means callers do not wait. If renders overlap, the one started last sets the
+        /// preview, whichever finishes last.
         /// </summary>
         private async void UpdateImage()
         {
-            pctImage.Image = await CreateImage();
+            int render = ++renders;
+            System.Drawing.Image output = await CreateImage();
+            if (render == renders)
+                pctImage.Image = output;
 
         }
         private async Task<System.Drawing.Image> CreateImage(ImageElement element = null)
@@ -743,9 +756,12 @@ namespace QuabeRa.Desktop.Common.Controls
             imgDraw.Canvas.Fill.BackgroundColor = clrBackground.Color;
             imgDraw.ColorDepth = Neodynamic.SDK.ColorDepth.Format32bppPre;
             imgDraw.ImageFormat = ImageDrawFormat.Png;
-            imgDraw.Elements.Add(element ?? image);
-            // The render runs on a pool thread to keep the UI responsive. The shared element is
-            // read there while the UI thread may change its actions.
+            element = element ?? image;
+            // The render runs on a pool thread to keep the UI responsive. It draws an element of
+            // its own with the actions taken here, so the UI thread may change them meanwhile.
+            var rendered = new ImageElement() { Source = ImageSource.ContentImage, SourceImage = element.SourceImage };
+            rendered.Actions.AddRange(element.Actions);
+            imgDraw.Elements.Add(rendered);
             return await Task.Run<System.Drawing.Image>(() => { return GetOutputImage(imgDraw); });
 
         }

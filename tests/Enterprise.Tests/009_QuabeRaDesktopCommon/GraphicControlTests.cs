@@ -278,6 +278,14 @@ namespace Enterprise.Tests.DesktopCommon
                     Assert.Equal(At(10, 20).ToArgb(), Pixel(saved, 10, 20).ToArgb());
                 }
             }
+
+            // A picture set while a render of the previous, larger one still runs stays in the preview.
+            fixture.Act(() => graphic.Photo = new Bitmap(900, 600));
+            fixture.Release(graphic, "zmBrightness", 40);
+            fixture.Load(graphic);
+            Stopwatch watch = Stopwatch.StartNew();
+            fixture.Wait(() => watch.ElapsedMilliseconds > 1000);
+            Assert.Equal(GraphicFixture.Red.ToArgb(), Pixel(preview.Image, 10, 20).ToArgb());
         }
     }
 }
