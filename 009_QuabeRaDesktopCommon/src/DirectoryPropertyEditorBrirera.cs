@@ -458,11 +458,11 @@ namespace QuabeRa.Desktop.Common
 
         protected override void ReadValueCore()
         {
-            // A null or empty stored value leaves the control on its current path (the desktop at
-            // first) instead of clearing it.
-            if (directoryEdit != null && CurrentObject != null && PropertyValue != null && !string.IsNullOrEmpty((string)PropertyValue))
+            // A null or empty stored value puts the control back on the desktop, where a new control
+            // starts, instead of leaving the previous object's path.
+            if (directoryEdit != null && CurrentObject != null)
             {
-                directoryEdit.Path = (string)PropertyValue;
+                directoryEdit.DirectoryPath = (string)PropertyValue;
             }
         }
 

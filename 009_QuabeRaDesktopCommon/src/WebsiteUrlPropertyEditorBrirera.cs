@@ -63,13 +63,12 @@ namespace QuabeRa.Desktop.Common
         {
             if (cntrl != null && this.CurrentObject != null)
             {
-                // Null clears the control. An empty string leaves whatever address the control
-                // already shows. Any other string is copied as is.
+                // Null clears the control. Any other string, an empty one too, is copied as is.
                 if (PropertyValue == null)
                 {
                     cntrl.Url = "";
                 }
-                else if (!string.IsNullOrEmpty((string)PropertyValue))
+                else
                 {
                     cntrl.Url = (string)PropertyValue;
                 }

@@ -132,6 +132,31 @@ namespace Enterprise.Tests.DesktopCommon
             Assert.Equal(new[] { "Low", "High" }, ((ComboBoxEdit)Editor(stored, "Combo").Control).Properties.Items);
             Assert.Equal("10.0.0.7", ((WebIPControl)Editor(stored, "IP").Control).IP);
             Assert.Equal(folder, ((DirectoryEdit)Editor(stored, "Directory").Control).Path);
+
+            // The same editors shown for another record whose addresses and folder are empty.
+            string desktopFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            bool made = !Directory.Exists(desktopFolder);
+            Directory.CreateDirectory(desktopFolder);
+            try
+            {
+                object other = stored.ObjectSpace.CreateObject(desktop.SampleType);
+                foreach (string name in new[] { "WebsiteUrl", "IP", "Directory" })
+                {
+                    other.GetType().GetProperty(name).SetValue(other, "");
+                    Editor(stored, name).CurrentObject = other;
+                    Editor(stored, name).ReadValue();
+                }
+                Assert.Equal("", ((WebUrlControl)Editor(stored, "WebsiteUrl").Control).Url);
+                Assert.Equal("0.0.0.0", ((WebIPControl)Editor(stored, "IP").Control).IP);
+                Assert.Equal(desktopFolder, ((DirectoryEdit)Editor(stored, "Directory").Control).Path);
+            }
+            finally
+            {
+                if (made)
+                {
+                    Directory.Delete(desktopFolder);
+                }
+            }
         }
 
         [Fact]
