@@ -48,6 +48,7 @@ namespace QuabeRa.Desktop.Common {
             consts.DisplayFormat.FormatType = FormatType.Numeric;
             consts.Mask.EditMask = "c";
             consts.DisplayFormat.FormatString = "c";
+            base.SetupRepositoryItem(item);
         }
     }
 }

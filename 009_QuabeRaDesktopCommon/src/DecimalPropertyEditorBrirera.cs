@@ -39,6 +39,7 @@ namespace QuabeRa.Desktop.Common {
         /// </summary>
         protected override void SetupRepositoryItem(RepositoryItem item) {
             RepositoryItemDecimalEdit consts = (RepositoryItemDecimalEdit)item;
+            base.SetupRepositoryItem(item);
         }
     }
 }

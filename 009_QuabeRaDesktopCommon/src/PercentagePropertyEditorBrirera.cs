@@ -45,9 +45,10 @@ namespace QuabeRa.Desktop.Common {
             consts.Mask.MaskType = MaskType.Numeric;
             consts.DisplayFormat.FormatType = FormatType.Numeric;
             consts.DisplayFormat.FormatString = "p";
-            // With this set, the mask settings rather than DisplayFormat format the text when the
-            // editor is not focused.
-            consts.Mask.UseMaskAsDisplayFormat = true;
+            // With this cleared, DisplayFormat rather than the mask settings formats the text when
+            // the editor is not focused.
+            consts.Mask.UseMaskAsDisplayFormat = false;
+            base.SetupRepositoryItem(item);
         }
     }
 }

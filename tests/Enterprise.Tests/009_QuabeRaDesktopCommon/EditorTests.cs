@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -107,6 +108,12 @@ namespace Enterprise.Tests.DesktopCommon
             Assert.Equal(new object[] { 12.25m, 9.99m, 0.15m, new DateTime(2024, 2, 29), new DateTime(2031, 1, 1), new DateTime(2030, 3, 1) }, new[] { "Decimal", "Currency", "Percentage", "Date", "Year", "MonthYear" }.Select(name => Value(stored, name)));
             Assert.Equal(9.99m, ((CalcEdit)Editor(stored, "Currency").Control).EditValue);
             Assert.Equal("2031", ((DateEdit)Editor(stored, "Year").Control).Text);
+            Assert.Equal(0.15m.ToString("p", CultureInfo.CurrentCulture), ((CalcEdit)Editor(stored, "Percentage").Control).Text);
+
+            DetailView locked = new DetailView(stored.ObjectSpace, stored.CurrentObject);
+            Editor(locked, "Currency").AllowEdit["Test"] = false;
+            locked.CreateControls();
+            Assert.True(((CalcEdit)Editor(locked, "Currency").Control).Properties.ReadOnly);
         }
 
         [Fact]
