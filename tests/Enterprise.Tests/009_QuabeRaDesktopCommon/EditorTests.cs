@@ -199,6 +199,10 @@ namespace Enterprise.Tests.DesktopCommon
             Assert.Equal(new Size(5, 4), ((Image)Value(stored, "Graphic")).Size);
             Assert.Equal(new Size(3, 2), ((PictureEdit)Editor(stored, "Picture").Control).Image.Size);
             Assert.Equal(new Size(5, 4), ((GraphicControl)Editor(stored, "Graphic").Control).Photo.Size);
+            PicturePropertyEditor picture = (PicturePropertyEditor)Editor(stored, "Picture");
+            picture.Disable = true;
+            picture.Disable = false;
+            Assert.True(((PictureEdit)picture.Control).Properties.ShowMenu);
             FileData data = (FileData)Value(stored, "FileData");
             Assert.Equal(new object[] { Path.GetFileName(file), "notes" }, new object[] { data.FileName, System.Text.Encoding.UTF8.GetString(data.Content) });
             Assert.Equal(Path.GetFileName(file), ((TextEdit)Editor(stored, "FileData").Control).Text);
