@@ -80,7 +80,10 @@ namespace QuabeRa.Desktop.Common {
         /// </summary>
         private void MaskBox_MouseMove(object sender, MouseEventArgs e) {
             if (MaskBox != null) {
-                float maskWidth = CreateGraphics().MeasureString(MaskBox.MaskBoxText, ViewInfo.Appearance.Font).Width;
+                float maskWidth;
+                using (Graphics graphics = CreateGraphics()) {
+                    maskWidth = graphics.MeasureString(MaskBox.MaskBoxText, ViewInfo.Appearance.Font).Width;
+                }
                 if (e.X < maskWidth && e.Button == 0) {
                     MaskBox.Cursor = Cursors.Hand;
                 } else {
@@ -93,7 +96,10 @@ namespace QuabeRa.Desktop.Common {
         /// on the text.
         /// </summary>
         protected override void OnClick(EventArgs e) {
-            float maskWidth = CreateGraphics().MeasureString(MaskBox.MaskBoxText, ViewInfo.Appearance.Font).Width;
+            float maskWidth;
+            using (Graphics graphics = CreateGraphics()) {
+                maskWidth = graphics.MeasureString(MaskBox.MaskBoxText, ViewInfo.Appearance.Font).Width;
+            }
             if (MaskBox != null && MaskBox.Cursor == Cursors.Hand) {
                 SendEmail();
             }
@@ -108,10 +114,12 @@ namespace QuabeRa.Desktop.Common {
             }
         }
         /// <summary>
-        /// Text that fails the pattern shows a message and no mail client is started.
+        /// Text that the pattern does not match as a whole shows a message and no mail client is
+        /// started.
         /// </summary>
         private void SendEmail() {
-            if (reg.IsMatch(Text))
+            Match match = reg.Match(Text);
+            if (match.Success && match.Value == Text)
                 System.Diagnostics.Process.Start("mailto:" + Text);
 
             else {

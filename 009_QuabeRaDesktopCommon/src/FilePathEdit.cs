@@ -75,8 +75,12 @@ namespace QuabeRa.Desktop.Common
                 // This is the width of the whole text in the current font, and the hand shows only
                 // while the pointer is left of it. For example, with text measuring 120 px, a
                 // pointer at x 90 shows a hand and one at x 130 shows an I-beam.
-                var width = this.CreateGraphics().MeasureString(this.MaskBox.MaskBoxText,
+                float width;
+                using (var graphics = this.CreateGraphics())
+                {
+                    width = graphics.MeasureString(this.MaskBox.MaskBoxText,
                                 this.ViewInfo.Appearance.Font).Width;
+                }
 
                 if (e.X < width)
                 {
