@@ -65,10 +65,15 @@ namespace QuabeRa.Desktop.Common
         protected override void SetupRepositoryItem(DevExpress.XtraEditors.Repository.RepositoryItem item)
         {
             RepositoryItemComboBox riCombox = (RepositoryItemComboBox)item;
-            // Every form is scanned; a property defined on several forms contributes the captions
-            // of each, so duplicates can appear.
+            base.SetupRepositoryItem(item);
+            // Only the form this class was generated from is scanned; a property of the same name on
+            // other forms does not add their captions.
             foreach (var Form in TypeRepository.GetItem<ISoftware>().Software.Forms)
             {
+                if (Form.Name.Replace(" ", "") != ObjectType.Name)
+                {
+                    continue;
+                }
                 foreach (var itemF in Form.Properties)
                 {
                     // Spaces are removed from the configured name before comparing, so "Unit
@@ -80,8 +85,7 @@ namespace QuabeRa.Desktop.Common
                             riCombox.Items.Add(itemP.Caption);
                         }
 
-                        // Stops at the first match within this form only; later forms are still
-                        // scanned.
+                        // Stops at the first match within this form.
                         break;
                     }
                 }

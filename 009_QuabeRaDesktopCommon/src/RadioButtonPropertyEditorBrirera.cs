@@ -31,13 +31,17 @@ namespace QuabeRa.Desktop.Common {
             return consts;
         }
         /// <summary>
-        /// Collects the options of every form property whose name, with spaces removed, equals this
-        /// member, so "Payment Term" matches PaymentTerm. The break ends the search in one form
-        /// only, so a name found in two forms adds its options twice.
+        /// Collects the options of the property of this class's form whose name, with spaces removed,
+        /// equals this member, so "Payment Term" matches PaymentTerm. Other forms with a property of
+        /// that name add nothing.
         /// </summary>
         protected override void SetupRepositoryItem(RepositoryItem item) {
             RepositoryItemRadioGroup consts = (RepositoryItemRadioGroup)item;
+            base.SetupRepositoryItem(item);
             foreach (QuabeRa.Core.BusinessObjects.FormObject form in TypeRepository.GetItem<ISoftware>().Software.Forms) {
+                if (form.Name.Replace(" ", "") != ObjectType.Name) {
+                    continue;
+                }
                 foreach (QuabeRa.Core.BusinessObjects.FormPropertyObject prop in form.Properties) {
                     if (PropertyName == prop.PropertyName.Replace(" ", "")) {
                         foreach (QuabeRa.Core.BusinessObjects.FormPropertyItemObject item1 in prop.PropertyItems) {
