@@ -42,11 +42,14 @@ namespace QuabeRa.Desktop.Common.Controllers
                 WinPropertyEditor editor = e.Item as WinPropertyEditor;
                 if (editor != null && editor.Control != null)
                 {
-                    // Only sets the colour and never resets it, so an editor that becomes editable
-                    // again keeps the grey background.
+                    // An editor that becomes editable again loses the grey background.
                     if (editor.AllowEdit == false)
                     {
                         editor.Control.BackColor = Color.Gainsboro;
+                    }
+                    else if (editor.Control.BackColor == Color.Gainsboro)
+                    {
+                        editor.Control.ResetBackColor();
                     }
                 }
             }
