@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -28,9 +30,8 @@ namespace QuabeRa.Desktop.Common.Controls
             if (openDialog.ShowDialog() == DialogResult.OK
                 && !string.IsNullOrEmpty(openDialog.FileName))
             {
-                // The file stays locked while the loaded image is in use, because Image.FromFile
-                // holds it open.
-                PasteImage(Image.FromFile(openDialog.FileName));
+                // Read into memory, so the file is not held open while the image is in use.
+                PasteImage(Image.FromStream(new MemoryStream(File.ReadAllBytes(openDialog.FileName))));
 
                 // Raised only after a file was picked and pasted; a cancelled dialog raises
                 // nothing.
@@ -42,15 +43,16 @@ namespace QuabeRa.Desktop.Common.Controls
         }
 
         /// <summary>
-        /// The file name's extension does not choose the format written.
+        /// The filter chosen, in the order of the dialog's list, chooses the format written.
         /// </summary>
         protected override void OnClickedSave(object sender, EventArgs e)
         {
             if (saveDialog.ShowDialog() == DialogResult.OK
                 && !string.IsNullOrEmpty(saveDialog.FileName))
             {
+                ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Gif, ImageFormat.Jpeg, ImageFormat.Bmp };
                 (Tag as PictureEdit).Image.Save(
-                    saveDialog.FileName);
+                    saveDialog.FileName, formats[saveDialog.FilterIndex - 1]);
             }
         }
     }
