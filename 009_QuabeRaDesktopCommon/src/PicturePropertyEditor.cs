@@ -59,15 +59,19 @@ namespace QuabeRa.Desktop.Common {
 
         /// <summary>
         /// True hides the menu, scroll bars, zoom and camera items and stops double-click handling;
-        /// false shows them again.
+        /// false shows the menu again.
         /// </summary>
         public bool Disable {
             set {
                 _Disable = value;
-                Properties.ShowMenu = !value;
-                Properties.ShowScrollBars = !value;
-                Properties.ShowZoomSubMenu = value ? DevExpress.Utils.DefaultBoolean.False : DevExpress.Utils.DefaultBoolean.True;
-                Properties.ShowCameraMenuItem = value ? CameraMenuItemVisibility.Never : CameraMenuItemVisibility.Auto;
+                if (value) {
+                    Properties.ShowMenu = false;
+                    Properties.ShowScrollBars = false;
+                    Properties.ShowZoomSubMenu = DevExpress.Utils.DefaultBoolean.False;
+                    Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Never;
+                } else {
+                    Properties.ShowMenu = true;
+                }
             }
         }
         protected override void OnMouseDoubleClick(MouseEventArgs e) {
