@@ -34,15 +34,15 @@ namespace Brirera.Automation.Controllers {
 
                 // The session taken from the last selected job is committed, so all selected jobs
                 // are expected to share one session.
-                DevExpress.Xpo.Session s = null;
+                DevExpress.Xpo.Session session = null;
                 try {
                     foreach (var item in e.SelectedObjects) {
-                        var aScriptJob = item as AutomationScriptRunObject;
-                        aScriptJob.Delete();
-                        s = aScriptJob.Session;
+                        var scriptJob = item as AutomationScriptRunObject;
+                        scriptJob.Delete();
+                        session = scriptJob.Session;
                     }
                     // A single commit after the loop saves all the deletions together.
-                    s.CommitTransaction();
+                    session.CommitTransaction();
                 } finally {
                     if (splashScreen != null)
                         splashScreen.StopDefaultWaitForm();
