@@ -36,7 +36,7 @@ namespace AutomationServer.Module
                     activity.DisplayName = definition.GetActivityTypeName();
                     // Dictionary.Add throws on a repeated unique id, so two openable definitions
                     // sharing an id stop RefreshHosts from being reached.
-                    activityMap.Add(definition.GetUniqueId(), (Activity)activity);
+                    activityMap.Add(definition.GetUniqueId(), activity);
                 }
             }
             HostManager.RefreshHosts(activityMap);
