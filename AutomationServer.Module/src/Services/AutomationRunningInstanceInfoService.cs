@@ -39,7 +39,6 @@ namespace AutomationServer.Module.Services {
         /// </summary>
         public void CreateRunningWorkflowInstanceInfo(string targetWorkflowName, string targetWorkflowUniqueId, object targetObjectKey, Guid instanceHandle) {
             using (IObjectSpace objectSpace = DefaultConnectionManager.Instance.GetObjectSpace()) {
-                ScriptInfoHelper.MakeTargetObjectHandle(targetObjectKey);
                 AutomationScriptRunObject runningWorkflowInfo = (AutomationScriptRunObject)objectSpace.FindObject(runningWorkflowInstanceInfoType, CriteriaOperator.Parse("InstanceId = ?", instanceHandle));
                 if (runningWorkflowInfo == null) {
                     runningWorkflowInfo = (AutomationScriptRunObject)objectSpace.CreateObject(runningWorkflowInstanceInfoType);
