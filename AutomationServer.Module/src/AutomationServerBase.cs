@@ -55,7 +55,7 @@ namespace AutomationServer.Module
             // Registered at once, unlike the other services, because
             // AutoHostManagerActivityProvider resolves AutomationHostManager from this provider.
             ServiceProvider.AddService(HostManager);
-            WorkflowInstanceType = global::AutomationServer.Module.Helper.AutoWorkflowDataTypesHelper.FindDefaultWorkflowDataType<IWorkflowInstance>();
+            WorkflowInstanceType = AutoWorkflowDataTypesHelper.FindDefaultWorkflowDataType<IWorkflowInstance>();
             InstanceKeyType = AutoWorkflowDataTypesHelper.FindDefaultWorkflowDataType<IInstanceKey>();
 
             HostManagerActivityProvider = new AutoHostManagerActivityProvider();
