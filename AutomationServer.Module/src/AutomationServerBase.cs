@@ -258,11 +258,11 @@ namespace AutomationServer.Module
             HostManager = null;
             if (ServiceProvider != null)
             {
-                foreach (var obj in ServiceProvider.Services)
+                foreach (var service in ServiceProvider.Services)
                 {
-                    if (obj is IDisposable)
+                    if (service is IDisposable)
                     {
-                        ((IDisposable)obj).Dispose();
+                        ((IDisposable)service).Dispose();
                     }
                 }
             }
