@@ -12,7 +12,7 @@ namespace AutomationServer.Services
     {
         protected override void CreateDefaultObjectSpaceProvider(CreateCustomObjectSpaceProviderEventArgs args)
         {
-            args.ObjectSpaceProvider = new XPObjectSpaceProvider(new ServerDatabaseConnnectionProvider(DefaultConnectionManager.Instance.GetSession().Connection));
+            args.ObjectSpaceProvider = new XPObjectSpaceProvider(new ServerDatabaseConnectionProvider(DefaultConnectionManager.Instance.GetSession().Connection));
         }
     }
 }

@@ -6,11 +6,11 @@ using DevExpress.Xpo.DB;
 using DevExpress.Xpo.Metadata;
 
 namespace AutomationServer.Module.Providers {
-    public class ServerDatabaseConnnectionProvider : IXpoDataStoreProvider {
+    public class ServerDatabaseConnectionProvider : IXpoDataStoreProvider {
 
         IDbConnection connection;
 
-        public ServerDatabaseConnnectionProvider(IDbConnection connection) {
+        public ServerDatabaseConnectionProvider(IDbConnection connection) {
             this.connection = connection;
         }
 
