@@ -45,35 +45,35 @@ namespace QuabeRa.Activities.BusinessObjects
         protected override void Execute(NativeActivityContext context)
         {
             var criteria = Criteria.Get(context);
-            var obj = GetObjectSpace(context);
-            var pList = Parameters.Get(context);
-            var session = ((IObjectSession)obj).Session;
-            if (pList != null)
+            var objectSpace = GetObjectSpace(context);
+            var parameters = Parameters.Get(context);
+            var session = ((IObjectSession)objectSpace).Session;
+            if (parameters != null)
             {
                 // Each placeholder written as {Name} or '{Name}' is replaced by the parameter's
                 // text as a criteria constant, so the value is never read as criteria syntax.
                 // Example: "Amount > {Min}" with Min = "100" becomes "Amount > '100'".
-                foreach (var p in pList)
+                foreach (var p in parameters)
                 {
                     // Parameters with an empty name or value are skipped, leaving their
                     // placeholder in the text, which then usually fails to parse.
                     if (!string.IsNullOrEmpty(p.Name) && !string.IsNullOrEmpty(p.Value))
                     {
-                        var pname = "{" + p.Name + "}";
+                        var placeholder = "{" + p.Name + "}";
                         var value = new OperandValue(p.Value).ToString();
-                        criteria = criteria.Replace("'" + pname + "'", value).Replace(pname, value);
+                        criteria = criteria.Replace("'" + placeholder + "'", value).Replace(placeholder, value);
                     }
                 }
             }
             // A null criteria reaching Replace or Parse throws; Criteria is required, but an empty
             // value is not guarded.
             CriteriaOperator crit = CriteriaOperator.Parse(criteria);
-            var execObj = obj.FindObject<T>(crit);
-            if (execObj == null)
+            var record = objectSpace.FindObject<T>(crit);
+            if (record == null)
             {
                 throw new Exception("Record not found");
             }
-            Result.Set(context, execObj);
+            Result.Set(context, record);
         }
     }
 }

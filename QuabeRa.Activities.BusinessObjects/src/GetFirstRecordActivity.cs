@@ -36,14 +36,14 @@ namespace QuabeRa.Activities.BusinessObjects
             Type type = typeof(T);
             // A null criteria makes FindObject match any object of the type, so which one comes
             // first is not fixed here.
-            object execObj = GetObjectSpace(context).FindObject(type, null);
-            if (execObj == null)
+            object record = GetObjectSpace(context).FindObject(type, null);
+            if (record == null)
             {
                 throw new Exception(string.Format("Object of type {0} not found", typeof(T)));
             }
             else
             {
-                Result.Set(context, execObj);
+                Result.Set(context, record);
             }
         }
     }

@@ -43,14 +43,14 @@ namespace QuabeRa.Activities.BusinessObjects
             if (Guid.TryParse(Key.Get(context), out keyValue))
             {
                 // A well-formed key with no matching record throws instead of returning null.
-                object execObj = GetObjectSpace(context).GetObjectByKey(type, keyValue);
-                if (execObj == null)
+                object record = GetObjectSpace(context).GetObjectByKey(type, keyValue);
+                if (record == null)
                 {
                     throw new Exception(string.Format("Object of type {0} not found", typeof(T)));
                 }
                 else
                 {
-                    Result.Set(context, execObj);
+                    Result.Set(context, record);
                 }
             }
             else

@@ -41,20 +41,20 @@ namespace QuabeRa.Activities.BusinessObjects
         protected override void Execute(NativeActivityContext context)
         {
             var criteria = Criteria.Get(context);
-            var obj = GetObjectSpace(context);
-            var pList = Parameters.Get(context);
-            var session = ((IObjectSession)obj).Session;
-            if (pList != null)
+            var objectSpace = GetObjectSpace(context);
+            var parameters = Parameters.Get(context);
+            var session = ((IObjectSession)objectSpace).Session;
+            if (parameters != null)
             {
-                foreach (var p in pList)
+                foreach (var p in parameters)
                 {
                     // Empty names or values are skipped, so their {Name} placeholders stay in the
                     // criteria text. A placeholder, quoted or not, takes the value as a constant.
                     if (!string.IsNullOrEmpty(p.Name) && !string.IsNullOrEmpty(p.Value))
                     {
-                        var pname = "{" + p.Name + "}";
+                        var placeholder = "{" + p.Name + "}";
                         var value = new OperandValue(p.Value).ToString();
-                        criteria = criteria.Replace("'" + pname + "'", value).Replace(pname, value);
+                        criteria = criteria.Replace("'" + placeholder + "'", value).Replace(placeholder, value);
                     }
                 }
             }

@@ -50,14 +50,14 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<bool> Value { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var param = Parameters.Get(context);
+            var parameters = Parameters.Get(context);
             var pName = Name.Get(context);
             var pValue = Value.Get(context);
             // A null list or empty name is ignored silently, so a placeholder relying on it stays
             // unreplaced.
-            if (param != null && !string.IsNullOrEmpty(pName))
+            if (parameters != null && !string.IsNullOrEmpty(pName))
             {
-                param.Add(new Parameter(pName, pValue.ToString()));
+                parameters.Add(new Parameter(pName, pValue.ToString()));
             }
         }
     }
@@ -82,15 +82,15 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<DateTime> Value { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var param = Parameters.Get(context);
+            var parameters = Parameters.Get(context);
             var pName = Name.Get(context);
             var pValue = Value.Get(context);
-            if (param != null && !string.IsNullOrEmpty(pName))
+            if (parameters != null && !string.IsNullOrEmpty(pName))
             {
                 // The text follows the running thread's culture and includes the time, e.g. 5
                 // March 2024 14:30 under en-US is "3/5/2024 2:30:00 PM", which must fit where the
                 // criteria template places it.
-                param.Add(new Parameter(pName, pValue.ToString()));
+                parameters.Add(new Parameter(pName, pValue.ToString()));
             }
         }
     }
@@ -114,12 +114,12 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<int> Value { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var param = Parameters.Get(context);
+            var parameters = Parameters.Get(context);
             var pName = Name.Get(context);
             var pValue = Value.Get(context);
-            if (param != null && !string.IsNullOrEmpty(pName))
+            if (parameters != null && !string.IsNullOrEmpty(pName))
             {
-                param.Add(new Parameter(pName, pValue.ToString()));
+                parameters.Add(new Parameter(pName, pValue.ToString()));
             }
         }
     }
@@ -144,14 +144,14 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<decimal> Value { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var param = Parameters.Get(context);
+            var parameters = Parameters.Get(context);
             var pName = Name.Get(context);
             var pValue = Value.Get(context);
-            if (param != null && !string.IsNullOrEmpty(pName))
+            if (parameters != null && !string.IsNullOrEmpty(pName))
             {
                 // Under a culture with a comma decimal separator, 12.5 becomes "12,5", which may
                 // not parse as a number in the criteria text.
-                param.Add(new Parameter(pName, pValue.ToString()));
+                parameters.Add(new Parameter(pName, pValue.ToString()));
             }
         }
     }
