@@ -33,12 +33,12 @@ namespace QuabeRa.Activities.BusinessObjects
 
             // Property lookup is case-sensitive on the runtime type; the value must be an
             // XPCollection<TChild>.
-            var properties = parent.GetType().GetProperty(collectionName);
-            if (properties == null)
+            var property = parent.GetType().GetProperty(collectionName);
+            if (property == null)
             {
                 throw new System.Exception($"{collectionName} not found");
             }
-            var collection = properties.GetValue(parent, null);
+            var collection = property.GetValue(parent, null);
             // A null collection leaves Result unset.
             if (collection != null)
             {

@@ -33,24 +33,24 @@ namespace QuabeRa.Activities.BusinessObjects
         protected override void Execute(NativeActivityContext context)
         {
             var parent = Parent.Get(context);
-            var collection = Collection.Get(context);
+            var collectionName = Collection.Get(context);
             var child = Child.Get(context);
 
             // Collection must name a public property of the parent's runtime type and is
             // case-sensitive; an unknown name is reported by name.
-            var properties = parent.GetType().GetProperty(collection);
-            if (properties == null)
+            var property = parent.GetType().GetProperty(collectionName);
+            if (property == null)
             {
-                throw new System.Exception($"{collection} not found");
+                throw new System.Exception($"{collectionName} not found");
             }
-            var prop = properties.GetValue(parent, null);
+            var collection = property.GetValue(parent, null);
             // A null collection or a null child does nothing and raises no error.
-            if (prop != null)
+            if (collection != null)
             {
                 // The property value must be an XPCollection<TChild>, or the cast throws
                 // InvalidCastException.
                 if (child != null)
-                    ((XPCollection<TChild>)prop).Remove(child);
+                    ((XPCollection<TChild>)collection).Remove(child);
             }
         }
     }
