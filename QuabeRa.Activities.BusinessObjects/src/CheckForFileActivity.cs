@@ -38,17 +38,17 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<string> Property { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var documentObj = Record.Get(context);
+            var record = Record.Get(context);
             var fileProperty = Property.Get(context);
 
-            PropertyInfo property = documentObj.GetType().GetProperty(fileProperty);
+            PropertyInfo property = record.GetType().GetProperty(fileProperty);
             // An unknown property name is reported by name instead of failing later with a null
             // reference.
             if (property == null)
             {
                 throw new Exception(string.Format("{0} not found", fileProperty));
             }
-            bool isExist = property.GetValue(documentObj) != null;
+            bool isExist = property.GetValue(record) != null;
 
             Result.Set(context, isExist);
         }

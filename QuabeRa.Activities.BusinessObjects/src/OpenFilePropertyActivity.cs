@@ -43,9 +43,9 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<string> Property { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var documentObj = Record.Get(context);
+            var record = Record.Get(context);
             var fileProperty = Property.Get(context);
-            var fileData = (FileData)documentObj.GetType().GetProperty(fileProperty).GetValue(documentObj, null);
+            var fileData = (FileData)record.GetType().GetProperty(fileProperty).GetValue(record, null);
             if (fileData != null)
             {
                 Open(fileData);

@@ -44,10 +44,10 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<string> Path { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var documentObj = Record.Get(context);
+            var record = Record.Get(context);
             var fileProperty = Property.Get(context);
             var filePath = Path.Get(context);
-            var fileData = (FileData)documentObj.GetType().GetProperty(fileProperty).GetValue(documentObj, null);
+            var fileData = (FileData)record.GetType().GetProperty(fileProperty).GetValue(record, null);
             // A null property is skipped silently, so no file is created or overwritten at the
             // path.
             if (fileData != null)

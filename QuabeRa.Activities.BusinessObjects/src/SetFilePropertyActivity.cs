@@ -46,7 +46,7 @@ namespace QuabeRa.Activities.BusinessObjects
         public InArgument<string> Path { get; set; }
         protected override void Execute(NativeActivityContext context)
         {
-            var documentObj = Record.Get(context);
+            var record = Record.Get(context);
             var fileProperty = Property.Get(context);
             var filePath = Path.Get(context);
             var objSpace = GetObjectSpace(context);
@@ -55,14 +55,14 @@ namespace QuabeRa.Activities.BusinessObjects
             if (!System.IO.File.Exists(filePath)) throw new Exception("File not found");
             // The property is looked up by name at run time; an unknown name or a property not of
             // type FileData throws here.
-            var fileData = (FileData)documentObj.GetType().GetProperty(fileProperty).GetValue(documentObj, null); ;
+            var fileData = (FileData)record.GetType().GetProperty(fileProperty).GetValue(record, null); ;
             FileInfo selectedFile = new FileInfo(filePath);
             // A new FileData is created in the same object space as the record and assigned back,
             // so it is saved with the record.
             if (fileData == null)
             {
                 fileData = objSpace.CreateObject<FileData>();
-                documentObj.GetType().GetProperty(fileProperty).SetValue(documentObj, fileData);
+                record.GetType().GetProperty(fileProperty).SetValue(record, fileData);
             }
 
             // FileShare.ReadWrite lets the file be read while another process still has it open
