@@ -112,20 +112,20 @@ namespace QuabeRa.Activities.BusinessObjects
                 Result.Set(context, "");
                 return;
             }
-            var soft = TypeRepository.GetItem<ISoftware>().Software;
+            var software = TypeRepository.GetItem<ISoftware>().Software;
             var returnValue = "";
             // Form names are compared with spaces removed, so a form named "Sales Order" matches a
             // type named SalesOrder.
-            var form = soft.Forms.FirstOrDefault(c => c.Name.Replace(" ","") == bo.GetType().Name);
+            var form = software.Forms.FirstOrDefault(c => c.Name.Replace(" ","") == bo.GetType().Name);
             if (form != null)
             {
                 var field = form.Properties.FirstOrDefault(c => c.PropertyName == propertyName);
                 if (field != null)
                 {
-                    var itemvalue = field.PropertyItems.FirstOrDefault(c => c.Caption == caption);
-                    if (itemvalue != null)
+                    var item = field.PropertyItems.FirstOrDefault(c => c.Caption == caption);
+                    if (item != null)
                     {
-                        returnValue = itemvalue.ItemValue;
+                        returnValue = item.ItemValue;
                     }
                 }
             }

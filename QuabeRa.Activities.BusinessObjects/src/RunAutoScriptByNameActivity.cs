@@ -43,7 +43,7 @@ namespace QuabeRa.Activities.BusinessObjects
             var objectSpace = GetObjectSpace(context);
 
             var name = Name.Get(context);
-            var user = Parameter.Get(context);
+            var targetKey = Parameter.Get(context);
 
             var criteria = new BinaryOperator("Name", name);
 
@@ -59,7 +59,7 @@ namespace QuabeRa.Activities.BusinessObjects
             var newRequest = objectSpace.CreateObject<ObjectWorkflowRequest>();
             newRequest.TargetWorkflowUniqueId = script.GetUniqueId();
             newRequest.TargetObjectType = script.TargetObjectType;
-            newRequest.TargetObjectKey = user;
+            newRequest.TargetObjectKey = targetKey;
             objectSpace.CommitChanges();
         }
     }
