@@ -55,7 +55,7 @@ namespace QuabeRa.Activities.BusinessObjects
             if (!System.IO.File.Exists(filePath)) throw new Exception("File not found");
             // The property is looked up by name at run time; an unknown name or a property not of
             // type FileData throws here.
-            var fileData = (FileData)record.GetType().GetProperty(fileProperty).GetValue(record, null); ;
+            var fileData = (FileData)record.GetType().GetProperty(fileProperty).GetValue(record, null);
             FileInfo selectedFile = new FileInfo(filePath);
             // A new FileData is created in the same object space as the record and assigned back,
             // so it is saved with the record.
