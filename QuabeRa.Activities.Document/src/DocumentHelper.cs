@@ -14,8 +14,8 @@ namespace QuabeRa.Activities.Document
         /// </summary>
         public static DocumentFormat GetDocumentFormat(string filePath)
         {
-            var extention = Path.GetExtension(filePath).Replace(".", "").ToUpper();
-            switch (extention)
+            var extension = Path.GetExtension(filePath).Replace(".", "").ToUpper();
+            switch (extension)
             {
                 case "DOCX":
                     return DocumentFormat.OpenXml;

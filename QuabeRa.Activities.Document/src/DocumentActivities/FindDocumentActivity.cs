@@ -42,7 +42,7 @@ namespace QuabeRa.Activities.Document.DocumentActivities
             string filter = Criteria.Get(context);
             var parameters = Parameters.Get(context);
 
-            Session s = ((IObjectSession)objectSpace).Session;
+            Session session = ((IObjectSession)objectSpace).Session;
 
             // Each "{Name}" or "'{Name}'" token in the criteria text is replaced by the parameter
             // value as a criteria constant; entries with an empty name or value are skipped,
@@ -53,9 +53,9 @@ namespace QuabeRa.Activities.Document.DocumentActivities
                 {
                     if (!String.IsNullOrEmpty(p.Name) && !String.IsNullOrEmpty(p.Value))
                     {
-                        String par = "{" + p.Name + "}";
+                        String placeholder = "{" + p.Name + "}";
                         String value = new OperandValue(p.Value).ToString();
-                        filter = filter.Replace("'" + par + "'", value).Replace(par, value);
+                        filter = filter.Replace("'" + placeholder + "'", value).Replace(placeholder, value);
                     }
                 }
             }

@@ -37,7 +37,7 @@ namespace QuabeRa.Activities.Document.SnapeActivities
             Guard.ArgumentNotNull(automationObjectSpace, "IObjectSpace");
             string criteria = Criteria.Get(context);
             ParameterList parameters = Parameters.Get(context);
-            var sessionHandle = ((IObjectSession)automationObjectSpace).Session;
+            var session = ((IObjectSession)automationObjectSpace).Session;
             if (parameters != null)
             {
                 foreach (Parameter parameter in parameters)
@@ -49,9 +49,9 @@ namespace QuabeRa.Activities.Document.SnapeActivities
                         // Replaces every {Name} or '{Name}' occurrence by the value as a criteria
                         // constant, so with Name "Code" and Value "A1", "Code = {Code}" becomes
                         // "Code = 'A1'".
-                        string param = "{" + parameter.Name + "}";
+                        string placeholder = "{" + parameter.Name + "}";
                         string value = new OperandValue(parameter.Value).ToString();
-                        criteria = criteria.Replace("'" + param + "'", value).Replace(param, value);
+                        criteria = criteria.Replace("'" + placeholder + "'", value).Replace(placeholder, value);
                     }
                 }
             }
