@@ -180,7 +180,7 @@ namespace QuabeRa.Activities.Document
         /// </summary>
         public DocumentItem MailMerge(Object dataSource)
         {
-            var newDoc = (DocumentObject)Document.Duplicate();
+            var newDoc = Document.Duplicate();
             newDoc.MailMerge(dataSource);
             return new DocumentItem(newDoc);
         }
