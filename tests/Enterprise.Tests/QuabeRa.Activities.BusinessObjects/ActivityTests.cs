@@ -86,8 +86,8 @@ namespace Enterprise.Tests.Activities
     }
 
     /// <summary>
-    /// 004's activities in workflows run as the server's hosts run them, on a software with a
-    /// client form and a contact form kept by a web API, and on shelves and books.
+    /// The business object activities in workflows run as the server's hosts run them, on a
+    /// software with a client form and a contact form kept by a web API, and on shelves and books.
     /// </summary>
     [Collection("Server")]
     public class ActivityTests : IDisposable
