@@ -73,9 +73,10 @@ namespace Enterprise.Tests.Documents
     }
 
     /// <summary>
-    /// Each job group of part 008 run as a workflow is run by the server: in a scope that gives it an
-    /// object space of its own, on the customer Ada. What the workflow writes to "output", the files
-    /// it saves, what it prints (to the trace) and the records it stores are checked.
+    /// Each group of document and Snap report activities is run as a workflow as the server runs it:
+    /// in a scope that gives it an object space of its own, on the customer Ada. What the workflow
+    /// writes to "output", the files it saves, what it prints (to the trace) and the records it
+    /// stores are checked.
     /// </summary>
     [Collection("Server")]
     public class DocumentActivityTests : IClassFixture<DocumentFixture>
