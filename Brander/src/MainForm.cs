@@ -109,10 +109,10 @@ namespace Brander
             // The first navigation item is the designer's Home entry; tagging it with the list
             // module makes a click on it reopen that module through NavigationItemClicked.
             officeNavigation.Items[0].Tag = listModule;
-            viewModel.DefaultModule = (IModule)listModule;
+            viewModel.DefaultModule = listModule;
 
             //Установка первоначального Layout
-            viewModel.ShowModule((IModule)listModule);
+            viewModel.ShowModule(listModule);
 
             SetSlideAnimation();
             // The splash screen is closed only after the first module is shown and the transition
