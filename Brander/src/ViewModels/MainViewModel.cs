@@ -16,8 +16,8 @@ namespace Brander.ViewModels
 {
     public class MainViewModel : MainViewModelBase, IDisposable
     {
-        public MainViewModel(IMainForm mainModule)
-            : base(mainModule)
+        public MainViewModel(IMainForm mainForm)
+            : base(mainForm)
         {
             EventPublisher.RegisterListener(this);
         }
@@ -51,12 +51,12 @@ namespace Brander.ViewModels
             base.ShowModule(form);
         }
 
-        protected override void RegisterServices(IMainForm mainModule)
+        protected override void RegisterServices(IMainForm mainForm)
         {
             // Registered before the base services; the false argument is passed as given to
             // RegisterService.
-            ServiceContainer.RegisterService(new FlyoutService(mainModule), false);
-            base.RegisterServices(mainModule);
+            ServiceContainer.RegisterService(new FlyoutService(mainForm), false);
+            base.RegisterServices(mainForm);
         }
 
         /// <summary>
