@@ -9,14 +9,14 @@ namespace Brander.Services
     /// </summary>
     public class FlyoutService
     {
-        private Form mainModule;
+        private Form owner;
 
-        public FlyoutService(Form module)
+        public FlyoutService(Form owner)
         {
-            mainModule = module;
+            this.owner = owner;
         }
 
-        private FlyoutProperties GetMessageBoxProperties(FlyoutStyle style)
+        private FlyoutProperties GetFlyoutProperties(FlyoutStyle style)
         {
             FlyoutProperties properties = new FlyoutProperties();
             properties.Style = style;
@@ -26,12 +26,12 @@ namespace Brander.Services
         public DialogResult ShowFlyout(UserControl control)
         {
             // Always uses the MessageBox style; Show lets the caller choose the style.
-            return FlyoutDialog.Show(mainModule, control, GetMessageBoxProperties(FlyoutStyle.MessageBox));
+            return FlyoutDialog.Show(owner, control, GetFlyoutProperties(FlyoutStyle.MessageBox));
         }
 
         public DialogResult Show(UserControl control, FlyoutStyle style)
         {
-            return FlyoutDialog.Show(mainModule, control, GetMessageBoxProperties(style));
+            return FlyoutDialog.Show(owner, control, GetFlyoutProperties(style));
         }
 
         public void CloseFlyout()
