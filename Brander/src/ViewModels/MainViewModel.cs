@@ -26,29 +26,29 @@ namespace Brander.ViewModels
         {
             // Modules are keyed by project Location, so opening a project that is already open
             // brings back its existing module instead of making another.
-            IModule form = ModuleRepository.GetForm(project.Location);
+            IModule module = ModuleRepository.GetForm(project.Location);
 
-            if (form == null)
+            if (module == null)
             {
-                form = new ProjectModule();
+                module = new ProjectModule();
 
                 // A project with no name gets the caption "Untitled".
                 if (string.IsNullOrEmpty(project.Name))
                 {
-                    form.Caption = "Untitled";
+                    module.Caption = "Untitled";
                 }
                 else
                 {
-                    form.Caption = project.Name;
+                    module.Caption = project.Name;
                 }
 
                 // Registration comes before the view model is attached, so a lookup by Location
                 // finds the module during setup.
-                ModuleRepository.Register(project.Location, form);
-                ViewModelHelper.EnsureModuleViewModel(form, this, project.Location);
+                ModuleRepository.Register(project.Location, module);
+                ViewModelHelper.EnsureModuleViewModel(module, this, project.Location);
             }
 
-            base.ShowModule(form);
+            base.ShowModule(module);
         }
 
         protected override void RegisterServices(IMainForm mainForm)
