@@ -90,7 +90,7 @@ namespace Brander.ViewModels
             CreateImageDirectory(dir);
             Process process = new Process();
 
-            var cmd = new SoftwareSetting
+            var setting = new SoftwareSetting
             {
                 Datalocation = FileLocation,
                 CanCustomize = true,
@@ -111,7 +111,7 @@ namespace Brander.ViewModels
             }
 
             // Test and CanCustomize are set, and repair and restore are turned off, for this run.
-            process.StartInfo.Arguments = SoftwareSetting.GetStringArguments(cmd);
+            process.StartInfo.Arguments = SoftwareSetting.GetStringArguments(setting);
             process.Start();
             process.Dispose();
             process = null;
@@ -215,12 +215,12 @@ namespace Brander.ViewModels
         {
             // Each form image becomes a 32x32 copy named with a _32x32 suffix and a 16x16 copy
             // under the plain name; forms without an image are skipped.
-            foreach (var FormObject in ViewModelObject.Forms)
+            foreach (var form in ViewModelObject.Forms)
             {
-                if (FormObject.FormImage != null)
+                if (form.FormImage != null)
                 {
-                    var image32 = new System.Drawing.Bitmap(FormObject.FormImage, new System.Drawing.Size(32, 32));
-                    var image16 = new System.Drawing.Bitmap(FormObject.FormImage, new System.Drawing.Size(16, 16));
+                    var image32 = new System.Drawing.Bitmap(form.FormImage, new System.Drawing.Size(32, 32));
+                    var image16 = new System.Drawing.Bitmap(form.FormImage, new System.Drawing.Size(16, 16));
 
                     // The folder is created only when at least one form has an image.
                     if (!Directory.Exists(imagePath))
@@ -228,8 +228,8 @@ namespace Brander.ViewModels
                         Directory.CreateDirectory(imagePath);
                     }
 
-                    image32.Save(Path.Combine(imagePath, FormObject.FormImageName + "_32x32.png"));
-                    image16.Save(Path.Combine(imagePath, FormObject.FormImageName + ".png"));
+                    image32.Save(Path.Combine(imagePath, form.FormImageName + "_32x32.png"));
+                    image16.Save(Path.Combine(imagePath, form.FormImageName + ".png"));
                     image32.Dispose();
                     image16.Dispose();
                 }
