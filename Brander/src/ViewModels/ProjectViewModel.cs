@@ -114,7 +114,6 @@ namespace Brander.ViewModels
             process.StartInfo.Arguments = SoftwareSetting.GetStringArguments(setting);
             process.Start();
             process.Dispose();
-            process = null;
         }
 
         public void ShowTrial()
