@@ -61,7 +61,7 @@ namespace Brander.Commands
 
     public class ProjectCloseCommand : ProjectCommandBase
     {
-        public ProjectCloseCommand(IProjectViewModel projects) : base(projects)
+        public ProjectCloseCommand(IProjectViewModel viewModel) : base(viewModel)
         {
         }
 
