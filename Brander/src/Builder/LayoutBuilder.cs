@@ -119,8 +119,8 @@ namespace Brander.Builder
             {
                 if (item is LayoutControlItem)
                 {
-                    var l = item as LayoutControlItem;
-                    var layoutName = l.Name;
+                    var layoutItem = item as LayoutControlItem;
+                    var layoutName = layoutItem.Name;
                     // Only items named with the Static prefix belong to the brand. Other items are
                     // left untouched.
                     if (layoutName.StartsWith("Static"))
@@ -129,20 +129,20 @@ namespace Brander.Builder
                         // removal, so deleted brand items vanish from the layout.
                         if (!controls.Any(c => c.Name == layoutName))
                         {
-                            itemsToDelete.Add(l);
+                            itemsToDelete.Add(layoutItem);
                         }
                         else
                         {
-                            var c = l.Control;
+                            var c = layoutItem.Control;
                             // This strips the 7-character "Static-" prefix to get the item id. For
                             // example, "Static-42" gives "42".
                             var id = c.Name.Remove(0, 7);
                             if (c.GetType().InheritsOrImplements(typeof(IBrowserControl)))
                             {
-                                var bc = c as IBrowserControl;
+                                var browser = c as IBrowserControl;
                                 // The id is searched in the browser list, and the text list is
                                 // searched below. A missing id makes FirstOrDefault return null.
-                                bc.BrowserLoad(brand.Browser.FirstOrDefault(i => i.Id == id).URL);
+                                browser.BrowserLoad(brand.Browser.FirstOrDefault(i => i.Id == id).URL);
                             }
                             else if (c.GetType() == typeof(StaticRichTextControl))
                             {
