@@ -167,19 +167,19 @@ namespace Brander.Forms
 
 		void SetCaption(string name)
 		{
-			string str = "Untitled";
+			string caption = "Untitled";
 			if (!string.IsNullOrEmpty(name))
-				str = name;
-			this.Text = string.Format("{0} - {1}", new object[] { Brander.Services.BrandingService.Instance.Title, str });
+				caption = name;
+			this.Text = string.Format("{0} - {1}", new object[] { Brander.Services.BrandingService.Instance.Title, caption });
 		}
 
 		// ribbon backstage handler
 
 		void iClose_ItemClick(object sender, BackstageViewItemEventArgs e)
 		{
-			foreach (var o in this.officeNavigation.Items)
-				if (o.Tag is IModule)
-					((IModule)o.Tag).Dispose();
+			foreach (var item in this.officeNavigation.Items)
+				if (item.Tag is IModule)
+					((IModule)item.Tag).Dispose();
 			Close();
 		}
 
