@@ -170,7 +170,7 @@ namespace Brander.Forms
 			string caption = "Untitled";
 			if (!string.IsNullOrEmpty(name))
 				caption = name;
-			this.Text = string.Format("{0} - {1}", new object[] { Brander.Services.BrandingService.Instance.Title, caption });
+			this.Text = string.Format("{0} - {1}", Brander.Services.BrandingService.Instance.Title, caption);
 		}
 
 		// ribbon backstage handler
