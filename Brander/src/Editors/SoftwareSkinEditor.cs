@@ -6,7 +6,7 @@ namespace Brander.Editors {
         /// <summary>
         /// The skin list and previews are built once, when the editor is constructed.
         /// </summary>
-        SkinMenuBuilder skin = new SkinMenuBuilder();
+        SkinMenuBuilder skinMenu = new SkinMenuBuilder();
         public SoftwareSkinEditor() : base() {
             this.ButtonClick += SoftwareSkinEditor_ButtonClick;
             this.KeyPress += SoftwareSkinEditor_KeyPress;
@@ -20,8 +20,8 @@ namespace Brander.Editors {
         }
 
         private void SoftwareSkinEditor_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
-            if (skin.ShowMenu() == DialogResult.OK) {
-                this.EditValue = skin.GetSelectedSkinName();
+            if (skinMenu.ShowMenu() == DialogResult.OK) {
+                this.EditValue = skinMenu.GetSelectedSkinName();
             }
         }
     }
