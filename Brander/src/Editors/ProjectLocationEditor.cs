@@ -20,8 +20,7 @@ namespace Brander.Editors {
             }
             // The parent is passed as owner so the dialog stays modal over the containing form.
             if (openFile.ShowDialog(this.Parent) == DialogResult.OK) {
-                string fileName = openFile.FileName;
-                this.EditValue = fileName;
+                this.EditValue = openFile.FileName;
             }
         }
     }
