@@ -83,9 +83,8 @@ namespace Brander.Modules
 
         private void InitializeCommands()
         {
-            // The view model must implement IUpdateUI; otherwise this cast throws
-            // InvalidCastException.
-            this.commandManager = new CommandManager((IUpdateUI)this.projectViewModel);
+            // The view model's UpdateUI event keeps the ribbon items' enabled states up to date.
+            this.commandManager = new CommandManager(this.projectViewModel);
             // Each Bind ties a command object to the ribbon item with the same role.
             this.commandManager.Bind(new ProjectSaveCommand(this.projectViewModel), this.iSave);
             this.commandManager.Bind(new ProjectCloseCommand(this.projectViewModel), this.iClose);
