@@ -12,7 +12,7 @@ namespace Brander.Editors {
         /// One selection form per menu, reused for every load so earlier choices persist between
         /// openings.
         /// </summary>
-        ObjectImageForm frm = new ObjectImageForm();
+        ObjectImageForm imageForm = new ObjectImageForm();
 
         public FormImageMenu(IPictureMenu menuControl) : base(menuControl) {
         }
@@ -22,10 +22,10 @@ namespace Brander.Editors {
         /// selection leaves the editor unchanged.
         /// </summary>
         protected override void OnClickedLoad(object sender, EventArgs e) {
-            if (frm.ShowDialog() == DialogResult.OK) {
-                if (frm.SelectedImage != null) {
+            if (imageForm.ShowDialog() == DialogResult.OK) {
+                if (imageForm.SelectedImage != null) {
                     try {
-                        ((FormImageEditor)MenuControl).FormImage = frm.SelectedImage;
+                        ((FormImageEditor)MenuControl).FormImage = imageForm.SelectedImage;
                     } catch (Exception ex) {
                         XtraMessageBox.Show(ex.Message, "Form Image Error");
                     }
