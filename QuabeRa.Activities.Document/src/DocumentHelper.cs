@@ -55,7 +55,7 @@ namespace QuabeRa.Activities.Document
                    "|Electronic Publication (*.epub)|*.epub" +
                    "|HyperText Markup Language Format (*htm; *.html)|*.htm; *.html" +
                    "|Web Archive, single file (*.mht)|*.mht" +
-                   "|OpentDocument Text Document (*.odt)|*.odt" +
+                   "|OpenDocument Text Document (*.odt)|*.odt" +
                    "|Text Files (*.txt)|*.txt" +
                    "|Rich Text Format (*.rtf)|*.rtf" +
                    "|Word XML Document (*.xml)|*.xml";
@@ -71,7 +71,7 @@ namespace QuabeRa.Activities.Document
                    "|Electronic Publication (*.epub)|*.epub" +
                    "|HyperText Markup Language Format (*htm; *.html)|*.htm; *.html" +
                    "|Web Archive, single file (*.mht)|*.mht" +
-                   "|OpentDocument Text Document (*.odt)|*.odt" +
+                   "|OpenDocument Text Document (*.odt)|*.odt" +
                    "|Text Files (*.txt)|*.txt" +
                    "|Rich Text Format (*.rtf)|*.rtf" +
                    "|Word XML Document (*.xml)|*.xml";
