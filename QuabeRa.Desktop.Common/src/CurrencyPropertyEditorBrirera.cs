@@ -30,24 +30,24 @@ namespace QuabeRa.Desktop.Common {
         /// focused, disabled, read-only or dropped down.
         /// </summary>
         protected override RepositoryItem CreateRepositoryItem() {
-            RepositoryItemCalcEdit consts = new RepositoryItemCalcEdit();
+            RepositoryItemCalcEdit calcItem = new RepositoryItemCalcEdit();
 
-            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDropDown.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceDropDown.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
 
-            return consts;
+            return calcItem;
         }
         protected override void SetupRepositoryItem(RepositoryItem item) {
-            RepositoryItemCalcEdit consts = (RepositoryItemCalcEdit)item;
+            RepositoryItemCalcEdit calcItem = (RepositoryItemCalcEdit)item;
             // The "c" mask and display format both use the current culture's currency pattern, so
             // the value looks the same during and after editing.
-            consts.Mask.MaskType = MaskType.Numeric;
-            consts.DisplayFormat.FormatType = FormatType.Numeric;
-            consts.Mask.EditMask = "c";
-            consts.DisplayFormat.FormatString = "c";
+            calcItem.Mask.MaskType = MaskType.Numeric;
+            calcItem.DisplayFormat.FormatType = FormatType.Numeric;
+            calcItem.Mask.EditMask = "c";
+            calcItem.DisplayFormat.FormatString = "c";
             base.SetupRepositoryItem(item);
         }
     }

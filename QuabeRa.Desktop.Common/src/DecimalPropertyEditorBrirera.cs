@@ -24,21 +24,21 @@ namespace QuabeRa.Desktop.Common {
         /// detail view control.
         /// </summary>
         protected override RepositoryItem CreateRepositoryItem() {
-            RepositoryItemDecimalEdit consts = new RepositoryItemDecimalEdit();
+            RepositoryItemDecimalEdit decimalItem = new RepositoryItemDecimalEdit();
 
-            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            decimalItem.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            decimalItem.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            decimalItem.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            decimalItem.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
 
-            return consts;
+            return decimalItem;
         }
         /// <summary>
         /// The cast requires the item built by CreateRepositoryItem and throws InvalidCastException
         /// for any other item type.
         /// </summary>
         protected override void SetupRepositoryItem(RepositoryItem item) {
-            RepositoryItemDecimalEdit consts = (RepositoryItemDecimalEdit)item;
+            RepositoryItemDecimalEdit decimalItem = (RepositoryItemDecimalEdit)item;
             base.SetupRepositoryItem(item);
         }
     }

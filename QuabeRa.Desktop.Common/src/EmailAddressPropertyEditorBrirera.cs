@@ -29,14 +29,14 @@ namespace QuabeRa.Desktop.Common {
             return edit;
         }
         protected override RepositoryItem CreateRepositoryItem() {
-            RepositoryEmailAddressDataEdit consts = new RepositoryEmailAddressDataEdit();
+            RepositoryEmailAddressDataEdit emailItem = new RepositoryEmailAddressDataEdit();
 
-            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            emailItem.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            emailItem.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            emailItem.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            emailItem.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
 
-            return consts;
+            return emailItem;
         }
     }
 

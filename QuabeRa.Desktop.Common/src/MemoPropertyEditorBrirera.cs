@@ -26,21 +26,21 @@ namespace QuabeRa.Desktop.Common {
         /// MaxLength comes from the model. A value of 0 leaves the length unlimited.
         /// </summary>
         protected override RepositoryItem CreateRepositoryItem() {
-            RepositoryItemMemoExEdit consts = new RepositoryItemMemoExEdit();
+            RepositoryItemMemoExEdit memoItem = new RepositoryItemMemoExEdit();
 
-            consts.MaxLength = Model.MaxLength;
+            memoItem.MaxLength = Model.MaxLength;
             // A single click opens the popup. AutoHeight off lets the layout set the height, and
             // both scroll bars allow long lines.
-            consts.ShowDropDown = ShowDropDown.SingleClick;
-            consts.AutoHeight = false;
-            consts.ShowIcon = false;
-            consts.ScrollBars = ScrollBars.Both;
-            repositoryItem = consts;
-            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            return consts;
+            memoItem.ShowDropDown = ShowDropDown.SingleClick;
+            memoItem.AutoHeight = false;
+            memoItem.ShowIcon = false;
+            memoItem.ScrollBars = ScrollBars.Both;
+            repositoryItem = memoItem;
+            memoItem.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            memoItem.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            memoItem.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            memoItem.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            return memoItem;
         }
 
         public new TextEdit Control {

@@ -28,26 +28,26 @@ namespace QuabeRa.Desktop.Common {
         /// The configured font goes on every appearance state, including the calculator drop-down.
         /// </summary>
         protected override RepositoryItem CreateRepositoryItem() {
-            RepositoryItemCalcEdit consts = new RepositoryItemCalcEdit();
+            RepositoryItemCalcEdit calcItem = new RepositoryItemCalcEdit();
 
-            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDropDown.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceDropDown.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            calcItem.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
 
-            return consts;
+            return calcItem;
         }
         protected override void SetupRepositoryItem(RepositoryItem item) {
-            RepositoryItemCalcEdit consts = (RepositoryItemCalcEdit)item;
+            RepositoryItemCalcEdit calcItem = (RepositoryItemCalcEdit)item;
             // The "p" format multiplies by 100: a stored 0.25 shows as 25% with the culture's
             // percent pattern.
-            consts.Mask.MaskType = MaskType.Numeric;
-            consts.DisplayFormat.FormatType = FormatType.Numeric;
-            consts.DisplayFormat.FormatString = "p";
+            calcItem.Mask.MaskType = MaskType.Numeric;
+            calcItem.DisplayFormat.FormatType = FormatType.Numeric;
+            calcItem.DisplayFormat.FormatString = "p";
             // With this cleared, DisplayFormat rather than the mask settings formats the text when
             // the editor is not focused.
-            consts.Mask.UseMaskAsDisplayFormat = false;
+            calcItem.Mask.UseMaskAsDisplayFormat = false;
             base.SetupRepositoryItem(item);
         }
     }

@@ -21,14 +21,14 @@ namespace QuabeRa.Desktop.Common {
             };
         }
         protected override RepositoryItem CreateRepositoryItem() {
-            RepositoryItemRadioGroup consts = new RepositoryItemRadioGroup();
-            consts.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            consts.Enabled = AllowEdit.ResultValue;
+            RepositoryItemRadioGroup repositoryItem = new RepositoryItemRadioGroup();
+            repositoryItem.Appearance.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            repositoryItem.AppearanceDisabled.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            repositoryItem.AppearanceFocused.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            repositoryItem.AppearanceReadOnly.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            repositoryItem.Enabled = AllowEdit.ResultValue;
 
-            return consts;
+            return repositoryItem;
         }
         /// <summary>
         /// Collects the options of the property of this class's form whose name, with spaces removed,
@@ -36,7 +36,7 @@ namespace QuabeRa.Desktop.Common {
         /// that name add nothing.
         /// </summary>
         protected override void SetupRepositoryItem(RepositoryItem item) {
-            RepositoryItemRadioGroup consts = (RepositoryItemRadioGroup)item;
+            RepositoryItemRadioGroup repositoryItem = (RepositoryItemRadioGroup)item;
             base.SetupRepositoryItem(item);
             foreach (QuabeRa.Core.BusinessObjects.FormObject form in TypeRepository.GetItem<ISoftware>().Software.Forms) {
                 if (form.Name.Replace(" ", "") != ObjectType.Name) {
@@ -50,7 +50,7 @@ namespace QuabeRa.Desktop.Common {
                             // holds the caption string.
                             RadioGroupItem.Value = item1.Caption;
                             RadioGroupItem.Description = item1.Caption;
-                            consts.Items.Add(RadioGroupItem);
+                            repositoryItem.Items.Add(RadioGroupItem);
                         }
                         break;
                     }
