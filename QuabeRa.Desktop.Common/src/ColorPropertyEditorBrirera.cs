@@ -68,14 +68,14 @@ namespace QuabeRa.Desktop.Common
             var font = TypeRepository.GetItem<ISoftware>().SystemFont;
             // CreateRepositoryItem always returns a RepositoryItemColorEdit, so this cast holds
             // unless that method is overridden.
-            var item2 = (RepositoryItemColorEdit)item;
+            var colorItem = (RepositoryItemColorEdit)item;
             // Null input is allowed, so the user can clear the colour.
-            item2.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            item2.Appearance.Font = font;
-            item2.AppearanceDisabled.Font = font;
-            item2.AppearanceDropDown.Font = font;
-            item2.AppearanceFocused.Font = font;
-            item2.AppearanceReadOnly.Font = font;
+            colorItem.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
+            colorItem.Appearance.Font = font;
+            colorItem.AppearanceDisabled.Font = font;
+            colorItem.AppearanceDropDown.Font = font;
+            colorItem.AppearanceFocused.Font = font;
+            colorItem.AppearanceReadOnly.Font = font;
             // The base call runs last, so any font it assigns replaces the ones set above.
             base.SetupRepositoryItem(item);
         }

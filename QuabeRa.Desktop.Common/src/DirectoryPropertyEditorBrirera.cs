@@ -402,13 +402,13 @@ namespace QuabeRa.Desktop.Common
             else
             {
                 // 文件夹搜索框控件
-                var item2 = (RepositoryItemBreadCrumbEdit)item;
-                item2.AllowNullInput = DefaultBoolean.True;
-                item2.Appearance.Font = font;
-                item2.AppearanceDisabled.Font = font;
-                item2.AppearanceDropDown.Font = font;
-                item2.AppearanceFocused.Font = font;
-                item2.AppearanceReadOnly.Font = font;
+                var breadCrumbItem = (RepositoryItemBreadCrumbEdit)item;
+                breadCrumbItem.AllowNullInput = DefaultBoolean.True;
+                breadCrumbItem.Appearance.Font = font;
+                breadCrumbItem.AppearanceDisabled.Font = font;
+                breadCrumbItem.AppearanceDropDown.Font = font;
+                breadCrumbItem.AppearanceFocused.Font = font;
+                breadCrumbItem.AppearanceReadOnly.Font = font;
             }
             base.SetupRepositoryItem(item);
         }

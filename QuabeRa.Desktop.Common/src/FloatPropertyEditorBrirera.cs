@@ -35,15 +35,15 @@ namespace QuabeRa.Desktop.Common
             var font = TypeRepository.GetItem<ISoftware>().SystemFont;
             // Fails with InvalidCastException unless the item the base creates is a
             // RepositoryItemIntegerEdit.
-            var item2 = (RepositoryItemIntegerEdit)item;
-            item2.Appearance.Font = font;
-            item2.AppearanceDisabled.Font = font;
-            item2.AppearanceFocused.Font = font;
-            item2.AppearanceReadOnly.Font = font;
+            var integerItem = (RepositoryItemIntegerEdit)item;
+            integerItem.Appearance.Font = font;
+            integerItem.AppearanceDisabled.Font = font;
+            integerItem.AppearanceFocused.Font = font;
+            integerItem.AppearanceReadOnly.Font = font;
             // Init applies the model's mask and format after the fonts, so it replaces any mask
             // the base set.
-            item2.Init(EditMask, DisplayFormat);
-            item2.AllowNullInput = AllowNull ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
+            integerItem.Init(EditMask, DisplayFormat);
+            integerItem.AllowNullInput = AllowNull ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
             // Applies the value restrictions again after Init so they are kept with the new mask.
             CreateRestrictions(item);
         }

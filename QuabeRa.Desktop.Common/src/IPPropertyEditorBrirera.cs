@@ -76,15 +76,15 @@ namespace QuabeRa.Desktop.Common
 
         protected override RepositoryItem CreateRepositoryItem()
         {
-            var repositoryItemmH = new RepositoryItemStringEdit();
+            var repositoryItem = new RepositoryItemStringEdit();
 
             var font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            repositoryItemmH.Appearance.Font = font;
-            repositoryItemmH.AppearanceDisabled.Font = font;
-            repositoryItemmH.AppearanceFocused.Font = font;
-            repositoryItemmH.AppearanceReadOnly.Font = font;
+            repositoryItem.Appearance.Font = font;
+            repositoryItem.AppearanceDisabled.Font = font;
+            repositoryItem.AppearanceFocused.Font = font;
+            repositoryItem.AppearanceReadOnly.Font = font;
 
-            return repositoryItemmH;
+            return repositoryItem;
         }
     }
 }
