@@ -68,21 +68,21 @@ namespace QuabeRa.Desktop.Common
             base.SetupRepositoryItem(item);
             // Only the form this class was generated from is scanned; a property of the same name on
             // other forms does not add their captions.
-            foreach (var Form in TypeRepository.GetItem<ISoftware>().Software.Forms)
+            foreach (var form in TypeRepository.GetItem<ISoftware>().Software.Forms)
             {
-                if (Form.Name.Replace(" ", "") != ObjectType.Name)
+                if (form.Name.Replace(" ", "") != ObjectType.Name)
                 {
                     continue;
                 }
-                foreach (var itemF in Form.Properties)
+                foreach (var property in form.Properties)
                 {
                     // Spaces are removed from the configured name before comparing, so "Unit
                     // Price" matches the property UnitPrice; the comparison is case-sensitive.
-                    if (PropertyName == itemF.PropertyName.Replace(" ", ""))
+                    if (PropertyName == property.PropertyName.Replace(" ", ""))
                     {
-                        foreach (var itemP in itemF.PropertyItems)
+                        foreach (var propertyItem in property.PropertyItems)
                         {
-                            riCombox.Items.Add(itemP.Caption);
+                            riCombox.Items.Add(propertyItem.Caption);
                         }
 
                         // Stops at the first match within this form.

@@ -315,13 +315,13 @@ namespace QuabeRa.Desktop.Common
         /// <returns></returns>
         public static string[] GetSubDirs(string dir)
         {
-            string[] strArray = null;
+            string[] directories = null;
             try
             {
-                strArray = Directory.GetDirectories(dir, "*", SearchOption.TopDirectoryOnly);
+                directories = Directory.GetDirectories(dir, "*", SearchOption.TopDirectoryOnly);
             }
             catch { }
-            return strArray;
+            return directories;
         }
         #endregion
     }

@@ -34,10 +34,10 @@ namespace QuabeRa.Desktop.Common
         {
             // The base creates the combo box and fills it with the enum's values; only the font
             // and editing state are changed here.
-            var obj = (ComboBoxEdit)base.CreateControlCore();
-            obj.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            obj.Enabled = AllowEdit.ResultValue;
-            return obj;
+            var comboBox = (ComboBoxEdit)base.CreateControlCore();
+            comboBox.Font = TypeRepository.GetItem<ISoftware>().SystemFont;
+            comboBox.Enabled = AllowEdit.ResultValue;
+            return comboBox;
         }
     }
 }

@@ -44,13 +44,13 @@ namespace QuabeRa.Desktop.Common {
                 }
                 foreach (QuabeRa.Core.BusinessObjects.FormPropertyObject prop in form.Properties) {
                     if (PropertyName == prop.PropertyName.Replace(" ", "")) {
-                        foreach (QuabeRa.Core.BusinessObjects.FormPropertyItemObject item1 in prop.PropertyItems) {
-                            RadioGroupItem RadioGroupItem = new RadioGroupItem();
+                        foreach (QuabeRa.Core.BusinessObjects.FormPropertyItemObject propertyItem in prop.PropertyItems) {
+                            RadioGroupItem option = new RadioGroupItem();
                             // The caption is both the stored value and the label, so the member
                             // holds the caption string.
-                            RadioGroupItem.Value = item1.Caption;
-                            RadioGroupItem.Description = item1.Caption;
-                            repositoryItem.Items.Add(RadioGroupItem);
+                            option.Value = propertyItem.Caption;
+                            option.Description = propertyItem.Caption;
+                            repositoryItem.Items.Add(option);
                         }
                         break;
                     }

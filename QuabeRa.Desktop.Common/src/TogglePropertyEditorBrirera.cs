@@ -27,10 +27,10 @@ namespace QuabeRa.Desktop.Common
         protected override object CreateControlCore()
         {
             var font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            ToggleSwitch repositoryToggleSwitch = new ToggleSwitch();
-            repositoryToggleSwitch.Font = font;
-            repositoryToggleSwitch.Enabled = AllowEdit.ResultValue;
-            return repositoryToggleSwitch;
+            ToggleSwitch toggleSwitch = new ToggleSwitch();
+            toggleSwitch.Font = font;
+            toggleSwitch.Enabled = AllowEdit.ResultValue;
+            return toggleSwitch;
         }
 
         protected override RepositoryItem CreateRepositoryItem()
