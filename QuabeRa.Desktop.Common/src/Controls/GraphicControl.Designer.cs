@@ -91,7 +91,7 @@ namespace QuabeRa.Desktop.Common.Controls
             this.labelControl25 = new DevExpress.XtraEditors.LabelControl();
             this.clrPolaroidBackground = new DevExpress.XtraEditors.ColorEdit();
             this.clrPolaroidBorder = new DevExpress.XtraEditors.ColorEdit();
-            this.btnPolariodRemove = new DevExpress.XtraEditors.SimpleButton();
+            this.btnPolaroidRemove = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
             this.btnPolaroidCreate = new DevExpress.XtraEditors.SimpleButton();
             this.clrPolaroidForecolor = new DevExpress.XtraEditors.ColorEdit();
@@ -130,7 +130,7 @@ namespace QuabeRa.Desktop.Common.Controls
             this.btnHorizontal = new DevExpress.XtraEditors.SimpleButton();
             this.groupBrightnessContrast = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.elementBackgroundColor = new DevExpress.XtraBars.Navigation.AccordionControlElement();
-            this.contenBackground = new DevExpress.XtraBars.Navigation.AccordionContentContainer();
+            this.contentBackground = new DevExpress.XtraBars.Navigation.AccordionContentContainer();
             this.clrBackground = new DevExpress.XtraEditors.ColorEdit();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
             this.elementBrightness = new DevExpress.XtraBars.Navigation.AccordionControlElement();
@@ -138,13 +138,13 @@ namespace QuabeRa.Desktop.Common.Controls
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.zmBrightness = new DevExpress.XtraEditors.ZoomTrackBarControl();
             this.lbBrightness = new DevExpress.XtraEditors.LabelControl();
-            this.elementContast = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.elementContrast = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.contentContrast = new DevExpress.XtraBars.Navigation.AccordionContentContainer();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.zmContrast = new DevExpress.XtraEditors.ZoomTrackBarControl();
             this.lblContrast = new DevExpress.XtraEditors.LabelControl();
-            this.elementGama = new DevExpress.XtraBars.Navigation.AccordionControlElement();
-            this.contentGama = new DevExpress.XtraBars.Navigation.AccordionContentContainer();
+            this.elementGamma = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.contentGamma = new DevExpress.XtraBars.Navigation.AccordionContentContainer();
             this.lblGamma = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.zmGamma = new DevExpress.XtraEditors.ZoomTrackBarControl();
@@ -230,7 +230,7 @@ namespace QuabeRa.Desktop.Common.Controls
             ((System.ComponentModel.ISupportInitialize)(this.zmRotate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.zmRotate.Properties)).BeginInit();
             this.contentFlip.SuspendLayout();
-            this.contenBackground.SuspendLayout();
+            this.contentBackground.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.clrBackground.Properties)).BeginInit();
             this.contentBrightness.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.zmBrightness)).BeginInit();
@@ -238,7 +238,7 @@ namespace QuabeRa.Desktop.Common.Controls
             this.contentContrast.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.zmContrast)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.zmContrast.Properties)).BeginInit();
-            this.contentGama.SuspendLayout();
+            this.contentGamma.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.zmGamma)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.zmGamma.Properties)).BeginInit();
             this.contentOpacity.SuspendLayout();
@@ -826,7 +826,7 @@ namespace QuabeRa.Desktop.Common.Controls
             this.contentPolaroid.Controls.Add(this.labelControl25);
             this.contentPolaroid.Controls.Add(this.clrPolaroidBackground);
             this.contentPolaroid.Controls.Add(this.clrPolaroidBorder);
-            this.contentPolaroid.Controls.Add(this.btnPolariodRemove);
+            this.contentPolaroid.Controls.Add(this.btnPolaroidRemove);
             this.contentPolaroid.Controls.Add(this.labelControl16);
             this.contentPolaroid.Controls.Add(this.btnPolaroidCreate);
             this.contentPolaroid.Controls.Add(this.clrPolaroidForecolor);
@@ -871,15 +871,15 @@ namespace QuabeRa.Desktop.Common.Controls
             this.clrPolaroidBorder.Size = new System.Drawing.Size(164, 22);
             this.clrPolaroidBorder.TabIndex = 1;
             // 
-            // btnPolariodRemove
+            // btnPolaroidRemove
             // 
-            this.btnPolariodRemove.Location = new System.Drawing.Point(268, 213);
-            this.btnPolariodRemove.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.btnPolariodRemove.Name = "btnPolariodRemove";
-            this.btnPolariodRemove.Size = new System.Drawing.Size(83, 44);
-            this.btnPolariodRemove.TabIndex = 13;
-            this.btnPolariodRemove.Text = "Remove";
-            this.btnPolariodRemove.Click += new System.EventHandler(this.btnPolariodRemove_Click);
+            this.btnPolaroidRemove.Location = new System.Drawing.Point(268, 213);
+            this.btnPolaroidRemove.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.btnPolaroidRemove.Name = "btnPolaroidRemove";
+            this.btnPolaroidRemove.Size = new System.Drawing.Size(83, 44);
+            this.btnPolaroidRemove.TabIndex = 13;
+            this.btnPolaroidRemove.Text = "Remove";
+            this.btnPolaroidRemove.Click += new System.EventHandler(this.btnPolaroidRemove_Click);
             // 
             // labelControl16
             // 
@@ -1246,28 +1246,28 @@ namespace QuabeRa.Desktop.Common.Controls
             this.groupBrightnessContrast.Elements.AddRange(new DevExpress.XtraBars.Navigation.AccordionControlElement[] {
             this.elementBackgroundColor,
             this.elementBrightness,
-            this.elementContast,
-            this.elementGama,
+            this.elementContrast,
+            this.elementGamma,
             this.elementOpacity});
             this.groupBrightnessContrast.Name = "groupBrightnessContrast";
             this.groupBrightnessContrast.Text = "Tuning";
             // 
             // elementBackgroundColor
             // 
-            this.elementBackgroundColor.ContentContainer = this.contenBackground;
+            this.elementBackgroundColor.ContentContainer = this.contentBackground;
             this.elementBackgroundColor.Name = "elementBackgroundColor";
             this.elementBackgroundColor.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
             this.elementBackgroundColor.Text = "Background";
             // 
-            // contenBackground
+            // contentBackground
             // 
-            this.contenBackground.Appearance.BackColor = System.Drawing.SystemColors.Control;
-            this.contenBackground.Appearance.Options.UseBackColor = true;
-            this.contenBackground.Controls.Add(this.clrBackground);
-            this.contenBackground.Controls.Add(this.labelControl12);
-            this.contenBackground.Name = "contenBackground";
-            this.contenBackground.Size = new System.Drawing.Size(412, 76);
-            this.contenBackground.TabIndex = 3;
+            this.contentBackground.Appearance.BackColor = System.Drawing.SystemColors.Control;
+            this.contentBackground.Appearance.Options.UseBackColor = true;
+            this.contentBackground.Controls.Add(this.clrBackground);
+            this.contentBackground.Controls.Add(this.labelControl12);
+            this.contentBackground.Name = "contentBackground";
+            this.contentBackground.Size = new System.Drawing.Size(412, 76);
+            this.contentBackground.TabIndex = 3;
             // 
             // clrBackground
             // 
@@ -1342,12 +1342,12 @@ namespace QuabeRa.Desktop.Common.Controls
             this.lbBrightness.TabIndex = 4;
             this.lbBrightness.Text = "0";
             // 
-            // elementContast
+            // elementContrast
             // 
-            this.elementContast.ContentContainer = this.contentContrast;
-            this.elementContast.Name = "elementContast";
-            this.elementContast.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
-            this.elementContast.Text = "Contrast";
+            this.elementContrast.ContentContainer = this.contentContrast;
+            this.elementContrast.Name = "elementContrast";
+            this.elementContrast.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.elementContrast.Text = "Contrast";
             // 
             // contentContrast
             // 
@@ -1394,23 +1394,23 @@ namespace QuabeRa.Desktop.Common.Controls
             this.lblContrast.TabIndex = 7;
             this.lblContrast.Text = "0";
             // 
-            // elementGama
+            // elementGamma
             // 
-            this.elementGama.ContentContainer = this.contentGama;
-            this.elementGama.Name = "elementGama";
-            this.elementGama.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
-            this.elementGama.Text = "Gama";
+            this.elementGamma.ContentContainer = this.contentGamma;
+            this.elementGamma.Name = "elementGamma";
+            this.elementGamma.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.elementGamma.Text = "Gama";
             // 
-            // contentGama
+            // contentGamma
             // 
-            this.contentGama.Appearance.BackColor = System.Drawing.SystemColors.Control;
-            this.contentGama.Appearance.Options.UseBackColor = true;
-            this.contentGama.Controls.Add(this.lblGamma);
-            this.contentGama.Controls.Add(this.labelControl5);
-            this.contentGama.Controls.Add(this.zmGamma);
-            this.contentGama.Name = "contentGama";
-            this.contentGama.Size = new System.Drawing.Size(412, 76);
-            this.contentGama.TabIndex = 4;
+            this.contentGamma.Appearance.BackColor = System.Drawing.SystemColors.Control;
+            this.contentGamma.Appearance.Options.UseBackColor = true;
+            this.contentGamma.Controls.Add(this.lblGamma);
+            this.contentGamma.Controls.Add(this.labelControl5);
+            this.contentGamma.Controls.Add(this.zmGamma);
+            this.contentGamma.Name = "contentGamma";
+            this.contentGamma.Size = new System.Drawing.Size(412, 76);
+            this.contentGamma.TabIndex = 4;
             // 
             // lblGamma
             // 
@@ -1799,9 +1799,9 @@ namespace QuabeRa.Desktop.Common.Controls
             this.accordionControl1.Controls.Add(this.contentFlip);
             this.accordionControl1.Controls.Add(this.contentRotate);
             this.accordionControl1.Controls.Add(this.contentFilters);
-            this.accordionControl1.Controls.Add(this.contenBackground);
+            this.accordionControl1.Controls.Add(this.contentBackground);
             this.accordionControl1.Controls.Add(this.contentContrast);
-            this.accordionControl1.Controls.Add(this.contentGama);
+            this.accordionControl1.Controls.Add(this.contentGamma);
             this.accordionControl1.Controls.Add(this.contentOpacity);
             this.accordionControl1.Controls.Add(this.contentBrightness);
             this.accordionControl1.Controls.Add(this.contentScale);
@@ -1932,8 +1932,8 @@ namespace QuabeRa.Desktop.Common.Controls
             ((System.ComponentModel.ISupportInitialize)(this.zmRotate.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.zmRotate)).EndInit();
             this.contentFlip.ResumeLayout(false);
-            this.contenBackground.ResumeLayout(false);
-            this.contenBackground.PerformLayout();
+            this.contentBackground.ResumeLayout(false);
+            this.contentBackground.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.clrBackground.Properties)).EndInit();
             this.contentBrightness.ResumeLayout(false);
             this.contentBrightness.PerformLayout();
@@ -1943,8 +1943,8 @@ namespace QuabeRa.Desktop.Common.Controls
             this.contentContrast.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.zmContrast.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.zmContrast)).EndInit();
-            this.contentGama.ResumeLayout(false);
-            this.contentGama.PerformLayout();
+            this.contentGamma.ResumeLayout(false);
+            this.contentGamma.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.zmGamma.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.zmGamma)).EndInit();
             this.contentOpacity.ResumeLayout(false);
@@ -2035,7 +2035,7 @@ namespace QuabeRa.Desktop.Common.Controls
         private DevExpress.XtraEditors.LabelControl labelControl25;
         private DevExpress.XtraEditors.ColorEdit clrPolaroidBackground;
         private DevExpress.XtraEditors.ColorEdit clrPolaroidBorder;
-        private DevExpress.XtraEditors.SimpleButton btnPolariodRemove;
+        private DevExpress.XtraEditors.SimpleButton btnPolaroidRemove;
         private DevExpress.XtraEditors.LabelControl labelControl16;
         private DevExpress.XtraEditors.SimpleButton btnPolaroidCreate;
         private DevExpress.XtraEditors.ColorEdit clrPolaroidForecolor;
@@ -2074,7 +2074,7 @@ namespace QuabeRa.Desktop.Common.Controls
         private DevExpress.XtraEditors.SimpleButton btnHorizontal;
         private DevExpress.XtraBars.Navigation.AccordionControlElement groupBrightnessContrast;
         private DevExpress.XtraBars.Navigation.AccordionControlElement elementBackgroundColor;
-        private DevExpress.XtraBars.Navigation.AccordionContentContainer contenBackground;
+        private DevExpress.XtraBars.Navigation.AccordionContentContainer contentBackground;
         private DevExpress.XtraEditors.ColorEdit clrBackground;
         private DevExpress.XtraEditors.LabelControl labelControl12;
         private DevExpress.XtraBars.Navigation.AccordionControlElement elementBrightness;
@@ -2082,13 +2082,13 @@ namespace QuabeRa.Desktop.Common.Controls
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.ZoomTrackBarControl zmBrightness;
         private DevExpress.XtraEditors.LabelControl lbBrightness;
-        private DevExpress.XtraBars.Navigation.AccordionControlElement elementContast;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement elementContrast;
         private DevExpress.XtraBars.Navigation.AccordionContentContainer contentContrast;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.ZoomTrackBarControl zmContrast;
         private DevExpress.XtraEditors.LabelControl lblContrast;
-        private DevExpress.XtraBars.Navigation.AccordionControlElement elementGama;
-        private DevExpress.XtraBars.Navigation.AccordionContentContainer contentGama;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement elementGamma;
+        private DevExpress.XtraBars.Navigation.AccordionContentContainer contentGamma;
         private DevExpress.XtraEditors.LabelControl lblGamma;
         private DevExpress.XtraEditors.LabelControl labelControl5;
         private DevExpress.XtraEditors.ZoomTrackBarControl zmGamma;

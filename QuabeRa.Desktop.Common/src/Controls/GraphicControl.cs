@@ -800,7 +800,7 @@ namespace QuabeRa.Desktop.Common.Controls
             AddAction(strip);
         }
 
-        private void btnPolariodRemove_Click(object sender, EventArgs e)
+        private void btnPolaroidRemove_Click(object sender, EventArgs e)
         {
             RemoveAction(new Polaroid());
             UpdateImage();

@@ -256,7 +256,7 @@ namespace Enterprise.Tests.DesktopCommon
                 fixture.Click(graphic, remove);
                 AssertOriginal();
             };
-            frame("btnPolaroidCreate", "btnPolariodRemove", () => At(0, 0).ToArgb() == Color.Black.ToArgb() && At(5, 5).ToArgb() == Color.White.ToArgb());
+            frame("btnPolaroidCreate", "btnPolaroidRemove", () => At(0, 0).ToArgb() == Color.Black.ToArgb() && At(5, 5).ToArgb() == Color.White.ToArgb());
             frame("btnStampCreate", "btnStampRemove", () => At(0, 0).A == 0 && At(27, 0).A == 0);
             frame("btnFilmCreate", "btnFilmRemove", () => graphic.Photo.Height == 56 && At(2, 1).ToArgb() == Color.Black.ToArgb());
             frame("btnDropShadowCreate", "btnDropShadowRemove", () => graphic.Photo.Size == new Size(69, 43) && At(66, 41).ToArgb() == Color.Black.ToArgb());
