@@ -492,8 +492,8 @@ namespace QuabeRa.Desktop.Common.Controls
             this.zmPerSoftness.Properties.ScrollThumbStyle = DevExpress.XtraEditors.Repository.ScrollThumbStyle.ArrowDownRight;
             this.zmPerSoftness.Size = new System.Drawing.Size(341, 23);
             this.zmPerSoftness.TabIndex = 26;
-            this.zmPerSoftness.EditValueChanged += new System.EventHandler(this.zmPerShadow_EditValueChanged);
-            this.zmPerSoftness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.zmPerShadow_MouseUp);
+            this.zmPerSoftness.EditValueChanged += new System.EventHandler(this.zmPerSoftness_EditValueChanged);
+            this.zmPerSoftness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.zmPerSoftness_MouseUp);
             // 
             // lblPerSoftness
             // 
@@ -549,7 +549,7 @@ namespace QuabeRa.Desktop.Common.Controls
             this.btnDropShadowCreate.Size = new System.Drawing.Size(83, 44);
             this.btnDropShadowCreate.TabIndex = 45;
             this.btnDropShadowCreate.Text = "Create";
-            this.btnDropShadowCreate.Click += new System.EventHandler(this.simpleButton1_Click);
+            this.btnDropShadowCreate.Click += new System.EventHandler(this.btnDropShadowCreate_Click);
             // 
             // labelControl33
             // 
@@ -568,7 +568,7 @@ namespace QuabeRa.Desktop.Common.Controls
             this.btnDropShadowRemove.Size = new System.Drawing.Size(83, 44);
             this.btnDropShadowRemove.TabIndex = 46;
             this.btnDropShadowRemove.Text = "Remove";
-            this.btnDropShadowRemove.Click += new System.EventHandler(this.simpleButton2_Click);
+            this.btnDropShadowRemove.Click += new System.EventHandler(this.btnDropShadowRemove_Click);
             // 
             // zmDropShadowSoftness
             // 

@@ -614,12 +614,12 @@ namespace QuabeRa.Desktop.Common.Controls
             SetPerspectiveShadow();
         }
 
-        private void zmPerShadow_MouseUp(object sender, MouseEventArgs e)
+        private void zmPerSoftness_MouseUp(object sender, MouseEventArgs e)
         {
             SetPerspectiveShadow();
         }
 
-        private void zmPerShadow_EditValueChanged(object sender, EventArgs e)
+        private void zmPerSoftness_EditValueChanged(object sender, EventArgs e)
         {
             if (Photo == null)
                 return;
@@ -850,7 +850,7 @@ namespace QuabeRa.Desktop.Common.Controls
         /// Handler for the drop shadow Create button. It takes angle, colour, softness and opacity
         /// from the panel.
         /// </summary>
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private void btnDropShadowCreate_Click(object sender, EventArgs e)
         {
             if (Photo == null)
                 return;
@@ -886,7 +886,7 @@ namespace QuabeRa.Desktop.Common.Controls
             lblDropShadowSoftness.Text = zmDropShadowSoftness.EditValue.ToString();
         }
 
-        private void simpleButton2_Click(object sender, EventArgs e)
+        private void btnDropShadowRemove_Click(object sender, EventArgs e)
         {
             if (Photo == null)
                 return;
