@@ -775,29 +775,29 @@ namespace QuabeRa.Desktop.Common.Controls
             if (Photo == null)
                 return;
 
-            var strip = new Polaroid();
+            var polaroid = new Polaroid();
 
-            strip.Background.BackgroundColor = clrPolaroidBackground.Color;
+            polaroid.Background.BackgroundColor = clrPolaroidBackground.Color;
 
-            strip.BorderColor = clrPolaroidBorder.Color;
-            strip.ForeColor = clrPolaroidForecolor.Color;
+            polaroid.BorderColor = clrPolaroidBorder.Color;
+            polaroid.ForeColor = clrPolaroidForecolor.Color;
             // Uses the editor's text as the font name. With nothing chosen, the shown text is its
             // NullText.
-            strip.Font.Name = fntPolaroidFont.Text;
-            strip.Font.Bold = chkPolaroidFontBold.Checked;
-            strip.Text = txtPolaroidText.Text;
+            polaroid.Font.Name = fntPolaroidFont.Text;
+            polaroid.Font.Bold = chkPolaroidFontBold.Checked;
+            polaroid.Text = txtPolaroidText.Text;
 
-            strip.ImagePadding.Left = 15;
-            strip.ImagePadding.Top = 15;
-            strip.ImagePadding.Right = 15;
+            polaroid.ImagePadding.Left = 15;
+            polaroid.ImagePadding.Top = 15;
+            polaroid.ImagePadding.Right = 15;
             // The larger bottom padding leaves room for the caption text.
-            strip.ImagePadding.Bottom = 40;
+            polaroid.ImagePadding.Bottom = 40;
 
-            strip.Width = pctImage.Image.Width;
-           strip.Height = pctImage.Image.Height;
+            polaroid.Width = pctImage.Image.Width;
+           polaroid.Height = pctImage.Image.Height;
             
 
-            AddAction(strip);
+            AddAction(polaroid);
         }
 
         private void btnPolaroidRemove_Click(object sender, EventArgs e)
