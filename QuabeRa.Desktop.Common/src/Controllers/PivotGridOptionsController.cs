@@ -25,7 +25,7 @@ namespace QuabeRa.Desktop.Common.Controllers
     public class PivotGridOptionsController : ViewController<ListView>, IModelExtender
     {
         private PivotGridFormatRulesStore formatRulesStore;
-        private PivotGridControl listEditor;
+        private PivotGridControl pivotGrid;
         private IContainer components;
 
         public PivotGridOptionsController()
@@ -47,30 +47,30 @@ namespace QuabeRa.Desktop.Common.Controllers
 
         private void View_ControlsCreated(object sender, EventArgs e)
         {
-            this.listEditor = ((PivotGridListEditor)this.View.Editor).PivotGridControl;
-            if (this.listEditor != null)
+            this.pivotGrid = ((PivotGridListEditor)this.View.Editor).PivotGridControl;
+            if (this.pivotGrid != null)
             {
                 // Keeps a restored layout from adding or dropping columns, so SyncFields alone
                 // decides which fields exist.
-                this.listEditor.OptionsLayout.Columns.AddNewColumns = false;
-                this.listEditor.OptionsLayout.Columns.RemoveOldColumns = false;
+                this.pivotGrid.OptionsLayout.Columns.AddNewColumns = false;
+                this.pivotGrid.OptionsLayout.Columns.RemoveOldColumns = false;
 
                 Font font = TypeRepository.GetItem<ISoftware>().SystemFont;
-                foreach (AppearanceObject key in this.listEditor.Appearance)
+                foreach (AppearanceObject appearance in this.pivotGrid.Appearance)
                 {
-                    key.Font = font;
+                    appearance.Font = font;
                 }
                 // Runs before the format rules are restored, so rules that refer to fields find
                 // the synced fields already in place.
                 this.SyncFields();
-                this.listEditor.OptionsMenu.EnableFormatRulesMenu = true;
+                this.pivotGrid.OptionsMenu.EnableFormatRulesMenu = true;
                 this.formatRulesStore = new PivotGridFormatRulesStore();
-                this.formatRulesStore.FormatRules = this.listEditor.FormatRules;
+                this.formatRulesStore.FormatRules = this.pivotGrid.FormatRules;
                 // The store wraps the control's own rule collection, so restoring fills the grid
                 // and saving reads the rules a user has edited.
                 this.formatRulesStore.Restore(((IModelListViewPivotGridFormatRuleSettings)this.View.Model).GridFormattingSettings);
 
-                this.listEditor.PopupMenuShowing += listEditor_PopupMenuShowing;
+                this.pivotGrid.PopupMenuShowing += pivotGrid_PopupMenuShowing;
             }
         }
 
@@ -80,20 +80,20 @@ namespace QuabeRa.Desktop.Common.Controllers
         /// </summary>
         private void SyncFields()
         {
-            this.listEditor.BeginUpdate();
+            this.pivotGrid.BeginUpdate();
             FormObject form = TypeRepository.GetItem<ISoftware>().Software.Forms.FirstOrDefault(c => c.Name.Replace(" ", string.Empty) == this.View.ObjectTypeInfo.Type.Name);
             // With no matching form the grid keeps its fields, and EndUpdate still runs to balance
             // BeginUpdate.
             if (form == null)
             {
-                this.listEditor.EndUpdate();
+                this.pivotGrid.EndUpdate();
                 return;
             }
             string prefix = "Field_";
             // Fields are collected first and removed afterwards because the collection cannot
             // change while it is being enumerated.
             List<PivotGridField> removeList = new List<PivotGridField>();
-            foreach (PivotGridField field in this.listEditor.Fields)
+            foreach (PivotGridField field in this.pivotGrid.Fields)
             {
                 // A field named "Field_Amount" maps to property "Amount"; fields with no matching
                 // property are dropped.
@@ -103,13 +103,13 @@ namespace QuabeRa.Desktop.Common.Controllers
                     continue;
                 }
             }
-            removeList.ForEach(c => this.listEditor.Fields.Remove(c));
+            removeList.ForEach(c => this.pivotGrid.Fields.Remove(c));
 
             bool fieldExists = false;
             foreach (FormPropertyObject property in form.Properties)
             {
                 fieldExists = false;
-                foreach (PivotGridField field in this.listEditor.Fields)
+                foreach (PivotGridField field in this.pivotGrid.Fields)
                 {
                     if (field.Name.Replace(prefix, "") == property.PropertyName)
                     {
@@ -133,22 +133,22 @@ namespace QuabeRa.Desktop.Common.Controllers
                     field.FieldName = property.PropertyName;
                     field.Name = prefix + property.PropertyName;
                     CheckFormat(property, field);
-                    this.listEditor.Fields.Add(field);
+                    this.pivotGrid.Fields.Add(field);
                 }
             }
-            this.listEditor.EndUpdate();
+            this.pivotGrid.EndUpdate();
         }
 
         /// <summary>
         /// Applies one format to data cells, values, totals and grand totals; when no format type
         /// is derived the field's current formats are left unchanged.
         /// </summary>
-        private void CheckFormat(FormPropertyObject editor, PivotGridField field)
+        private void CheckFormat(FormPropertyObject property, PivotGridField field)
         {
-            FormatType type = EditorFormatHelper.GetFormatType(editor);
+            FormatType type = EditorFormatHelper.GetFormatType(property);
             if (type != FormatType.None)
             {
-                string format = EditorFormatHelper.GetFormatString(editor);
+                string format = EditorFormatHelper.GetFormatString(property);
                 field.CellFormat.FormatType = type;
                 field.CellFormat.FormatString = format;
                 field.ValueFormat.FormatType = type;
@@ -165,7 +165,7 @@ namespace QuabeRa.Desktop.Common.Controllers
         /// <summary>
         /// Not subscribed in the shown code.
         /// </summary>
-        private void listEditor_CellDoubleClick(object sender, PivotCellEventArgs e)
+        private void pivotGrid_CellDoubleClick(object sender, PivotCellEventArgs e)
         {
             e.CreateDrillDownDataSource();
         }
@@ -174,9 +174,9 @@ namespace QuabeRa.Desktop.Common.Controllers
         /// Opens the first record under the focused cell in its own object space; nothing opens for
         /// an empty cell or an empty Oid.
         /// </summary>
-        private void listEditor_DoubleClick(object sender, EventArgs e)
+        private void pivotGrid_DoubleClick(object sender, EventArgs e)
         {
-            var drillSource = this.listEditor.Cells.GetFocusedCellInfo().CreateDrillDownDataSource();
+            var drillSource = this.pivotGrid.Cells.GetFocusedCellInfo().CreateDrillDownDataSource();
             if ((drillSource.RowCount == 0))
             {
                 return;
@@ -209,7 +209,7 @@ namespace QuabeRa.Desktop.Common.Controllers
         /// Hides these built-in menu items by matching their captions, so the match depends on the
         /// UI language.
         /// </summary>
-        private void listEditor_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
+        private void pivotGrid_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
         {
             DXPopupMenu menu = e.Menu;
             if (menu.Items.Count == 0)
@@ -240,10 +240,10 @@ namespace QuabeRa.Desktop.Common.Controllers
         {
             this.View.ModelSaved -= this.View_ModelSaved;
             this.View.ControlsCreated -= this.View_ControlsCreated;
-            // listEditor is set only after the controls are created.
-            if (this.listEditor != null)
+            // pivotGrid is set only after the controls are created.
+            if (this.pivotGrid != null)
             {
-                this.listEditor.PopupMenuShowing -= listEditor_PopupMenuShowing;
+                this.pivotGrid.PopupMenuShowing -= pivotGrid_PopupMenuShowing;
             }
             base.OnDeactivated();
         }
