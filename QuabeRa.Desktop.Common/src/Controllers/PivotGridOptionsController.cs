@@ -163,7 +163,7 @@ namespace QuabeRa.Desktop.Common.Controllers
         }
 
         /// <summary>
-        /// Not subscribed in the shown code.
+        /// Not subscribed to any event.
         /// </summary>
         private void pivotGrid_CellDoubleClick(object sender, PivotCellEventArgs e)
         {

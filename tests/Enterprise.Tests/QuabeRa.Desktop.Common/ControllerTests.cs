@@ -17,7 +17,7 @@ using Xunit;
 namespace Enterprise.Tests.DesktopCommon
 {
     /// <summary>
-    /// 009's view controllers in Desktop's views: list views whose model names the pivot grid or
+    /// The common view controllers in Desktop's views: list views whose model names the pivot grid or
     /// the tree list editor, and a detail view with an editor that cannot be edited.
     /// </summary>
     [Collection("Desktop")]
