@@ -136,7 +136,7 @@ namespace QuabeRa.Desktop.Common {
         /// item.
         /// </summary>
         public new RepositoryEmailAddressDataEdit Properties {
-            get { return ((RepositoryEmailAddressDataEdit)(((RepositoryItem)(base.Properties)))); }
+            get { return (RepositoryEmailAddressDataEdit)base.Properties; }
         }
     }
     public class RepositoryEmailAddressDataEdit : RepositoryItemButtonEdit {

@@ -81,7 +81,7 @@ namespace QuabeRa.Desktop.Common {
             // order of the built-in context menu.
             if (e.Button == MouseButtons.Left && e.Clicks == 2 && Properties.ShowMenu && !Properties.ReadOnly) {
                 if (ViewInfo.CalcHitInfo(new Point(e.X, e.Y)).IsInEdit) {
-                    ((DevExpress.Utils.Menu.DXSubMenuItem)Menu).Items[4].GenerateClickEvent();
+                    Menu.Items[4].GenerateClickEvent();
                 }
             }
         }
