@@ -96,10 +96,6 @@ namespace QuabeRa.Desktop.Common {
         /// on the text.
         /// </summary>
         protected override void OnClick(EventArgs e) {
-            float maskWidth;
-            using (Graphics graphics = CreateGraphics()) {
-                maskWidth = graphics.MeasureString(MaskBox.MaskBoxText, ViewInfo.Appearance.Font).Width;
-            }
             if (MaskBox != null && MaskBox.Cursor == Cursors.Hand) {
                 SendEmail();
             }
