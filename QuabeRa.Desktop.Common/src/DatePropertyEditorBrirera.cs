@@ -51,25 +51,25 @@ namespace QuabeRa.Desktop.Common
         {
             base.SetupRepositoryItem(item);
             var font = TypeRepository.GetItem<ISoftware>().SystemFont;
-            RepositoryItemDateTimeEdit riDataTimeEdit = (RepositoryItemDateTimeEdit)item;
+            RepositoryItemDateTimeEdit riDateTimeEdit = (RepositoryItemDateTimeEdit)item;
             // Init applies the model's edit mask and display format; subclasses change the mask
             // afterwards.
-            riDataTimeEdit.Init(EditMask, DisplayFormat);
+            riDateTimeEdit.Init(EditMask, DisplayFormat);
             // Non-nullable dates use DateTime.MinValue as the empty date, so clearing the editor
             // stores MinValue rather than null.
-            riDataTimeEdit.NullDate = AllowNull ? null : (object)DateTime.MinValue;
-            riDataTimeEdit.AllowNullInput = AllowNull ? DefaultBoolean.True : DefaultBoolean.Default;
-            riDataTimeEdit.Appearance.Font = font;
-            riDataTimeEdit.AppearanceDisabled.Font = font;
-            riDataTimeEdit.AppearanceFocused.Font = font;
-            riDataTimeEdit.AppearanceReadOnly.Font = font;
-            riDataTimeEdit.AppearanceDropDown.Font = font;
-            riDataTimeEdit.AppearanceDropDownDisabledDate.Font = font;
-            riDataTimeEdit.AppearanceDropDownHeader.Font = font;
-            riDataTimeEdit.AppearanceDropDownHeaderHighlight.Font = font;
-            riDataTimeEdit.AppearanceDropDown.Font = font;
-            riDataTimeEdit.AppearanceDropDownHighlight.Font = font;
-            riDataTimeEdit.AppearanceWeekNumber.Font = font;
+            riDateTimeEdit.NullDate = AllowNull ? null : (object)DateTime.MinValue;
+            riDateTimeEdit.AllowNullInput = AllowNull ? DefaultBoolean.True : DefaultBoolean.Default;
+            riDateTimeEdit.Appearance.Font = font;
+            riDateTimeEdit.AppearanceDisabled.Font = font;
+            riDateTimeEdit.AppearanceFocused.Font = font;
+            riDateTimeEdit.AppearanceReadOnly.Font = font;
+            riDateTimeEdit.AppearanceDropDown.Font = font;
+            riDateTimeEdit.AppearanceDropDownDisabledDate.Font = font;
+            riDateTimeEdit.AppearanceDropDownHeader.Font = font;
+            riDateTimeEdit.AppearanceDropDownHeaderHighlight.Font = font;
+            riDateTimeEdit.AppearanceDropDown.Font = font;
+            riDateTimeEdit.AppearanceDropDownHighlight.Font = font;
+            riDateTimeEdit.AppearanceWeekNumber.Font = font;
         }
 
         // 下拉框
