@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Globalization;
-using CHK = Chilkat;
 
 namespace QuabeRa.Proxies
 {
@@ -24,7 +23,7 @@ namespace QuabeRa.Proxies
 		/// <summary>
 		/// The object that holds the methods to work with file objects
 		/// </summary>
-		private Chilkat.FileAccess access = new CHK.FileAccess();
+		private Chilkat.FileAccess access = new Chilkat.FileAccess();
 
 		#endregion
 
@@ -275,7 +274,7 @@ namespace QuabeRa.Proxies
 				// false result.
 				throw new Exception("Files not found");
 			}
-			using (new CHK.FileAccess())
+			using (new Chilkat.FileAccess())
 			{
 				// Once both files exist the result is always false, whatever their contents.
 				return false;
@@ -293,7 +292,7 @@ namespace QuabeRa.Proxies
 		/// <returns>True if the write is successful</returns>
 		public static bool WriteFile(string filePath, byte[] content)
 		{
-			using (CHK.FileAccess access = new CHK.FileAccess())
+			using (Chilkat.FileAccess access = new Chilkat.FileAccess())
 			{
 				return access.WriteEntireFile(filePath, content);
 			}
@@ -307,7 +306,7 @@ namespace QuabeRa.Proxies
 		///  <param name="charSet">The character set encoding (abstract away EBCDIC, UTF-16, UTF-8, UTF-32 with and withouth BOMs, ASCII. ANSI, MIME Character sets, etc), defaults to UTF-8</param>
 		public static bool WriteFile(string filePath, string content, string charSet = null)
 		{
-			using (CHK.FileAccess access = new CHK.FileAccess())
+			using (Chilkat.FileAccess access = new Chilkat.FileAccess())
 			{
 				if (string.IsNullOrEmpty(charSet) == true)
 				{
@@ -329,7 +328,7 @@ namespace QuabeRa.Proxies
 			// First the file must be read.
 			byte[] fileData;
 
-			using (CHK.FileAccess access = new CHK.FileAccess())
+			using (Chilkat.FileAccess access = new Chilkat.FileAccess())
 			{
 				// reads the file
 				fileData = access.ReadEntireFile(filePath);
