@@ -281,7 +281,7 @@ namespace QuabeRa.Proxies
         /// <summary>
         /// Returns the library result of registering the pattern and its replacement value.
         /// </summary>
-        public bool RepacePattern(string pattern, string value)
+        public bool ReplacePattern(string pattern, string value)
         {
             return email.SetReplacePattern(pattern, value);
         }

@@ -99,7 +99,7 @@ namespace QuabeRa.Proxies
 		/// Setting to false will disable NTLM authentication. Basic authentication
 		/// (if specified by setting a Login and Password) will still work.
 		/// </summary>
-		public bool NTLMAuthetication
+		public bool NTLMAuthentication
 		{
 			get
 			{
@@ -248,7 +248,7 @@ namespace QuabeRa.Proxies
 		/// The value for the HTTP User-Agent header field will be chosen to appear as
 		/// Firefox.
 		/// </summary>
-		public bool MimiFirefox
+		public bool MimicFirefox
 		{
 			get
 			{

@@ -116,7 +116,7 @@ namespace QuabeRa.Proxies
 		/// <summary>
 		/// A boolean to indicate of an HTTP request will include a character set header as default
 		/// </summary>
-		public bool IncludCharSet
+		public bool IncludeCharSet
 		{
 			get { return this.request.SendCharset; }
 			set { this.request.SendCharset = value; }

@@ -44,7 +44,7 @@ namespace QuabeRa.Proxies
         /// <summary>
         /// Indexes Criteria[0] directly, so an empty list throws here, unlike GetCriteria.
         /// </summary>
-        public string GetOrCritiera()
+        public string GetOrCriteria()
         {
             string criteria = string.Format("OR {0}", Criteria[0]);
             criteria = SetCriteria(criteria);

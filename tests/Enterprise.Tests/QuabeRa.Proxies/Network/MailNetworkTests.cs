@@ -45,7 +45,7 @@ namespace Enterprise.Tests.Proxies
                 email.AddAttachment(folder.File("data.csv", "a,b"));
                 Assert.True(email.AddStringAttachment("note text", "note.txt"));
                 email.AddHeaderField("X-Job", "42");
-                Assert.True(email.RepacePattern("{NAME}", "Ann"));
+                Assert.True(email.ReplacePattern("{NAME}", "Ann"));
                 Assert.True(new SmtpAccount { Host = LocalServers.Host, Port = LocalServers.Smtp }.SendEmail(email));
             }
 
