@@ -117,7 +117,7 @@ namespace QuabeRa.Proxies
 		/// Note: setting this property to true has no effect when NtlmAuth is set to
 		/// false.
 		/// </summary>
-		public bool SelectCorrectAuthentication
+		public bool NegotiateAuthentication
 		{
 			get
 			{

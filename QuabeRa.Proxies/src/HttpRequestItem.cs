@@ -200,15 +200,15 @@ namespace QuabeRa.Proxies
 
 		#endregion
 
-		#region Cookie Header add
+		#region Header add
 		/// <summary>
 		/// Adds a header to a HTTP Operation
 		/// </summary>
 		/// <param name="name">The name of the header</param>
 		/// <param name="value">The value of the header</param>
-		public void AddHeaderCookie(string name, string value)
+		public void AddHeader(string name, string value)
 		{
-			// Despite the name, any header can be added here, not only cookies.
+			// Any header can be added here, not only cookies.
 			this.request.AddHeader(name, value);
 		}
 

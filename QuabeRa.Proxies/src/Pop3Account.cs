@@ -163,7 +163,7 @@ namespace QuabeRa.Proxies
 		/// Delete all mail message in on mail box
 		/// </summary>
 		/// <returns>true for sucess</returns>
-		public bool GetAndDeleteAllEmails()
+		public bool DeleteAllEmails()
 		{
 			Chilkat.StringArray uidls = account.GetUidls();
 		  // Deletes by UIDL every message present when the list was fetched; messages are not read

@@ -63,7 +63,7 @@ namespace Enterprise.Tests.Proxies
                 HttpRequestItem form = new HttpRequestItem();
                 form.AddPostParameter("name", "a b");
                 form.AddPostParameter("x", "1");
-                form.AddHeaderCookie("X-Custom", "v");
+                form.AddHeader("X-Custom", "v");
                 HttpResponseItem posted = http.SendPost(server.Url + "echo", form);
                 Assert.Equal("POST /echo? body=name=a%20b&x=1 custom=v cookie=", posted.ReturnHtml);
                 Assert.Equal(1, posted.CookieQuantity);

@@ -31,7 +31,7 @@ namespace Enterprise.Tests.Proxies
             Assert.Null(Pop3("wrong").GetEmailsByDate(DateTime.Today));
             Assert.False(Imap("wrong").Connect());
             Pop3Account pop3 = Pop3(LocalServers.Password);
-            Assert.True(pop3.GetAndDeleteAllEmails());
+            Assert.True(pop3.DeleteAllEmails());
             Assert.Equal(0, pop3.EmailCount());
 
             string subject = "Report " + Guid.NewGuid().ToString("N");
