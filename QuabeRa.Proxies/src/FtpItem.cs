@@ -261,19 +261,19 @@ namespace QuabeRa.Proxies
 		/// <summary>
 		/// Adds / removes the file permissions from the remote server, mode and list access is not available externally
 		/// </summary>
-		/// <param name="cmod">The chmod value.</param>
+		/// <param name="chmod">The chmod value.</param>
 		/// <param name="file">the file path of the file to operate on</param>
-		public void SetFilePermission(String cmod, string file)
+		public void SetFilePermission(String chmod, string file)
 		{
 			// A CR or LF in either value would let the text end the command and start another on
 			// the control connection, so such input is dropped silently.
-			if (ContainsLineBreak(cmod) || ContainsLineBreak(file))
+			if (ContainsLineBreak(chmod) || ContainsLineBreak(file))
 			{
 				return;
 			}
 			// Sent as the FTP command SITE CHMOD, for example "SITE CHMOD 644 file.txt"; the reply
 			// is not checked.
-			this.ftp.SendCommand(string.Format("SITE CHMOD {0} {1}", cmod, file));
+			this.ftp.SendCommand(string.Format("SITE CHMOD {0} {1}", chmod, file));
 		}
 
 		/// <summary>

@@ -232,15 +232,15 @@ namespace QuabeRa.Proxies
 			get
 			{
 				// Single throws if Chilkat holds a version not in SocketVersions.
-				var socket = SocketVersions.Single(s => s.Mode == this.http.SocksVersion);
-				return socket.Description;
+				var version = SocketVersions.Single(s => s.Mode == this.http.SocksVersion);
+				return version.Description;
 			}
 			set
 			{
 				// The description text must match an entry exactly, for example "Connect via a
 				// SOCKS5 proxy" sets version 5.
-				var socket = SocketVersions.Single(s => s.Description == value);
-				this.http.SocksVersion = socket.Mode;
+				var version = SocketVersions.Single(s => s.Description == value);
+				this.http.SocksVersion = version.Mode;
 			}
 		}
 

@@ -73,9 +73,9 @@ namespace QuabeRa.Proxies
 		public EmailCollection GetAllEmails()
 		{
 			// Copies the mail without removing it from the server; a failed copy can return null,
-			// which SetCollection handles.
+			// which ToCollection handles.
 			Chilkat.EmailBundle bundle = account.CopyMail();
-            return this.SetCollection(bundle);
+            return this.ToCollection(bundle);
 		}
 
 		/// <summary>
@@ -96,9 +96,9 @@ namespace QuabeRa.Proxies
 			// Sorted newest first, so the loop can stop at the first message older than the date.
 			emailBundle.SortByDate(false);
 			EmailCollection collection = new EmailCollection();
-			for (int count = 0; count <= emailBundle.MessageCount - 1; count++)
+			for (int i = 0; i <= emailBundle.MessageCount - 1; i++)
 			{
-				Chilkat.Email email = emailBundle.GetEmail(count);
+				Chilkat.Email email = emailBundle.GetEmail(i);
 				// Messages dated exactly on the given date are kept; only strictly older ones end
 				// the loop.
 				if (email.EmailDate < date)
@@ -112,11 +112,11 @@ namespace QuabeRa.Proxies
 		}
 
 		/// <summary>
-		/// Sets the collection of emails for the object
+		/// Makes a collection of the emails in a bundle
 		/// </summary>
 		/// <param name="bundle">The bundle of returned mail messages</param>
 		/// <returns>the collection of emails, or null if there is no bundle</returns>
-        private EmailCollection SetCollection(Chilkat.EmailBundle bundle)
+        private EmailCollection ToCollection(Chilkat.EmailBundle bundle)
         {
             // Returns null instead of an empty collection, so callers must check both cases.
             if (bundle is null)

@@ -36,7 +36,7 @@ namespace QuabeRa.Proxies
                 return string.Empty;
             }
             string criteria = Criteria[0];
-            criteria = SetCriteria(criteria);
+            criteria = AppendRemainingCriteria(criteria);
 
             return criteria;
         }
@@ -47,7 +47,7 @@ namespace QuabeRa.Proxies
         public string GetOrCriteria()
         {
             string criteria = string.Format("OR {0}", Criteria[0]);
-            criteria = SetCriteria(criteria);
+            criteria = AppendRemainingCriteria(criteria);
 
             return criteria;
         }
@@ -58,7 +58,7 @@ namespace QuabeRa.Proxies
         public string GetAndCriteria()
         {
             string criteria = Criteria[0];
-            criteria = SetCriteria(criteria);
+            criteria = AppendRemainingCriteria(criteria);
 
             return criteria;
         }
@@ -66,7 +66,7 @@ namespace QuabeRa.Proxies
         /// <summary>
         /// Starts at index 1 because the caller has already placed the first term.
         /// </summary>
-        private string SetCriteria(string criteria)
+        private string AppendRemainingCriteria(string criteria)
         {
             for (int i = 1; i < Criteria.Count; i++)
             {
