@@ -184,9 +184,7 @@ namespace QuabeRa.Proxies
 		/// <returns>the count of rows</returns>
         public int RowCount()
         {
-            // The Chilkat row count is cast to int explicitly, so the caller always receives a
-            // plain int.
-            return (int)this.csv.NumRows; 
+            return this.csv.NumRows; 
         }
 
 		/// <summary>

@@ -108,9 +108,8 @@ namespace QuabeRa.Proxies
 		{
 			get
 			{
-				// NumRows is cast to int; when HasColumnName is true the heading row is not
-				// counted.
-				return (int)this.csv.NumRows;
+				// When HasColumnName is true the heading row is not counted.
+				return this.csv.NumRows;
 			}
 		}
 
@@ -121,7 +120,7 @@ namespace QuabeRa.Proxies
 		{
 			get
 			{
-				return (int)this.csv.NumColumns;
+				return this.csv.NumColumns;
 			}
 		}
 		#endregion
