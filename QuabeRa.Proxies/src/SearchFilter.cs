@@ -35,10 +35,7 @@ namespace QuabeRa.Proxies
             {
                 return string.Empty;
             }
-            string criteria = Criteria[0];
-            criteria = AppendRemainingCriteria(criteria);
-
-            return criteria;
+            return AppendRemainingCriteria(Criteria[0]);
         }
 
         /// <summary>
@@ -46,10 +43,7 @@ namespace QuabeRa.Proxies
         /// </summary>
         public string GetOrCriteria()
         {
-            string criteria = string.Format("OR {0}", Criteria[0]);
-            criteria = AppendRemainingCriteria(criteria);
-
-            return criteria;
+            return AppendRemainingCriteria(string.Format("OR {0}", Criteria[0]));
         }
 
         /// <summary>
@@ -57,10 +51,7 @@ namespace QuabeRa.Proxies
         /// </summary>
         public string GetAndCriteria()
         {
-            string criteria = Criteria[0];
-            criteria = AppendRemainingCriteria(criteria);
-
-            return criteria;
+            return AppendRemainingCriteria(Criteria[0]);
         }
 
         /// <summary>
