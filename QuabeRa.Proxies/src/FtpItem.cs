@@ -197,7 +197,6 @@ namespace QuabeRa.Proxies
 				// Moving to the parent is needed because a directory cannot be removed while it is
 				// the working directory.
 				ftp.ChangeRemoteDir("..");
-				this.GetCurrentDirectory();
 				return ftp.RemoveRemoteDir(fullPath);
 			}
 			return false;

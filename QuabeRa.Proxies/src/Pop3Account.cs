@@ -91,8 +91,6 @@ namespace QuabeRa.Proxies
 			{
 				return null;
 			}
-			// This bundle is created but not used.
-			Chilkat.EmailBundle newBundle = new Chilkat.EmailBundle();
 			// Sorted newest first, so the loop can stop at the first message older than the date.
 			emailBundle.SortByDate(false);
 			EmailCollection collection = new EmailCollection();

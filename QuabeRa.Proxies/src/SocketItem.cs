@@ -19,21 +19,11 @@ namespace QuabeRa.Proxies
 
         #region Properties
 
-        /// <summary>
-        /// When the socket is not connected, the session log is read into a local variable that is
-        /// never used.
-        /// </summary>
         public bool IsConnected
         {
             get
             {
-                bool connected = socket.IsConnected;
-                if (!connected)
-                {
-                    string error = socket.SessionLog;
-                }
-
-                return connected;
+                return socket.IsConnected;
             }
         }
 

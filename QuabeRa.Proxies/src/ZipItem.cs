@@ -10,7 +10,6 @@ namespace QuabeRa.Proxies
     public class ZipItem
     {
         private Chilkat.Zip zip;
-        private string password;
 
         public ZipItem()
         {
