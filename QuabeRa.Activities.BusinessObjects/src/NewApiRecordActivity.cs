@@ -41,8 +41,8 @@ namespace QuabeRa.Activities.BusinessObjects
                 var webDatabase = form.Api.Databases.FirstOrDefault(c => c.DatabaseName == databaseName);
                 var session = TypeRepository.GetItem<IDatabaseApiSession>(form, webDatabase);
 
-                // T must be creatable by CreateType and implement IApiObject, or the cast throws.
-                var instance = (IApiObject)typeof(T).CreateType();
+                // T must be creatable by CreateInstance and implement IApiObject, or the cast throws.
+                var instance = (IApiObject)typeof(T).CreateInstance();
                 // Binding the session lets Save Record and Delete Record reach the right remote
                 // database later.
                 instance.Session = session;

@@ -96,7 +96,7 @@ namespace QuabeRa.Core.Providers
 
         private object ToRecord(Type objectType, Dictionary<string, object> values)
         {
-            ApiObject record = (ApiObject)objectType.CreateType();
+            ApiObject record = (ApiObject)objectType.CreateInstance();
             foreach (PropertyInfo property in Fields(objectType).Where(p => values.ContainsKey(p.Name)))
             {
                 property.SetValue(record, values[property.Name] as string, null);

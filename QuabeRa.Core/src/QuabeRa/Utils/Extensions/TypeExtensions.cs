@@ -35,7 +35,7 @@ namespace QuabeRa.Utils.Extensions
         /// <summary>
         /// A new instance of the type, made by its parameterless constructor
         /// </summary>
-        public static object CreateType(this Type type)
+        public static object CreateInstance(this Type type)
         {
             return Activator.CreateInstance(type);
         }
