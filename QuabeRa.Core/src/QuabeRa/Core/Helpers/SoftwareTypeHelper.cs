@@ -1,4 +1,5 @@
 using System;
+using Brirera.Desktop.Builder;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Interfaces;
 using QuabeRa.Utils;
@@ -15,7 +16,7 @@ namespace QuabeRa.Core.Helpers
         /// </summary>
         public static Type GetObjectType(FormObject form)
         {
-            return TypeRepository.GetItem<ISoftware>().ClassAssembly.GetType("QuabeRa.Builder.Client.UI." + form.Name.Replace(" ", ""));
+            return TypeRepository.GetItem<ISoftware>().ClassAssembly.GetType(ClassAssemblyBuilder.ClassNamespace + "." + form.Name.Replace(" ", ""));
         }
     }
 }
