@@ -91,7 +91,7 @@ namespace QuabeRa.Automation.Browser
 
         private void Cleanup()
         {
-            var browsers = new List<Guid>();
+            var swept = new List<Guid>();
             try
             {
                 foreach (var browser in this.browsers)
@@ -122,12 +122,12 @@ namespace QuabeRa.Automation.Browser
                         ShutdownProcess(script);
                         script.Dispose();
                     }
-                    browsers.Add(browser.Key);
+                    swept.Add(browser.Key);
                 }
 
                 // Removal waits until enumeration finishes, since changing the dictionary inside
                 // foreach throws. An exception anywhere in the pass skips all of its removals.
-                browsers.ForEach(c => { this.browsers.Remove(c); });
+                swept.ForEach(c => { this.browsers.Remove(c); });
             }
             catch (Exception)
             {
