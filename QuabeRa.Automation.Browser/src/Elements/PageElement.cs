@@ -433,9 +433,9 @@ namespace QuabeRa.Automation.Browser.Elements
         /// Returns a web element by the search type.
         /// </summary>
         /// <param name="searchType"></param>
-        /// <param name="criteria"></param>
+        /// <param name="searchString"></param>
         /// <returns></returns>
-        private IWebElement GetWebElementBySearchType(SearchTypeEnum searchType, string criteria)
+        private IWebElement GetWebElementBySearchType(SearchTypeEnum searchType, string searchString)
         {
             // Only NoSuchElementException is caught. Other Selenium exceptions, such as an invalid
             // selector, pass through unchanged.
@@ -445,23 +445,23 @@ namespace QuabeRa.Automation.Browser.Elements
                 {
                     // find by CSS Element
                     case SearchTypeEnum.Css:
-                        return element.FindElement(By.CssSelector(criteria));
+                        return element.FindElement(By.CssSelector(searchString));
                     case SearchTypeEnum.Id:
-                        return element.FindElement(By.Id(criteria));
+                        return element.FindElement(By.Id(searchString));
                     // find by NAME
                     case SearchTypeEnum.Name:
-                        return element.FindElement(By.Name(criteria));
+                        return element.FindElement(By.Name(searchString));
                     // find by TAG
                     case SearchTypeEnum.Tag:
-                        return element.FindElement(By.TagName(criteria));
+                        return element.FindElement(By.TagName(searchString));
                     // find by XPATH
                     case SearchTypeEnum.XPath:
-                        return element.FindElement(By.XPath(criteria));
+                        return element.FindElement(By.XPath(searchString));
                     case SearchTypeEnum.Class:
-                        return element.FindElement(By.ClassName(criteria));
+                        return element.FindElement(By.ClassName(searchString));
                     case SearchTypeEnum.Text: 
                         // find element by text criteria
-                        string xpath = $".//*[contains(text(), {ToXPathLiteral(criteria)})]";
+                        string xpath = $".//*[contains(text(), {ToXPathLiteral(searchString)})]";
                         return element.FindElement(By.XPath(xpath));
                     default:
                         return null;
