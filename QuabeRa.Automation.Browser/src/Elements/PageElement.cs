@@ -422,8 +422,7 @@ namespace QuabeRa.Automation.Browser.Elements
                     // contains() makes this a substring match. In XPath 1.0, text() used as a
                     // string takes only the first text node, so text after a child element is not
                     // searched.
-                    string xpath = $".//*[contains(text(), {ToXPathLiteral(criteria.SearchString)})]";
-                    return element.FindElements(By.XPath(xpath));
+                    return element.FindElements(By.XPath($".//*[contains(text(), {ToXPathLiteral(criteria.SearchString)})]"));
                 default:
                     return null;
             }
@@ -461,8 +460,7 @@ namespace QuabeRa.Automation.Browser.Elements
                         return element.FindElement(By.ClassName(searchString));
                     case SearchTypeEnum.Text: 
                         // find element by text criteria
-                        string xpath = $".//*[contains(text(), {ToXPathLiteral(searchString)})]";
-                        return element.FindElement(By.XPath(xpath));
+                        return element.FindElement(By.XPath($".//*[contains(text(), {ToXPathLiteral(searchString)})]"));
                     default:
                         return null;
                 }
